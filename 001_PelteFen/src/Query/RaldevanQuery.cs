@@ -1,0 +1,9 @@
+using System;
+
+namespace PelteFen.Query { 
+   public abstract class RaldevanQuery {
+      public Guid FirmId { get; set; }
+      public Guid ProjectId { get; set; }
+      public Guid VersionId { get; set; }   
+   }   
+}

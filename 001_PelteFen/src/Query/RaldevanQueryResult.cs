@@ -1,0 +1,4 @@
+namespace PelteFen.Query { 
+    public class RaldevanQueryResult {
+    }
+}

@@ -1,0 +1,41 @@
+namespace NorbeTec
+{
+    public class ConnectionParameters
+    {
+        public static readonly ConnectionParameters DEVELOPMENT = new ConnectionParameters(
+            "development-db.example", "root", "<DB_PASSWORD>" );
+        public static readonly ConnectionParameters TEST = new ConnectionParameters(
+            "test-db.example", "root", "<DB_PASSWORD>" );
+        public static readonly ConnectionParameters PRODUCTION = new ConnectionParameters(
+            "production-db.example", "root", "<DB_PASSWORD>" );
+
+		private string hostname;
+		private string username;
+		private string password;
+
+        public ConnectionParameters(string hostname, string username, string password)
+        {
+            this.hostname = hostname;
+            this.username = username;
+            this.password = password;
+        }
+
+        public string Hostname
+        {
+            get { return this.hostname; }
+            set { this.hostname = value; }
+        }
+
+        public string Username
+        {
+            get { return this.username; }
+            set { this.username = value; }
+        }
+
+        public string Password
+        {
+            get { return this.password; }
+            set { this.password = value; }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace NorbeTec
+{
+    public class PersistenceManagerException : Exception
+    {
+        public PersistenceManagerException(string message) : base(message)
+        {
+        }
+    }
+}

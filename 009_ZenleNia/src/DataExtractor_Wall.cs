@@ -1,0 +1,19 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.Attributes;
+using PelteFen.ProtoBufUtil;
+using lanravan;
+using Autodesk.Revit.DB.Architecture;
+using PelteFen;
+using PelteFen.MaterialData;
+
+namespace ZenleNia
+{
+    class DataExtractor_Wall
+    {
+        public static void Extract(Wall wall, MeshNode node)
+        {
+            node.PhysicalType = lanravan.SceneGraphNode.Types.PhysicalType.WALL;
+        }
+    }
+}
