@@ -5,7 +5,6 @@ using pb = global::Google.ProtocolBuffers;
 using pbc = global::Google.ProtocolBuffers.Collections;
 using pbd = global::Google.ProtocolBuffers.Descriptors;
 using scg = global::System.Collections.Generic;
-using pbi = global::Google.ProtocolBuffers.Descriptors.ProtocolInfo;
 namespace lanravan {
   
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -16,7 +16,6 @@ using pbc = global::Google.ProtocolBuffers.Collections;
 using pbd = global::Google.ProtocolBuffers.Descriptors;
 using scg = global::System.Collections.Generic;
 using pbdc = global::Google.ProtocolBuffers.DescriptorProtos;
-using pbr = global::Google.ProtocolBuffers.Reflection;
 using lanravan;
 namespace lanravan {
   

@@ -88,7 +88,7 @@ namespace lanravan {
         global::lanravan.Workspace_pb.RegisterAllExtensions(registry);
         // Registers the extensions of the C# options class aliased as pbcg, which is also listed
         // as an import below.
-        pbcg::RegisterAllExtensions(registry);
+        pbcg.RegisterAllExtensions(registry);
         global::lanravan.ClashDetectorConfig_pb.RegisterAllExtensions(registry);
         global::lanravan.TaggedGuidList_pb.RegisterAllExtensions(registry);
         global::lanravan.Sections_pb.RegisterAllExtensions(registry);
@@ -104,7 +104,7 @@ namespace lanravan {
           global::lanravan.CameraSettings_pb.Descriptor,
           global::lanravan.ProjectSGLinkOverrideSet_pb.Descriptor,
           global::lanravan.Workspace_pb.Descriptor,
-          pbcg::Descriptor,
+          pbcg.Descriptor,
           global::lanravan.ClashDetectorConfig_pb.Descriptor,
           global::lanravan.TaggedGuidList_pb.Descriptor,
           global::lanravan.Sections_pb.Descriptor,

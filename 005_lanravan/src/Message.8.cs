@@ -13,12 +13,6 @@ namespace lanravan {
   public sealed partial class Message : pb::GeneratedMessage<Message, Message.Builder> {
     public sealed partial class Builder : pb::GeneratedBuilder<Message, Builder> {
     /// <summary>
-    /// The message instance that every accessor reads and every mutator writes. Each mutator calls
-    /// PrepareBuilder before assigning into it, and any new write path should follow the same
-    /// order.
-    /// </summary>
-    private lanravan.Message result;
-    /// <summary>
     /// Reads come straight from the message held in result. The setter goes through
     /// SetMsgObjectCenterImageXy, so assigning null throws instead of clearing the field.
     /// ClearMsgObjectCenterImageXy is the only way shown to remove it.

@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using Google.ProtocolBuffers;
+using lanravan;
+using Xunit;
+using Guid = System.Guid;
+
+namespace LanravanTests
+{
+    public class MessageRoundTripTests
+    {
+        private static readonly Guid SessionId = Guid.NewGuid();
+        private static readonly Guid UserId = Guid.NewGuid();
+        private static readonly Guid ProjectId = Guid.NewGuid();
+
+        private static Message BuildEnvelope()
+        {
+            Msg_RevitPlugin plugin = Msg_RevitPlugin.CreateBuilder()
+                .SetSubtype(Msg_RevitPlugin.Types.Subtype.RequestViewerCachePathReply)
+                .SetCachePath("/tmp/veo cache")
+                .SetUser(User.CreateBuilder().SetUserId(lanravan.Guid.Convert(UserId)).SetFirmId(lanravan.Guid.Convert(Guid.Empty)).SetUserName("ann").SetIsAdmin(true))
+                .SetHostProject(Project.CreateBuilder().SetId(lanravan.Guid.Convert(ProjectId)).SetVersion(lanravan.Guid.Convert(ProjectId))
+                    .AddSequenceId(lanravan.Guid.Convert(UserId)).AddSequenceId(lanravan.Guid.Convert(SessionId)))
+                .Build();
+            return Message.CreateBuilder()
+                .SetType(Message.Types.MessageType.MSG_REVIT_PLUGIN)
+                .SetMessageId(lanravan.Guid.Convert(Guid.NewGuid()))
+                .SetSessionId(lanravan.Guid.Convert(SessionId))
+                .SetSequenceNum(7)
+                .SetMsgRevitPlugin(plugin)
+                .Build();
+        }
+
+        [Fact]
+        public void NestedMessageSurvivesSerializeAndParse()
+        {
+            Message sent = BuildEnvelope();
+            MemoryStream stream = new MemoryStream();
+            sent.WriteTo(stream);
+            Assert.Equal(sent.SerializedSize, (int)stream.Length);
+
+            Message received = Message.ParseFrom(new MemoryStream(stream.ToArray()));
+
+            Assert.Equal(Message.Types.MessageType.MSG_REVIT_PLUGIN, received.Type);
+            Assert.Equal(SessionId, lanravan.Guid.Convert(received.SessionId));
+            Assert.Equal(7u, received.SequenceNum);
+            Assert.False(received.HasReplyToMessageId);
+            Msg_RevitPlugin plugin = received.MsgRevitPlugin;
+            Assert.Equal(Msg_RevitPlugin.Types.Subtype.RequestViewerCachePathReply, plugin.Subtype);
+            Assert.Equal("/tmp/veo cache", plugin.CachePath);
+            Assert.Equal(UserId, lanravan.Guid.Convert(plugin.User.UserId));
+            Assert.Equal("ann", plugin.User.UserName);
+            Assert.True(plugin.User.IsAdmin);
+            Assert.False(plugin.User.IsReadOnly);
+            Assert.Equal(new[] { UserId, SessionId }, plugin.HostProject.SequenceIdList.Select(lanravan.Guid.Convert));
+            Assert.Equal(sent, received);
+        }
+
+        [Fact]
+        public void DateTimeAndColourConvert()
+        {
+            System.DateTime when = new System.DateTime(2026, 12, 18, 10, 30, 5, 250);
+            lanravan.DateTime wire = lanravan.DateTime.ParseFrom(lanravan.DateTime.Convert(when).ToByteArray());
+            Assert.Equal(when, lanravan.DateTime.Convert(wire));
+            RGBA_uint8 colour = RGBA_uint8.BuildColor(220, 221, 200);
+            Assert.Equal(new uint[] { 220, 221, 200, 255 }, new[] { colour.R, colour.G, colour.B, colour.A });
+        }
+
+        [Fact]
+        public void UnknownFieldIsWrittenOutAgainUnchanged()
+        {
+            byte[] known = BuildEnvelope().MsgRevitPlugin.User.ToByteArray();
+            // Field 99 as a length-delimited value and field 98 as a varint: neither is in User's schema.
+            byte[] extra = { 0x9A, 0x06, 0x03, (byte)'x', (byte)'y', (byte)'z', 0x90, 0x06, 0x2A };
+            byte[] input = new byte[known.Length + extra.Length];
+            known.CopyTo(input, 0);
+            extra.CopyTo(input, known.Length);
+
+            User parsed = User.ParseFrom(input);
+
+            Assert.Equal("ann", parsed.UserName);
+            Assert.Equal(input, parsed.ToByteArray());
+            Assert.Equal(input, parsed.ToBuilder().SetIsAdmin(true).Build().ToByteArray());
+        }
+
+        [Fact]
+        public void MissingRequiredFieldIsRefused()
+        {
+            Msg_RevitPlugin.Builder noSubtype = Msg_RevitPlugin.CreateBuilder().SetCachePath("/tmp");
+            Assert.False(noSubtype.IsInitialized);
+            Assert.Throws<UninitializedMessageException>(() => noSubtype.Build());
+            // Nor is a message parsed whose nested message lacks a required field.
+            byte[] partial = Message.CreateBuilder().SetType(Message.Types.MessageType.MSG_REVIT_PLUGIN)
+                .SetMessageId(lanravan.Guid.Convert(Guid.NewGuid())).SetMsgRevitPlugin(noSubtype.BuildPartial())
+                .BuildPartial().ToByteArray();
+            Assert.Throws<UninitializedMessageException>(() => Message.ParseFrom(partial));
+        }
+    }
+}
