@@ -1,0 +1,199 @@
+// Stand-in for Autodesk Revit's API (a CAD host, not rebuilt): the UI side (RevitAPIUI). A host
+// program builds UIApplication and ExternalCommandData itself; ribbon calls only record what they
+// are given; TaskDialog prints to the console instead of waiting for a person.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI.Selection;
+
+namespace Autodesk.Revit.UI
+{
+    public enum Result { Failed = -1, Succeeded = 0, Cancelled = 1 }
+
+    public interface IExternalCommand
+    {
+        Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements);
+    }
+
+    public interface IExternalApplication
+    {
+        Result OnStartup(UIControlledApplication application);
+        Result OnShutdown(UIControlledApplication application);
+    }
+
+    public class ExternalCommandData
+    {
+        public ExternalCommandData(UIApplication application) { Application = application; }
+        public UIApplication Application { get; private set; }
+    }
+
+    public class UIApplication
+    {
+        public UIApplication(ApplicationServices.Application application) { Application = application; }
+
+        public ApplicationServices.Application Application { get; private set; }
+        public UIDocument ActiveUIDocument { get; private set; }
+
+        /// <summary>Opens a JSON model file and makes it the active document.</summary>
+        public UIDocument OpenAndActivateDocument(string modelPath)
+        {
+            ActiveUIDocument = new UIDocument(Application.OpenDocumentFile(modelPath));
+            return ActiveUIDocument;
+        }
+    }
+
+    public class UIDocument
+    {
+        public UIDocument(Document document)
+        {
+            Document = document;
+            Selection = new Selection.Selection(document);
+        }
+
+        public Document Document { get; private set; }
+        public Selection.Selection Selection { get; private set; }
+    }
+
+    public class UIControlledApplication
+    {
+        private readonly List<string> tabs = new List<string>();
+        private readonly List<KeyValuePair<string, RibbonPanel>> panels = new List<KeyValuePair<string, RibbonPanel>>();
+
+        public UIControlledApplication(ApplicationServices.Application application) { ControlledApplication = application; }
+
+        public ApplicationServices.Application ControlledApplication { get; private set; }
+
+        public void CreateRibbonTab(string tabName)
+        {
+            if (tabs.Contains(tabName))
+                throw new ArgumentException("Tab " + tabName + " already exists.");
+            tabs.Add(tabName);
+        }
+
+        public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
+        {
+            if (!tabs.Contains(tabName))
+                throw new ArgumentException("Tab " + tabName + " does not exist.");
+            RibbonPanel panel = new RibbonPanel(panelName);
+            panels.Add(new KeyValuePair<string, RibbonPanel>(tabName, panel));
+            return panel;
+        }
+
+        public List<RibbonPanel> GetRibbonPanels(string tabName)
+        {
+            return panels.Where(p => p.Key == tabName).Select(p => p.Value).ToList();
+        }
+    }
+
+    public class RibbonPanel
+    {
+        private readonly List<RibbonItem> items = new List<RibbonItem>();
+        internal RibbonPanel(string name) { Name = name; }
+
+        public string Name { get; private set; }
+        public IList<RibbonItem> GetItems() { return items.ToList(); }
+
+        public RibbonItem AddItem(RibbonItemData itemData)
+        {
+            PushButtonData data = itemData as PushButtonData;
+            if (data == null)
+                throw new ArgumentException("Only push buttons are supported.");
+            PushButton button = new PushButton(data);
+            items.Add(button);
+            return button;
+        }
+    }
+
+    public abstract class RibbonItemData
+    {
+        internal RibbonItemData(string name) { Name = name; }
+        public string Name { get; private set; }
+        public string ToolTip { get; set; }
+    }
+
+    public class PushButtonData : RibbonItemData
+    {
+        public PushButtonData(string name, string text, string assemblyName, string className) : base(name)
+        {
+            Text = text;
+            AssemblyName = assemblyName;
+            ClassName = className;
+        }
+
+        public string Text { get; set; }
+        public string AssemblyName { get; set; }
+        public string ClassName { get; set; }
+    }
+
+    public abstract class RibbonItem
+    {
+        internal RibbonItem(string name, string toolTip) { Name = name; ToolTip = toolTip; }
+        public string Name { get; private set; }
+        public string ToolTip { get; set; }
+    }
+
+    public abstract class RibbonButton : RibbonItem
+    {
+        internal RibbonButton(string name, string toolTip, string text) : base(name, toolTip) { ItemText = text; }
+        public string ItemText { get; set; }
+
+        // Revit's type is System.Windows.Media.ImageSource; object keeps this assembly loadable where WPF is missing (Mono).
+        public object LargeImage { get; set; }
+    }
+
+    public class PushButton : RibbonButton
+    {
+        internal PushButton(PushButtonData data) : base(data.Name, data.ToolTip, data.Text)
+        {
+            AssemblyName = data.AssemblyName;
+            ClassName = data.ClassName;
+        }
+
+        public string AssemblyName { get; private set; }
+        public string ClassName { get; private set; }
+    }
+
+    public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Close = 8 }
+
+    public static class TaskDialog
+    {
+        public static TaskDialogResult Show(string title, string mainInstruction)
+        {
+            Console.WriteLine("[" + title + "] " + mainInstruction);
+            return TaskDialogResult.Close;
+        }
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    /// <summary>The document's current selection (the model file's "selection" ids).</summary>
+    public class Selection
+    {
+        private readonly Document document;
+        internal Selection(Document document) { this.document = document; }
+
+        public ICollection<ElementId> GetElementIds() { return document.Selection.ToList(); }
+
+        public void SetElementIds(ICollection<ElementId> elementIds)
+        {
+            document.Selection.Clear();
+            document.Selection.AddRange(elementIds);
+        }
+
+        public ElementSet Elements
+        {
+            get
+            {
+                ElementSet set = new ElementSet();
+                foreach (ElementId id in document.Selection)
+                {
+                    Element e = document.GetElement(id);
+                    if (e != null) set.Insert(e);
+                }
+                return set;
+            }
+        }
+    }
+}
