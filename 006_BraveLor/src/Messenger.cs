@@ -4,6 +4,7 @@ using System.Threading;
 using System.Reflection;
 
 using lanravan;          // bring in ALL classes, so to speak
+using Guid = System.Guid;
 
 namespace BraveLor
 {

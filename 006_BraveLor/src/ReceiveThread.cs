@@ -11,6 +11,7 @@ using System.IO.Compression;
 
 using Google.ProtocolBuffers;  // This is GOOGLE_PROTOCOL_BUFFERS stuff (including *.Parse())
 using lanravan;                 // This is RALDEVAN Web Message stuff
+using Guid = System.Guid;
 
 namespace BraveLor
 {
@@ -100,7 +101,7 @@ namespace BraveLor
             for (int i = 0; i < mb.MessageCount; ++i)
             {
                 lanravan.Message m = mb.MessageList[i];
-                if (m.Type == lanravan.Message.Types.MessageType.Msg_ConnectionStatus)
+                if (m.Type == lanravan.Message.Types.MessageType.MSG_CONNECTION_STATUS)
                 {
                     System.Console.WriteLine("ReceiveThread swallowing a Msg_ConnectionStatus");
                 }

@@ -15,6 +15,7 @@ using System.Web;
 
 using Google.ProtocolBuffers;  // This is GOOGLE_PROTOCOL_BUFFERS stuff (including *.Parse())
 using lanravan;                 // This is RALDEVAN Web Message stuff
+using Guid = System.Guid;
 
 namespace BraveLor
 {
@@ -151,16 +152,16 @@ namespace BraveLor
                 {
                     reply = lanravan.Message.ParseFrom(new GZipStream(resp.GetResponseStream(), CompressionMode.Decompress));
                     //If the message status isn't a failure (set by web server), something is wrong, the web server created something that violates the contract
-                    if (reply.Status != lanravan.Message.Types.MessageStatus.Failure)
+                    if (reply.Status != lanravan.Message.Types.MessageStatus.STATUS_ERROR)
                     {
                         lanravan.Message.Builder msgBuilderReply = lanravan.Message.CreateBuilder(reply);
-                        if (reply.Status == lanravan.Message.Types.MessageStatus.Success)
+                        if (reply.Status == lanravan.Message.Types.MessageStatus.STATUS_COMPLETE)
                         {
-                            msgBuilderReply.Status = lanravan.Message.Types.MessageStatus.Unknown;
+                            msgBuilderReply.Status = lanravan.Message.Types.MessageStatus.STATUS_UNKNOWN;
                         }
                         else
                         {
-                            msgBuilderReply.Status = lanravan.Message.Types.MessageStatus.Failure;
+                            msgBuilderReply.Status = lanravan.Message.Types.MessageStatus.STATUS_ERROR;
                             msgBuilderReply.ErrorString = "No reply from Server.";
                         }
                         reply = msgBuilderReply.Build();
