@@ -3,8 +3,6 @@ using System.Text;
 
 using lanravan;
 
-using M6GeomBase;
-using M6ModelBase;
 
 using Guid = System.Guid;
 

@@ -108,12 +108,13 @@ namespace PelteFen
 
         /// <summary>
         /// Needs GetRecordMetadata to return non-null, so it may only be called once the subclass
-        /// can supply its metadata. It appends, so calling it twice doubles the list.
+        /// can supply its metadata. It only adds the fields still missing, so a second call (a
+        /// subclass constructor after its base constructor) leaves the list as it is.
         /// </summary>
         protected void initFields()
         {
             RecordMetadata rmd = GetRecordMetadata();
-            for (int i = 0; i < rmd.FieldMetadataCount; i++)
+            for (int i = fieldList.Count; i < rmd.FieldMetadataCount; i++)
             {
                 //  create all the empty field's for this record instance
                 fieldList.Add(Field.CreateBuilder());
@@ -474,9 +475,9 @@ namespace PelteFen
                 {
                     switch (fuid.GuidSubtype)
                     {
-                        case FieldUIDescriptor.Types.GuidSubtype.USER:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID:
                             return _nameServiceProvider.GetUserNameForUserId((Guid)valueObject);                            
-                        case FieldUIDescriptor.Types.GuidSubtype.GROUP:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID:
                             return _nameServiceProvider.GetGroupNameForGroupId((Guid)valueObject);
                     }
                 }
@@ -549,7 +550,7 @@ namespace PelteFen
                     newF.ValueInt = Convert.ToInt32(valueObject);
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.UINT:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     newF.ValueUnsignedInt = Convert.ToUInt32(valueObject);
                     break;
 
@@ -656,7 +657,7 @@ namespace PelteFen
                 case FieldMetadata.Types.FieldValueStorageType.INT:
                     return fieldA.ValueInt.Equals(fieldB.ValueInt);
 
-                case FieldMetadata.Types.FieldValueStorageType.UINT:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     return fieldA.ValueUnsignedInt.Equals(fieldB.ValueUnsignedInt);
 
                 case FieldMetadata.Types.FieldValueStorageType.LONG:
@@ -704,7 +705,7 @@ namespace PelteFen
                 case FieldMetadata.Types.FieldValueStorageType.INT:
                     return fb.HasValueInt != true;
 
-                case FieldMetadata.Types.FieldValueStorageType.UINT:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     return fb.HasValueUnsignedInt != true;
 
                 case FieldMetadata.Types.FieldValueStorageType.LONG:

@@ -4,7 +4,6 @@ using VEORecordType = PelteFen.Record;
 using VEOObjectProperty = PelteFen.ObjectProperty;
 using VEOFieldMetadata = lanravan.FieldMetadata;
 using VEOFieldUIDescriptor = lanravan.FieldUIDescriptor;
-using VEOFieldUIType = lanravan.FieldUIDescriptor.Types.FieldElaborationType;
 using VEODateTime = lanravan.DateTime;
 using VEOGuid = lanravan.Guid;
 using VEOField = lanravan.Field;

@@ -4,6 +4,7 @@ using lanravan;
 using PelteFen;
 
 using Guid = System.Guid;
+using DateTime = System.DateTime;
 using Record = PelteFen.Record;
 
 namespace CyreDor {

@@ -4,7 +4,6 @@ using VEORecordType = PelteFen.Record;
 using VEOObjectProperty = PelteFen.ObjectProperty;
 using VEOFieldMetadata = lanravan.FieldMetadata;
 using VEOFieldUIDescriptor = lanravan.FieldUIDescriptor;
-using VEOFieldUIType = lanravan.FieldUIDescriptor.Types.FieldElaborationType;
 using VEODateTime = lanravan.DateTime;
 using VEOGuid = lanravan.Guid;
 using VEOField = lanravan.Field;
@@ -47,7 +46,7 @@ namespace CyreDor
 
                     fieldV = VEOField.CreateBuilder();
                     fieldV.ValueGuid = VEOGuid.Convert(veoObjectId);
-                    SetField(FMD_VEO_OBJECT_ID, fieldV);
+                    SetField(FMD_RALDEVAN_OBJECT_ID, fieldV);
 
                     fieldV = VEOField.CreateBuilder();
                     fieldV.ValueString = extObject;
@@ -82,6 +81,9 @@ namespace CyreDor
                 static AbstractCobieProperty()
                 {
                     lanravan.FieldMetadata.Builder fmdB = lanravan.FieldMetadata.CreateBuilder();
+                    // ObjectProperty's static constructor sets numFields_RecordClass; run it first so these
+                    // fields follow its 8 fields instead of reusing indexes 0 to 2.
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(VEOObjectProperty).TypeHandle);
                     int fid = numFields_RecordClass;
 
                     fmdB.Index = fid++;
@@ -114,7 +116,7 @@ namespace CyreDor
                     rmd.AddFieldMetadata(FMD_EXT_SYSTEM);
                     rmd.AddFieldMetadata(FMD_CATEGORY);
                     rmd.AddFieldMetadata(FMD_DESCRIPTION);
-                    SetDefaultFieldDisplayName(rtId, FMD_VEO_OBJECT_ID, "ExtIdentifier");
+                    SetDefaultFieldDisplayName(rtId, FMD_RALDEVAN_OBJECT_ID, "ExtIdentifier");
                     SetDefaultFieldDisplayName(rtId, FMD_PROPERTY_GROUP_NAME, "ExtObject");
                     SetDefaultFieldDisplayName(rtId, FMD_PROPERTY_NAME, "Name");
                     SetDefaultFieldDisplayName(rtId, FMD_CREATED_BY, "CreatedBy");

@@ -176,19 +176,19 @@ namespace ExcelVEOAddIn
             FMD_SERIAL_NUMBER = setupField(RecordMetadataId, nextindex++, "FMD_SERIAL_NUMBER", "Asset_Serial_Number", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdb.AddFieldMetadata(FMD_SERIAL_NUMBER);
             
-            FMD_QUANTITY = setupField(RecordMetadataId, nextindex++, "FMD_QUANTITY", "Quantity", FieldMetadata.Types.FieldValueStorageType.INTEGER);
+            FMD_QUANTITY = setupField(RecordMetadataId, nextindex++, "FMD_QUANTITY", "Quantity", FieldMetadata.Types.FieldValueStorageType.INT);
             rmdb.AddFieldMetadata(FMD_QUANTITY);
             
             FMD_ORIGINAL_COST = setupField(RecordMetadataId, nextindex++, "FMD_ORIGINAL_COST", "Original_Cost", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdb.AddFieldMetadata(FMD_ORIGINAL_COST);
             
-            FMD_INSTALL_DATE = setupField(RecordMetadataId, nextindex++, "FMD_INSTALL_DATE", "Install_Date", FieldMetadata.Types.FieldValueStorageType.DATE);
+            FMD_INSTALL_DATE = setupField(RecordMetadataId, nextindex++, "FMD_INSTALL_DATE", "Install_Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdb.AddFieldMetadata(FMD_INSTALL_DATE);
             
-            FMD_WARRANTY_EXPIRATION_DATE = setupField(RecordMetadataId, nextindex++, "FMD_WARRANTY_EXPIRATION_DATE", "Warranty_Expiration_Date", FieldMetadata.Types.FieldValueStorageType.DATE);
+            FMD_WARRANTY_EXPIRATION_DATE = setupField(RecordMetadataId, nextindex++, "FMD_WARRANTY_EXPIRATION_DATE", "Warranty_Expiration_Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdb.AddFieldMetadata(FMD_WARRANTY_EXPIRATION_DATE);
             
-            FMD_ASSET_LIFE_EXPECTANCY = setupField(RecordMetadataId, nextindex++, "FMD_ASSET_LIFE_EXPECTANCY", "Asset_Life_Expectancy", FieldMetadata.Types.FieldValueStorageType.INTEGER);
+            FMD_ASSET_LIFE_EXPECTANCY = setupField(RecordMetadataId, nextindex++, "FMD_ASSET_LIFE_EXPECTANCY", "Asset_Life_Expectancy", FieldMetadata.Types.FieldValueStorageType.INT);
             rmdb.AddFieldMetadata(FMD_ASSET_LIFE_EXPECTANCY);
             
             FMD_NOTES = setupField(RecordMetadataId, nextindex++, "FMD_NOTES", "Notes", FieldMetadata.Types.FieldValueStorageType.STRING);
@@ -206,7 +206,7 @@ namespace ExcelVEOAddIn
             FMD_OPERATED_BY = setupField(RecordMetadataId, nextindex++, "FMD_OPERATED_BY", "Operated_By", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdb.AddFieldMetadata(FMD_OPERATED_BY);
             
-            FMD_THUMBNAIL_ID = setupField(RecordMetadataId, nextindex++, "FMD_THUMBNAIL_ID", "Thumbnail Id", FieldMetadata.Types.FieldValueStorageType.BYTE_STRING);
+            FMD_THUMBNAIL_ID = setupField(RecordMetadataId, nextindex++, "FMD_THUMBNAIL_ID", "Thumbnail Id", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdb.AddFieldMetadata(FMD_THUMBNAIL_ID);
 
 
@@ -302,7 +302,7 @@ namespace ExcelVEOAddIn
             if (rmdb.HasRecordTableInfo) rti.MergeFrom(rmdb.RecordTableInfo);
 
             // this is the table will generally have multiple instances in the database, shared across users and org
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SHARED;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ASSET_LIST;
 
             // the location fields, from campus down to location id.
             rti.AddSpatialField(FMD_CAMPUS.Index);

@@ -2,6 +2,7 @@ using System;
 
 using lanravan;
 using Guid = System.Guid;
+using DateTime = System.DateTime;
 
 namespace CyreDor.ObjectProperties.COBie
 {

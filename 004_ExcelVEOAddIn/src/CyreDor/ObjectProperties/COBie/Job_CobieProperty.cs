@@ -41,7 +41,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "status";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_STATUS = fmdB.Build();
             rb.AddFieldMetadata(FMD_STATUS);
             SetDefaultFieldDisplayName(recordId, FMD_STATUS, "Status");
@@ -50,7 +50,7 @@ namespace CyreDor.ObjectProperties.COBie
                     
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "typeName";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_TYPE_NAME = fmdB.Build();
 			rb.AddFieldMetadata(FMD_TYPE_NAME);
             Record.SetDefaultFieldDisplayName(recordId, FMD_TYPE_NAME, "TypeName");
@@ -58,7 +58,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "duration";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedInt;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.INT;
             FMD_DURATION = fmdB.Build();
             rb.AddFieldMetadata(FMD_DURATION);
             SetDefaultFieldDisplayName(recordId, FMD_DURATION, "Duration");
@@ -66,7 +66,7 @@ namespace CyreDor.ObjectProperties.COBie
 
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "durationUnit";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_DURATION_UNIT = fmdB.Build();
 			rb.AddFieldMetadata(FMD_DURATION_UNIT);
             Record.SetDefaultFieldDisplayName(recordId, FMD_DURATION_UNIT, "DurationUnit");
@@ -74,7 +74,7 @@ namespace CyreDor.ObjectProperties.COBie
 
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "start";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_START = fmdB.Build();
 			rb.AddFieldMetadata(FMD_START);
             SetDefaultFieldDisplayName(recordId, FMD_START, "Start");
@@ -82,7 +82,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "taskStartUnit";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_TASK_START_UNIT = fmdB.Build();
             rb.AddFieldMetadata(FMD_TASK_START_UNIT);
             SetDefaultFieldDisplayName(recordId, FMD_TASK_START_UNIT, "TaskStartUnit");
@@ -90,7 +90,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "frequency";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedInt;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.INT;
             FMD_FREQUENCY = fmdB.Build();
             rb.AddFieldMetadata(FMD_FREQUENCY);
             SetDefaultFieldDisplayName(recordId, FMD_FREQUENCY, "Frequency");
@@ -98,7 +98,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "frequencyUnit";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_FREQUENCY_UNIT = fmdB.Build();
             rb.AddFieldMetadata(FMD_FREQUENCY_UNIT);
             SetDefaultFieldDisplayName(recordId, FMD_FREQUENCY_UNIT, "FrequencyUnit");
@@ -106,7 +106,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "taskNumber";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_TASK_NUMBER = fmdB.Build();
             rb.AddFieldMetadata(FMD_TASK_NUMBER);
             SetDefaultFieldDisplayName(recordId, FMD_TASK_NUMBER, "TaskNumber");
@@ -114,7 +114,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "priors";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_PRIORS = fmdB.Build();
             rb.AddFieldMetadata(FMD_PRIORS);
             SetDefaultFieldDisplayName(recordId, FMD_PRIORS, "Priors");
@@ -122,7 +122,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "resourceNames";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_RESOURCE_NAMES = fmdB.Build();
             rb.AddFieldMetadata(FMD_RESOURCE_NAMES);
             SetDefaultFieldDisplayName(recordId, FMD_RESOURCE_NAMES, "ResourceNames");

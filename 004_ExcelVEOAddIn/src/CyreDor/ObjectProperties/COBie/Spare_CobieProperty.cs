@@ -32,7 +32,7 @@ namespace CyreDor.ObjectProperties.COBie
                     
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "typeName";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_TYPE_NAME = fmdB.Build();
 			rb.AddFieldMetadata(FMD_TYPE_NAME);
             Record.SetDefaultFieldDisplayName(recordId, FMD_TYPE_NAME, "TypeName");
@@ -40,7 +40,7 @@ namespace CyreDor.ObjectProperties.COBie
 
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "suppliers";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_SUPPLIERS = fmdB.Build();
 			rb.AddFieldMetadata(FMD_SUPPLIERS);
             Record.SetDefaultFieldDisplayName(recordId, FMD_SUPPLIERS, "Suppliers");
@@ -48,7 +48,7 @@ namespace CyreDor.ObjectProperties.COBie
 
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "setNumber";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_SET_NUMBER = fmdB.Build();
 			rb.AddFieldMetadata(FMD_SET_NUMBER);
             Record.SetDefaultFieldDisplayName(recordId, FMD_SET_NUMBER, "SetNumber");
@@ -56,7 +56,7 @@ namespace CyreDor.ObjectProperties.COBie
 
 			fmdB.Index = metaIndex++;
 			fmdB.FieldName = "partNumber";
-			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+			fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
 			FMD_PART_NUMBER = fmdB.Build();
 			rb.AddFieldMetadata(FMD_PART_NUMBER);
 			Record.SetDefaultFieldDisplayName(recordId, FMD_PART_NUMBER, "PartNumber");

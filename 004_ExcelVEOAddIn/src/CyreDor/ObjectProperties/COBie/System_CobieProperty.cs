@@ -30,7 +30,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdB.Index = metaIndex++;
             fmdB.FieldName = "componentNames";
-            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.SingleValuedString;
+            fmdB.ValueStorageType = lanravan.FieldMetadata.Types.FieldValueStorageType.STRING;
             FMD_COMPONENT_NAMES = fmdB.Build();
             rb.AddFieldMetadata(FMD_COMPONENT_NAMES);
             SetDefaultFieldDisplayName(recordId, FMD_COMPONENT_NAMES, "ComponentNames");

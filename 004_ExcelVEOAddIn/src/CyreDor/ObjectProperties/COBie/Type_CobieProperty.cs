@@ -3,8 +3,8 @@ using System.Text;
 
 using G = System.Guid;
 using PelteFen;
-using VEOIO;
 using lanravan;
+using DateTime = System.DateTime;
 
 namespace CyreDor.ObjectProperties.COBie
 {
@@ -193,7 +193,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "manufacturer";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_MANUFACTURER = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_MANUFACTURER);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_MANUFACTURER, "Manufacturer");
@@ -201,7 +201,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "modelNumber";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_MODEL_NUMBER = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_MODEL_NUMBER);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_MODEL_NUMBER, "ModelNumber");
@@ -209,7 +209,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyGuarantorParts";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_WARRANTY_GUARANTOR_PARTS = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_GUARANTOR_PARTS);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_WARRANTY_GUARANTOR_PARTS, "WarrantyGuarantorParts");
@@ -217,7 +217,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyDurationParts";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INTEGER;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INT;
             Type_CobieProperty.FMD_WARRANTY_DURATION_PARTS = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_DURATION_PARTS);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_WARRANTY_DURATION_PARTS, "WarrantyDurationParts");
@@ -225,7 +225,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyGuarantorLabor";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_WARRANTY_GUARANTOR_LABOR = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_GUARANTOR_LABOR);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, FMD_WARRANTY_GUARANTOR_LABOR, "WarrantyGuarantorLabor");
@@ -233,7 +233,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyDurationLabor";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INTEGER;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INT;
             Type_CobieProperty.FMD_WARRANTY_DURATION_LABOR = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_DURATION_LABOR);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_WARRANTY_DURATION_LABOR, "WarrantyDurationLabor");
@@ -241,7 +241,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyDurationUnit";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_WARRANTY_DURATION_UNIT = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_DURATION_UNIT);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_WARRANTY_DURATION_UNIT, "WarrantyDurationUnit");
@@ -249,7 +249,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "replacementCost";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_REPLACEMENT_COST = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_REPLACEMENT_COST);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_REPLACEMENT_COST, "ReplacementCost");
@@ -257,7 +257,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "expectedLife";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INTEGER;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.INT;
             Type_CobieProperty.FMD_EXPECTED_LIFE = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_EXPECTED_LIFE);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_EXPECTED_LIFE, "ExpectedLife");
@@ -265,7 +265,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "durationUnit";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_DURATION_UNIT = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_DURATION_UNIT);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_DURATION_UNIT, "DurationUnit");
@@ -273,7 +273,7 @@ namespace CyreDor.ObjectProperties.COBie
 			fmdb.Clear();
             fmdb.Index = i++;
             fmdb.FieldName = "warrantyDescription";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Type_CobieProperty.FMD_WARRANTY_DESCRIPTION = fmdb.Build();
             rmdb.AddFieldMetadata(Type_CobieProperty.FMD_WARRANTY_DESCRIPTION);
 			PelteFen.Record.SetDefaultFieldDisplayName(Type_CobieProperty.RecordMetadataId, Type_CobieProperty.FMD_WARRANTY_DESCRIPTION, "WarrantyDescription");

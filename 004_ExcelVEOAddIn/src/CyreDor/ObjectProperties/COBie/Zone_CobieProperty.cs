@@ -3,8 +3,8 @@ using System.Text;
 
 using G = System.Guid;
 using PelteFen;
-using VEOIO;
 using lanravan;
+using DateTime = System.DateTime;
 
 namespace CyreDor.ObjectProperties.COBie
 {
@@ -111,7 +111,7 @@ namespace CyreDor.ObjectProperties.COBie
 
             fmdb.Index = i++;
             fmdb.FieldName = "spaceNames";
-            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TEXT;
+            fmdb.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.STRING;
             Zone_CobieProperty.FMD_SPACE_NAMES = fmdb.Build();
             rmdb.AddFieldMetadata(Zone_CobieProperty.FMD_SPACE_NAMES);
 			PelteFen.Record.SetDefaultFieldDisplayName(Zone_CobieProperty.RecordMetadataId, Zone_CobieProperty.FMD_SPACE_NAMES, "SpaceNames");
