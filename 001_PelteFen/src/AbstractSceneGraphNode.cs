@@ -1,5 +1,4 @@
 using log4net;
-using M6ProtobufHelpers_Cs;
 using lanravan;
 using System;
 using System.Collections.Generic;
@@ -856,7 +855,7 @@ namespace PelteFen
                     throw new Exception("Unsupported NodeType found in lanravan.SceneGraphNode");
             }
 
-            node.FromProtoBuf(pb); // default value of includeChildren (true)
+            node.FromProtoBuf(pb, true); // default value of includeChildren (true)
 
             return node;
         }

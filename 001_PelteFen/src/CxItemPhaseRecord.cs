@@ -326,9 +326,9 @@ namespace PelteFen
 				rmdBuilder.AddFieldMetadata( FMD_SIGNEE_USER_NAME );
 				FMD_SIGNEE_TEAM_NAME = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING );
 				rmdBuilder.AddFieldMetadata( FMD_SIGNEE_TEAM_NAME );
-				FMD_DESCRIPTION = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT );
+				FMD_DESCRIPTION = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT );
 				rmdBuilder.AddFieldMetadata( FMD_DESCRIPTION );
-				FMD_ORDINAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_ORDINAL", "Ordinal", lanravan.FieldMetadata.Types.FieldValueStorageType.INTEGER );
+				FMD_ORDINAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_ORDINAL", "Ordinal", lanravan.FieldMetadata.Types.FieldValueStorageType.INT );
 				rmdBuilder.AddFieldMetadata( FMD_ORDINAL );
 				FMD_PHASE_NAME = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_PHASE_NAME", "Phase Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING );
 				rmdBuilder.AddFieldMetadata( FMD_PHASE_NAME );
@@ -336,17 +336,17 @@ namespace PelteFen
 				rmdBuilder.AddFieldMetadata( FMD_DISCIPLINE );
 				FMD_STATUS = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_STATUS", "Status", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING );
 				rmdBuilder.AddFieldMetadata( FMD_STATUS );
-				FMD_START_DATE_ESTIMATE = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_ESTIMATE", "Start Date Estimate", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_START_DATE_ESTIMATE = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_ESTIMATE", "Start Date Estimate", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_START_DATE_ESTIMATE );
-				FMD_START_DATE_FORECAST = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_FORECAST", "Start Date Forecast", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_START_DATE_FORECAST = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_FORECAST", "Start Date Forecast", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_START_DATE_FORECAST );
-				FMD_START_DATE_ACTUAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_ACTUAL", "Start Date Actual", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_START_DATE_ACTUAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_START_DATE_ACTUAL", "Start Date Actual", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_START_DATE_ACTUAL );
-				FMD_FINISH_DATE_ESTIMATE = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_ESTIMATE", "Finish Date Estimate", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_FINISH_DATE_ESTIMATE = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_ESTIMATE", "Finish Date Estimate", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_FINISH_DATE_ESTIMATE );
-				FMD_FINISH_DATE_FORECAST = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_FORECAST", "Finish Date Forecast", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_FINISH_DATE_FORECAST = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_FORECAST", "Finish Date Forecast", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_FINISH_DATE_FORECAST );
-				FMD_FINISH_DATE_ACTUAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_ACTUAL", "Finish Date Actual", lanravan.FieldMetadata.Types.FieldValueStorageType.DATE_TIME );
+				FMD_FINISH_DATE_ACTUAL = Record.setupField( typeof(CxItemPhaseRecord).Name, fieldId++, "FMD_FINISH_DATE_ACTUAL", "Finish Date Actual", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP );
 				rmdBuilder.AddFieldMetadata( FMD_FINISH_DATE_ACTUAL );
 
 			// inherited fields/end
@@ -365,7 +365,7 @@ namespace PelteFen
 				fieldUIBuilder = Record.setupFieldUIDescriptor( typeof(CxItemPhaseRecord).Name, fieldUIId++, FMD_RESPONSIBLE_PERSON );
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor( fieldUIBuilder );
 			}
 			if( FMD_RESPONSIBLE_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD )
@@ -373,7 +373,7 @@ namespace PelteFen
 				fieldUIBuilder = Record.setupFieldUIDescriptor( typeof(CxItemPhaseRecord).Name, fieldUIId++, FMD_RESPONSIBLE_TEAM );
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAM;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor( fieldUIBuilder );
 			}
 			if( FMD_SIGNEE_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD )
@@ -464,14 +464,14 @@ namespace PelteFen
 
 				TemplatedDependentNounRecord.initializeRecordTableInfo( rti );
 
-				rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.COMMISSIONING_SCHEDULE_PHASE;
+				rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_PHASE_LIST;
 				lanravan.ResultOrder.Builder resultOrder = lanravan.ResultOrder.CreateBuilder();
 				resultOrder.Column = DependentNounRecord.FMD_PARENT_INSTANCE_ID;
-				resultOrder.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+				resultOrder.Order = lanravan.ResultOrder.Types.Order.ASC;
 				rti.AddDefaultResultOrder( resultOrder );
 				lanravan.ResultOrder.Builder secondaryOrder = lanravan.ResultOrder.CreateBuilder();
 				secondaryOrder.Column = FMD_ORDINAL;
-				secondaryOrder.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+				secondaryOrder.Order = lanravan.ResultOrder.Types.Order.ASC;
 				rti.AddDefaultResultOrder( secondaryOrder );
 				rti.AddGroupName( "Commissioning" );
 

@@ -30,7 +30,7 @@ namespace PelteFen
         public static SceneGraphDiff NewScene(Guid affectedGuid, SceneGraph newSceneGraph_pb)
         {
             var builder = SceneGraphDiff.CreateBuilder();
-            builder.DiffType = SceneGraphDiff.Types.DiffType.REPLACE_SCENE;
+            builder.DiffType = SceneGraphDiff.Types.DiffType.NEW_SCENE;
             builder.AffectedGuid = lanravan.Guid.Convert(affectedGuid);
             builder.Scene = newSceneGraph_pb;
             return builder.Build();
@@ -134,7 +134,7 @@ namespace PelteFen
             builder.DiffType = SceneGraphDiff.Types.DiffType.ADD_OBJECT_PROPERTY;
             builder.AffectedGuid = lanravan.Guid.Convert(affectedGuid);
 
-            Record.Builder propB = Record.CreateBuilder();
+            lanravan.Record.Builder propB = lanravan.Record.CreateBuilder();
             prop.ToRecord(propB);
             builder.SetRecord(propB);
 
@@ -146,7 +146,7 @@ namespace PelteFen
             builder.DiffType = SceneGraphDiff.Types.DiffType.UPDATE_OBJECT_PROPERTY;
             builder.AffectedGuid = lanravan.Guid.Convert(affectedGuid);
 
-            Record.Builder propB = lanravan.Record.CreateBuilder();
+            lanravan.Record.Builder propB = lanravan.Record.CreateBuilder();
             prop.ToRecord(propB);
             builder.SetRecord(propB);
 
@@ -293,7 +293,8 @@ namespace PelteFen
 
             if (affectedGuid.Equals(Guid.Empty))
             {
-                if (difType == SceneGraphDiff.Types.DiffType.REPLACE_SCENE || difType == SceneGraphDiff.Types.DiffType.ADD_MESH_DATA)
+                if (difType == SceneGraphDiff.Types.DiffType.NEW_SCENE || difType == SceneGraphDiff.Types.DiffType.ADD_MESH_DATA
+                    || difType == SceneGraphDiff.Types.DiffType.ADD_TAGS || difType == SceneGraphDiff.Types.DiffType.REMOVE_TAGS)
                 {
                     affectedNode = root;
                     affectedRoot = root;
@@ -323,7 +324,7 @@ namespace PelteFen
                 case SceneGraphDiff.Types.DiffType.REMOVE_MESH_DATA:
                     MeshDataRepository.Remove(lanravan.Guid.Convert(dif.Guid));
                     break;
-                case SceneGraphDiff.Types.DiffType.REPLACE_SCENE:
+                case SceneGraphDiff.Types.DiffType.NEW_SCENE:
                     if (affectedNode.Equals(affectedRoot))
                     {
                         ISceneGraphNode parent = affectedRoot.Parent;
@@ -363,6 +364,34 @@ namespace PelteFen
                     break;                
                 case SceneGraphDiff.Types.DiffType.UPDATE_NODE:
                     affectedNode.FromProtoBuf(dif.Node, false);
+                    break;
+                case SceneGraphDiff.Types.DiffType.ADD_TAGS:
+                    foreach (TaggedGuidList tgl in dif.CatTagSet.TaggedGuidListList)
+                    {
+                        foreach (lanravan.Guid g in tgl.GuidListList)
+                        {
+                            affectedRoot.AddTagToNode(new TagNameValuePair(dif.CatTagSet.TagCategoryName, tgl.Tag), lanravan.Guid.Convert(g));
+                        }
+                    }
+                    break;
+                case SceneGraphDiff.Types.DiffType.REMOVE_TAGS:
+                    // no values: the whole category; a value without guids: all its guids
+                    if (dif.CatTagSet.TaggedGuidListCount == 0)
+                    {
+                        affectedRoot.RemoveCategoryTagSet(dif.CatTagSet.TagCategoryName);
+                    }
+                    foreach (TaggedGuidList tgl in dif.CatTagSet.TaggedGuidListList)
+                    {
+                        var tag = new TagNameValuePair(dif.CatTagSet.TagCategoryName, tgl.Tag);
+                        if (tgl.GuidListCount == 0)
+                        {
+                            affectedRoot.RemoveTaggedGuidList(tag);
+                        }
+                        foreach (lanravan.Guid g in tgl.GuidListList)
+                        {
+                            affectedRoot.RemoveNodeTag(tag, lanravan.Guid.Convert(g));
+                        }
+                    }
                     break;
                 default:
                     throw new NotImplementedException("Unknown DiffType: " + difType.ToString("G"));

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using M6ProtobufHelpers_Cs;
 using lanravan;
 using log4net;
 using Guid = System.Guid;

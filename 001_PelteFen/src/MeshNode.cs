@@ -20,7 +20,7 @@ namespace PelteFen
 
         public MeshNode(string name ) : base(name)
         {
-			physicalType = SceneGraphNode.Types.PhysicalType.DYNAMIC;
+			physicalType = SceneGraphNode.Types.PhysicalType.Unknown;
 		}
 
         ~MeshNode()
@@ -56,7 +56,7 @@ namespace PelteFen
         }
 
 
-        override public SceneGraphNode.Types.NodeType NodeType { get { return SceneGraphNode.Types.NodeType.MESH_NODE; } }
+        override public SceneGraphNode.Types.NodeType NodeType { get { return SceneGraphNode.Types.NodeType.POLY_MESH; } }
 
 
         //
@@ -77,7 +77,7 @@ namespace PelteFen
 
         override public void FromProtoBuf(SceneGraphNode pb, Boolean includeChildren)
         {
-            if (pb.NodeType != SceneGraphNode.Types.NodeType.MESH_NODE)
+            if (pb.NodeType != SceneGraphNode.Types.NodeType.POLY_MESH)
             {
                 throw new Exception("lanravan.SceneGraphNode is a not a MeshNode");
             }
@@ -104,7 +104,7 @@ namespace PelteFen
 
             copyToProtoBuf(obj);
 
-            obj.NodeType = SceneGraphNode.Types.NodeType.MESH_NODE;
+            obj.NodeType = SceneGraphNode.Types.NodeType.POLY_MESH;
 
             obj.PhysicalType = PhysicalType;
 
@@ -141,7 +141,7 @@ namespace PelteFen
                 return false;
             }
 
-            if (other.NodeType == SceneGraphNode.Types.NodeType.MESH_NODE)
+            if (other.NodeType == SceneGraphNode.Types.NodeType.POLY_MESH)
             {
                 var otherAcmNode = (MeshNode)other;
 

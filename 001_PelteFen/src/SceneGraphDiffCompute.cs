@@ -54,7 +54,7 @@ namespace PelteFen
                 return false;
             switch (ft1)
             {
-                case FieldMetadata.Types.FieldValueStorageType.INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.INT:
                     if (fb1.ValueInt != fb2.ValueInt) 
                         return false;
                     break;
@@ -82,7 +82,7 @@ namespace PelteFen
                     if (lanravan.Guid.Convert(fb1.ValueGuid) != lanravan.Guid.Convert(fb2.ValueGuid))
                         return false;
                     break;
-                case FieldMetadata.Types.FieldValueStorageType.DATETIME:
+                case FieldMetadata.Types.FieldValueStorageType.TIMESTAMP:
                     if (lanravan.DateTime.Convert(fb1.ValueTimestamp) != lanravan.DateTime.Convert(fb2.ValueTimestamp))
                         return false;
                     break;

@@ -121,7 +121,7 @@ namespace PelteFen
 
             public NodeVisitorResult VisitNode(ISceneGraphNode node)
             {
-                if (node.NodeType == SceneGraphNode.Types.NodeType.MESH)
+                if (node.NodeType == SceneGraphNode.Types.NodeType.POLY_MESH)
                 {
                     MeshNode meshNode = (node as MeshNode);
                     if (meshNode.MeshData != null)
@@ -149,7 +149,7 @@ namespace PelteFen
 
             public NodeVisitorResult VisitNode(ISceneGraphNode node)
             {
-                if (node.NodeType == SceneGraphNode.Types.NodeType.MESH)
+                if (node.NodeType == SceneGraphNode.Types.NodeType.POLY_MESH)
                 {
                     TagNameValuePair tag = new TagNameValuePair(TAG_PHYSICAL_TYPE, ((node as MeshNode).PhysicalType).ToString("G"));
                     rootNode.AddTagToNode(tag, node.Guid);
@@ -169,7 +169,7 @@ namespace PelteFen
 
             public NodeVisitorResult VisitNode(ISceneGraphNode node)
             {
-                if (node.NodeType == SceneGraphNode.Types.NodeType.MESH)
+                if (node.NodeType == SceneGraphNode.Types.NodeType.POLY_MESH)
                 {
                     MeshNode meshNode = (node as MeshNode);
                     Guid guid = meshNode.MeshDataGuid;
@@ -417,7 +417,7 @@ namespace PelteFen
         /// </summary>
         public override void FromProtoBuf(SceneGraphNode pb, bool includeChildren)
         {
-            if (pb.NodeType != SceneGraphNode.Types.NodeType.ROOT)
+            if (pb.NodeType != SceneGraphNode.Types.NodeType.SCENE_GRAPH_ROOT)
             {
                 throw new Exception("lanravan.SceneGraphNode is a not a SceneGraphRootNode");
             }
@@ -451,8 +451,8 @@ namespace PelteFen
 
             copyToProtoBuf(nodeBuilder);
 
-            nodeBuilder.NodeType = SceneGraphNode.Types.NodeType.ROOT;
-            nodeBuilder.PhysicalType = SceneGraphNode.Types.PhysicalType.UNKNOWN_PT;
+            nodeBuilder.NodeType = SceneGraphNode.Types.NodeType.SCENE_GRAPH_ROOT;
+            nodeBuilder.PhysicalType = SceneGraphNode.Types.PhysicalType.Unknown;
             nodeBuilder.SceneGraphRootData = ToSceneGraphRootData();
 
             if (includeChildren)
@@ -786,7 +786,7 @@ namespace PelteFen
 
         public override lanravan.SceneGraphNode.Types.NodeType NodeType
         {
-            get { return SceneGraphNode.Types.NodeType.ROOT; }
+            get { return SceneGraphNode.Types.NodeType.SCENE_GRAPH_ROOT; }
         }
 
         public Guid Version

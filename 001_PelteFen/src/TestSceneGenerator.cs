@@ -47,7 +47,7 @@ namespace PelteFen
                 { // Add 4 footers
                     MeshNode footer = ShapeGenerator.CreateCube("footer-" + ii, 1, 1, 20);
                     __processNodeGuid(squishGuids, footer, levelNode.Name);
-                    footer.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Footer;
+                    footer.PhysicalType = SceneGraphNode.Types.PhysicalType.Foundation;
                     rootNode.AddTagToNode(tagLevel, footer.Guid);
                     rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "concrete"), footer.Guid);
                     levelNode.AddChild(footer);
@@ -58,7 +58,7 @@ namespace PelteFen
             { // Add 8 beams
                 MeshNode beam = ShapeGenerator.CreateCube("Beam-" + ii, 1, 1, 10);
                 __processNodeGuid(squishGuids, beam, levelNode.Name);
-                beam.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Beam;
+                beam.PhysicalType = SceneGraphNode.Types.PhysicalType.SteelBeam;
                 rootNode.AddTagToNode(tagLevel, beam.Guid);
                 rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "iron"), beam.Guid);
                 levelNode.AddChild(beam);
@@ -67,7 +67,7 @@ namespace PelteFen
             { // Add 8 columns
                 MeshNode column = ShapeGenerator.CreateCube("Column-" + ii, 1, 10, 1);
                 __processNodeGuid(squishGuids, column, levelNode.Name);
-                column.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Column;
+                column.PhysicalType = SceneGraphNode.Types.PhysicalType.SteelColumn;
                 rootNode.AddTagToNode(tagLevel, column.Guid);
                 rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "iron"), column.Guid);
                 levelNode.AddChild(column);
@@ -76,7 +76,7 @@ namespace PelteFen
             // Add a foundation slab
             MeshNode slab = ShapeGenerator.CreateCube("Slab-" + levelNum, (double)1, (double)8, (double)8);
             __processNodeGuid(squishGuids, slab, levelNode.Name);
-            slab.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_FloorSlab;
+            slab.PhysicalType = SceneGraphNode.Types.PhysicalType.Floor;
             rootNode.AddTagToNode(tagLevel, slab.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "concrete"), slab.Guid);
             levelNode.AddChild(slab);
@@ -85,7 +85,7 @@ namespace PelteFen
             MeshNode room = new MeshNode("Room-A");
             __processNodeGuid(squishGuids, room, levelNode.Name);
             rootNode.AddTagToNode(tagLevel, room.Guid);
-            room.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Room;
+            room.PhysicalType = SceneGraphNode.Types.PhysicalType.Room;
 
             MeshNode wall = createTestWall("Wall-A1", true, 40, rootNode, squishGuids, levelNode.Name);
             room.AddChild(wall);
@@ -96,7 +96,7 @@ namespace PelteFen
 
             MeshNode window = ShapeGenerator.CreateCube("window-1", 2d, 2d, 0.25);
             __processNodeGuid(squishGuids, window, levelNode.Name);
-            window.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Window;
+            window.PhysicalType = SceneGraphNode.Types.PhysicalType.Window;
             rootNode.AddTagToNode(tagLevel, window.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "glass"), window.Guid);
             room.AddChild(window);
@@ -106,7 +106,7 @@ namespace PelteFen
 
             MeshNode lightFixture = ShapeGenerator.CreateCube("lighting fixture-1", 0.25, 0.25, 0.25);
             __processNodeGuid(squishGuids, lightFixture, levelNode.Name);
-            lightFixture.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_LightingFixture;
+            lightFixture.PhysicalType = SceneGraphNode.Types.PhysicalType.ElectricLight;
             rootNode.AddTagToNode(tagLevel, lightFixture.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "halogen"), lightFixture.Guid);
             room.AddChild(lightFixture);
@@ -114,20 +114,20 @@ namespace PelteFen
 
             MeshNode toilet = ShapeGenerator.CreateCube("toilet-1", 0.25, 0.25, 0.25);
             __processNodeGuid(squishGuids, toilet, levelNode.Name);
-            toilet.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Toilet;
+            toilet.PhysicalType = SceneGraphNode.Types.PhysicalType.Plumbing;
             rootNode.AddTagToNode(tagLevel, toilet.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "porcelain"), toilet.Guid);
             room.AddChild(toilet);
 
             MeshNode radiator = ShapeGenerator.CreateCube("radiator-1", 0.25, 0.25, 0.25);
             __processNodeGuid(squishGuids, radiator, levelNode.Name);
-            radiator.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Radiator;
+            radiator.PhysicalType = SceneGraphNode.Types.PhysicalType.MechanicalEquipment;
             rootNode.AddTagToNode(tagLevel, radiator.Guid);
             room.AddChild(radiator);
 
             MeshNode desk = ShapeGenerator.CreateCube("desk-1", 0.25, 0.25, 0.25);
             __processNodeGuid(squishGuids, desk, levelNode.Name);
-            desk.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Equipment;
+            desk.PhysicalType = SceneGraphNode.Types.PhysicalType.Furnishing;
             rootNode.AddTagToNode(tagLevel, desk.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "wood"), desk.Guid);
             room.AddChild(desk);
@@ -138,7 +138,7 @@ namespace PelteFen
             room = new MeshNode("Room-B");
             __processNodeGuid(squishGuids, room, levelNode.Name);
             rootNode.AddTagToNode(tagLevel, room.Guid);
-            room.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Room;
+            room.PhysicalType = SceneGraphNode.Types.PhysicalType.Room;
 
             wall = createTestWall("Wall-B1", true, 8, rootNode, squishGuids, levelNode.Name);
             room.AddChild(wall);
@@ -149,7 +149,7 @@ namespace PelteFen
 
             window = ShapeGenerator.CreateCube("window-2", 2d, 2d, 0.25); ;
             __processNodeGuid(squishGuids, window, levelNode.Name);
-            window.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Window;
+            window.PhysicalType = SceneGraphNode.Types.PhysicalType.Window;
             rootNode.AddTagToNode(tagLevel, window.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "glass"), window.Guid);
             room.AddChild(window);
@@ -165,7 +165,7 @@ namespace PelteFen
                 room = new MeshNode("Room-C");
                 __processNodeGuid(squishGuids, room, levelNode.Name);
                 rootNode.AddTagToNode(tagLevel, room.Guid);
-                room.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Room;
+                room.PhysicalType = SceneGraphNode.Types.PhysicalType.Room;
 
                 wall = createTestWall("Wall-C1", true, 80, rootNode, squishGuids, levelNode.Name);
                 room.AddChild(wall);
@@ -176,7 +176,7 @@ namespace PelteFen
 
                 window = ShapeGenerator.CreateCube("window-3", 2d, 2d, 0.25); ;
                 __processNodeGuid(squishGuids, window, levelNode.Name);
-                window.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Window;
+                window.PhysicalType = SceneGraphNode.Types.PhysicalType.Window;
                 rootNode.AddTagToNode(tagLevel, window.Guid);
                 rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "glass"), window.Guid);
                 room.AddChild(window);
@@ -190,19 +190,19 @@ namespace PelteFen
             MeshNode stairs = new MeshNode("stairs");
             __processNodeGuid(squishGuids, stairs, levelNode.Name);
             rootNode.AddTagToNode(tagLevel, stairs.Guid);
-            stairs.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Stair;
+            stairs.PhysicalType = SceneGraphNode.Types.PhysicalType.Stairway;
             levelNode.AddChild(stairs);
 
             MeshNode railing = new MeshNode("railing-1");
             __processNodeGuid(squishGuids, railing, levelNode.Name);
             rootNode.AddTagToNode(tagLevel, railing.Guid);
-            railing.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Railing;
+            railing.PhysicalType = SceneGraphNode.Types.PhysicalType.Handrail;
             levelNode.AddChild(railing);
 
             railing = new MeshNode("railing-2");
             __processNodeGuid(squishGuids, railing, levelNode.Name);
             rootNode.AddTagToNode(tagLevel, railing.Guid);
-            railing.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Railing;
+            railing.PhysicalType = SceneGraphNode.Types.PhysicalType.Handrail;
             levelNode.AddChild(railing);
 
             MeshNode curtainWall = createTestCurtainWall("curtainwall-1", 20, rootNode, squishGuids, levelNode.Name);
@@ -215,7 +215,7 @@ namespace PelteFen
         {
             MeshNode wall = ShapeGenerator.CreateCube(name, length, 10, 0.5); // Make a wall of the given length, 10' high and 0.5' thick
             __processNodeGuid(squishGuids, wall, levelName);
-            wall.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Wall;
+            wall.PhysicalType = SceneGraphNode.Types.PhysicalType.Wall;
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_LEVEL, levelName), wall.Guid);
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_MATERIALNAME_CAD, "plaster"), wall.Guid);
             return wall;
@@ -225,7 +225,7 @@ namespace PelteFen
         {
             MeshNode wall = ShapeGenerator.CreateCube(name, length, 10, 0.5);
             __processNodeGuid(squishGuids, wall, levelName);
-            wall.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Wall;
+            wall.PhysicalType = SceneGraphNode.Types.PhysicalType.Wall;
 
             int quadsPerLength = 4;
             int numQuads = (int)(length / 4) + 1;
@@ -237,7 +237,7 @@ namespace PelteFen
                     MeshNode mullion = ShapeGenerator.CreateCube(wall.Name + ".mullion-" + ii + (quadIdx * quadsPerLength),
                          0.25, 10, 0.25);
                     __processNodeGuid(squishGuids, mullion, null);
-                    mullion.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_CurtainWallMullion;
+                    mullion.PhysicalType = SceneGraphNode.Types.PhysicalType.CurtainMullion;
                     wall.AddChild(mullion);
                 }
 
@@ -247,7 +247,7 @@ namespace PelteFen
                     MeshNode panel = ShapeGenerator.CreateCube(wall.Name + ".panel-" + ii + (quadIdx * quadsPerHeight),
                          5, 5, 0.1);
                     __processNodeGuid(squishGuids, panel, null);
-                    panel.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_CurtainWallPanel;
+                    panel.PhysicalType = SceneGraphNode.Types.PhysicalType.CurtainPanel;
                     wall.AddChild(panel);
                 }
             }
@@ -261,7 +261,7 @@ namespace PelteFen
         {
             MeshNode door = new MeshNode(name);
             __processNodeGuid(squishGuids, door, levelName);
-            door.PhysicalType = SceneGraphNode.Types.PhysicalType.ET_Door;
+            door.PhysicalType = SceneGraphNode.Types.PhysicalType.Door;
             rootNode.AddTagToNode(new TagNameValuePair(SceneGraphRootNode.TAG_LEVEL, levelName), door.Guid);
 
             MeshNode doorPanel = ShapeGenerator.CreateCube(door.Name + "_panel", 2d, 4d, 0.25);
@@ -296,7 +296,7 @@ namespace PelteFen
                 node.AllowGuidChange = true;
                 node.Guid = DeterministicGuidGenerator.FingerprintGuidFromText(node.Name);
 
-                if (node.NodeType == SceneGraphNode.Types.NodeType.MESH)
+                if (node.NodeType == SceneGraphNode.Types.NodeType.POLY_MESH)
                 {
                     MeshNode meshNode = node as MeshNode;
                     MeshData meshData = meshNode.MeshData;

@@ -438,7 +438,7 @@ namespace PelteFen.ObjectProperty
 		/// <param name="rti">The RecordTableInfo builder to use</param>
 		protected static void initializeRecordTableInfo (RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SUPPORTS_ACCESS_CONTEXT;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder sb = ResultOrder.CreateBuilder();
 			sb.Column = FMD_ENTITY_NAME;

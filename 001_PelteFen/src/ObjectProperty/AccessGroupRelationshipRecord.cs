@@ -100,11 +100,11 @@ namespace PelteFen.ObjectProperty
         protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
         {
             int fmdCount = rmdBuilder.FieldMetadataList.Count;
-            FMD_INSTANCE_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_INSTANCE_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-            FMD_MEMBER_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_MEMBER_ID", "Member Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_MEMBER_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_MEMBER_ID", "Member Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_MEMBER_ID);
-            FMD_GROUP_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_GROUP_ID", "Group Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_GROUP_ID = setupField(typeof(AccessGroupRelationshipRecord).Name, fmdCount++, "FMD_GROUP_ID", "Group Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_GROUP_ID);
             
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -114,17 +114,17 @@ namespace PelteFen.ObjectProperty
         {
             int fudCount = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder field = null;
-            if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AccessGroupRelationshipRecord).Name, fudCount++, FMD_INSTANCE_ID);
                 field.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_MEMBER_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_MEMBER_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AccessGroupRelationshipRecord).Name, fudCount++, FMD_MEMBER_ID);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_GROUP_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_GROUP_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AccessGroupRelationshipRecord).Name, fudCount++, FMD_GROUP_ID);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
@@ -133,7 +133,7 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RELATIONSHIP;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             
             rti.AddGroupName("Access");

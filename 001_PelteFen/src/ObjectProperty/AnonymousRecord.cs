@@ -7,6 +7,10 @@ namespace PelteFen.ObjectProperty {
             initFields();
         }
         
+        internal override Record NewInstance(RecordMetadata rmd) {
+            return new AnonymousRecord(rmd);
+        }
+        
         public static AnonymousRecord NewInstance(lanravan.RecordMetadata rmd, lanravan.Record r_pb) {
             AnonymousRecord ar = new AnonymousRecord(rmd);
             for (int i = 0; i < r_pb.FieldCount; ++i) {

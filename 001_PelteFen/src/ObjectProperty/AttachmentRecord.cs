@@ -157,19 +157,19 @@ namespace PelteFen.ObjectProperty
         protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
         {
             int fmdCount = rmdBuilder.FieldMetadataList.Count;
-            FMD_INSTANCE_ID = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_INSTANCE_ID = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-            FMD_KEY = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_KEY", "Key", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_KEY = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_KEY", "Key", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_KEY);
-            FMD_CONTEXT = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_CONTEXT", "Context", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STRING, null);
+            FMD_CONTEXT = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_CONTEXT", "Context", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_CONTEXT);
-            FMD_NAME = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STRING, null);
+            FMD_NAME = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_NAME);
-            FMD_DOC_ID = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_DOC_ID", "Doc Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_DOC_ID = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_DOC_ID", "Doc Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_DOC_ID);
-            FMD_DOC_REV = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_DOC_REV", "Doc Rev", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+            FMD_DOC_REV = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_DOC_REV", "Doc Rev", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_DOC_REV);
-            FMD_IS_A_SIGNATURE = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_IS_A_SIGNATURE", "Is A Signature", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INT, null);
+            FMD_IS_A_SIGNATURE = setupField(typeof(AttachmentRecord).Name, fmdCount++, "FMD_IS_A_SIGNATURE", "Is A Signature", FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_IS_A_SIGNATURE);
             
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -179,37 +179,37 @@ namespace PelteFen.ObjectProperty
         {
             int fudCount = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder field = null;
-            if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_INSTANCE_ID);
                 field.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_KEY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_KEY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_KEY);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_CONTEXT);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_NAME);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_DOC_ID);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_DOC_REV);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
             }
-            if(FMD_IS_A_SIGNATURE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE_FIELD) {
+            if(FMD_IS_A_SIGNATURE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 field = setupFieldUIDescriptor(typeof(AttachmentRecord).Name, fudCount++, FMD_IS_A_SIGNATURE);
                 field.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(field);
@@ -218,16 +218,16 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ATTACHMENT;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ATTACHMENT_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             rti.AddDefaultResultOrder(
                 ResultOrder.CreateBuilder()
                 .SetColumn(FMD_CONTEXT)
-                .SetOrder(ResultOrder.Types.Order.ASCENDING));
+                .SetOrder(ResultOrder.Types.Order.ASC));
             rti.AddDefaultResultOrder(
                 ResultOrder.CreateBuilder()
                 .SetColumn(FMD_KEY)
-                .SetOrder(ResultOrder.Types.Order.ASCENDING));
+                .SetOrder(ResultOrder.Types.Order.ASC));
             
             rti.AddGroupName("admin");
             rti.AddGroupName("links");

@@ -23,6 +23,10 @@ namespace PelteFen.ObjectProperty {
         private BasicObjectProperty() : this(RecordMetadata) {
         }
 
+        internal override Record NewInstance(RecordMetadata rmd) {
+            return new BasicObjectProperty(rmd);
+        }
+
         public BasicObjectProperty(RecordMetadata rmd) : base(rmd) { 
             initFields();
             Field.Builder fBuilder = Field.CreateBuilder();

@@ -108,27 +108,27 @@ namespace PelteFen.ObjectProperty {
 			var i = rmdBuilder.FieldMetadataList.Count;
 
 			FMD_INSTANCE_ID = setupField(nameof(C3AttachmentRecord), i++, "FMD_INSTANCE_ID",
-				"Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid);
+				"Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 
 			FMD_KEY = setupField(nameof(C3AttachmentRecord), i++, "FMD_KEY",
-				"Key", FieldMetadata.Types.FieldValueStorageType.Guid);
+				"Key", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_KEY);
 
 			FMD_CONTEXT = setupField(nameof(C3AttachmentRecord), i++, "FMD_CONTEXT",
-				"Context", FieldMetadata.Types.FieldValueStorageType.String);
+				"Context", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_CONTEXT);
 
 			FMD_NAME = setupField(nameof(C3AttachmentRecord), i++, "FMD_NAME",
-				"Name", FieldMetadata.Types.FieldValueStorageType.String);
+				"Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_NAME);
 
 			FMD_DOC_ID = setupField(nameof(C3AttachmentRecord), i++, "FMD_DOC_ID",
-				"Doc Id", FieldMetadata.Types.FieldValueStorageType.Guid);
+				"Doc Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_DOC_ID);
 
 			FMD_DOC_REV = setupField(nameof(C3AttachmentRecord), i++, "FMD_DOC_REV",
-				"Doc Rev", FieldMetadata.Types.FieldValueStorageType.Guid);
+				"Doc Rev", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_DOC_REV);
 
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -138,37 +138,37 @@ namespace PelteFen.ObjectProperty {
 			var i = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fuidBuilder = null;
 
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_INSTANCE_ID);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 
-			if (FMD_KEY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_KEY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_KEY);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 
-			if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_CONTEXT);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 
-			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_NAME);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 
-			if (FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_DOC_ID);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 
-			if (FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Record) {
+			if (FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(nameof(C3AttachmentRecord), i++, FMD_DOC_REV);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
@@ -176,17 +176,17 @@ namespace PelteFen.ObjectProperty {
 		}
 
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.Operation;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ATTACHMENT_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
 			var order = ResultOrder.CreateBuilder();
 			order.Column = FMD_CONTEXT;
-			order.Order = ResultOrder.Types.Order.Asc;
+			order.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(order);
 
 			order = ResultOrder.CreateBuilder();
 			order.Column = FMD_KEY;
-			order.Order = ResultOrder.Types.Order.Asc;
+			order.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(order);
 
 			rti.AddGroupName("admin");

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 using log4net;
 using Google.ProtocolBuffers.Collections;
 
@@ -368,7 +370,7 @@ namespace PelteFen.ObjectProperty
             FMD_ORDINAL =
                 setupField(typeof(C3WorkflowStateRecord).Name, nextFieldId++,
                                         "FMD_ORDINAL", "Ordinal",
-                                        FieldMetadata.Types.FieldValueStorageType.INT32);
+                                        FieldMetadata.Types.FieldValueStorageType.INT);
             rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
 
             FMD_DESCRIPTION =
@@ -469,7 +471,7 @@ namespace PelteFen.ObjectProperty
                     setupFieldUIDescriptor(typeof(C3WorkflowStateRecord).Name, nextFieldId++, FMD_MODIFIED_BY);
                 fuidBuilder.ReadOnly = true;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
             if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
@@ -487,7 +489,7 @@ namespace PelteFen.ObjectProperty
         /// <param name="rti"></param>
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.EXTERNAL;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STATE_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             ResultOrder.Builder order = null;

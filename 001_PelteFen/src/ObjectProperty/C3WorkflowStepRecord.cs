@@ -234,7 +234,7 @@ namespace PelteFen.ObjectProperty
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
             FMD_MODIFIED_BY = setupField(typeof(C3WorkflowStepRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
-            FMD_MODIFIED_DATE = setupField(typeof(C3WorkflowStepRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMPTZ);
+            FMD_MODIFIED_DATE = setupField(typeof(C3WorkflowStepRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -247,69 +247,69 @@ namespace PelteFen.ObjectProperty
             int index = ruidBuilder.FieldUiDescriptorList.Count;
 
             FieldUIDescriptor.Builder fd;
-            if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_CATEGORY);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_CONTEXT);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_CURRENT_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_CURRENT_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_CURRENT_STATE_ID);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_ROLE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_ROLE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_ROLE);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_FUTURE_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_FUTURE_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_FUTURE_STATE_ID);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_ORDINAL);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_DESCRIPTION);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_VALIDATOR_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_VALIDATOR_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_VALIDATOR_TYPE);
 		fd.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_INSTANCE_ID);
 		fd.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_MODIFIED_BY);
 		fd.ReadOnly = true;
                 fd.UseGuidToNameService = true;
-                fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.HISTORY;
+                fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fd);
             }
-            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.IMAGE)
+            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fd = setupFieldUIDescriptor(typeof(C3WorkflowStepRecord).Name, index++, FMD_MODIFIED_DATE);
 		fd.ReadOnly = true;
@@ -319,7 +319,7 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.STANDARD;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STEP_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             ResultOrder.Builder ro = ResultOrder.CreateBuilder();

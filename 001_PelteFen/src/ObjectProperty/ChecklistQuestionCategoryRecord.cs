@@ -220,7 +220,7 @@ namespace PelteFen.ObjectProperty
 			FMD_CATEGORY_ID = setupField(typeof(ChecklistQuestionCategoryRecord).Name, fieldMetadataIndex++, "FMD_CATEGORY_ID", "Category Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_CATEGORY_ID);
 
-			FMD_CATEGORY_NAME = setupField(typeof(ChecklistQuestionCategoryRecord).Name, fieldMetadataIndex++, "FMD_CATEGORY_NAME", "Category Name", FieldMetadata.Types.FieldValueStorageType.TEXT);
+			FMD_CATEGORY_NAME = setupField(typeof(ChecklistQuestionCategoryRecord).Name, fieldMetadataIndex++, "FMD_CATEGORY_NAME", "Category Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_CATEGORY_NAME);
 
 			FMD_PARENT_CATEGORY_ID = setupField(typeof(ChecklistQuestionCategoryRecord).Name, fieldMetadataIndex++, "FMD_PARENT_CATEGORY_ID", "Parent Category Id", FieldMetadata.Types.FieldValueStorageType.GUID);
@@ -245,51 +245,51 @@ namespace PelteFen.ObjectProperty
 			int fieldUiDescriptorIndex = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder ufmd = null;
 
-			if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_TEMPLATE_ID);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_CATEGORY_ID);
 				ufmd.ReadOnly=true;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_CATEGORY_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_CATEGORY_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_CATEGORY_NAME);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_PARENT_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_PARENT_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_PARENT_CATEGORY_ID);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_SORT_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_SORT_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_SORT_ORDER);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_MODIFIED_BY);
 				ufmd.ReadOnly=true;
 				ufmd.UseGuidToNameService=true;
-				ufmd.GuidSubtype=FieldUIDescriptor.Types.GuidSubtype.USER_ID;
+				ufmd.GuidSubtype=FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionCategoryRecord).Name, fieldUiDescriptorIndex++, FMD_MODIFIED_DATE);
 				ufmd.ReadOnly=true;
@@ -299,7 +299,7 @@ namespace PelteFen.ObjectProperty
 
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ENTITY;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_QUESTION_CATEGORY;
 			rti.AddPrimaryKey(FMD_TEMPLATE_ID.Index);
 			rti.AddPrimaryKey(FMD_CATEGORY_ID.Index);
 

@@ -183,13 +183,13 @@ namespace PelteFen.ObjectProperty
 			TemplatedDependentNounRecord.initializeRecordMetadata(rmdBuilder);
 			int fieldMetadataIndex = rmdBuilder.FieldMetadataList.Count;
 
-			FMD_SIGNEE_USER_NAME = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_SIGNEE_USER_NAME", "Signee User Name", FieldMetadata.Types.FieldValueStorageType.TEXT);
+			FMD_SIGNEE_USER_NAME = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_SIGNEE_USER_NAME", "Signee User Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SIGNEE_USER_NAME);
 
-			FMD_SIGNEE_TEAM_NAME = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", FieldMetadata.Types.FieldValueStorageType.TEXT);
+			FMD_SIGNEE_TEAM_NAME = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SIGNEE_TEAM_NAME);
 
-			FMD_STRING_ANSWER = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_STRING_ANSWER", "String Answer", FieldMetadata.Types.FieldValueStorageType.TEXT);
+			FMD_STRING_ANSWER = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_STRING_ANSWER", "String Answer", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_STRING_ANSWER);
 
 			FMD_GUID_ANSWER = setupField(typeof(ChecklistQuestionResponseRecord).Name, fieldMetadataIndex++, "FMD_GUID_ANSWER", "Guid Answer", FieldMetadata.Types.FieldValueStorageType.GUID);
@@ -208,42 +208,42 @@ namespace PelteFen.ObjectProperty
 			int fieldUiDescriptorIndex = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder ufmd = null;
 
-			if (FMD_SIGNEE_USER_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_SIGNEE_USER_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_SIGNEE_USER_NAME);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_SIGNEE_TEAM_NAME);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_STRING_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_STRING_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_STRING_ANSWER);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_GUID_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_GUID_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_GUID_ANSWER);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_DATETIME_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_DATETIME_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_DATETIME_ANSWER);
 				ufmd.ReadOnly=false;
 				ruidBuilder.AddFieldUiDescriptor(ufmd);
 			}
 
-			if (FMD_FLOAT_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE)
+			if (FMD_FLOAT_ANSWER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				ufmd = setupFieldUIDescriptor(typeof(ChecklistQuestionResponseRecord).Name, fieldUiDescriptorIndex++, FMD_FLOAT_ANSWER);
 				ufmd.ReadOnly=false;
@@ -254,7 +254,7 @@ namespace PelteFen.ObjectProperty
 		protected static new void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
 			TemplatedDependentNounRecord.initializeRecordTableInfo(rti);
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DEPENDENT_NOUN;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_QUESTION_RESPONSE;
 
 			ResultOrder.Builder resultOrder = ResultOrder.CreateBuilder();
 			resultOrder.Column = DependentNounRecord.FMD_PARENT_INSTANCE_ID;

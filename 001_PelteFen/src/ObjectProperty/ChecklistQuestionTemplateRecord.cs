@@ -363,7 +363,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD ID INITIALIZATION__
       FMD_SORT_ORDER = setupField(typeof(ChecklistQuestionTemplateRecord).Name,
-          fieldNum++, "FMD_SORT_ORDER", "Sort Order", FieldMetadata.Types.FieldValueStorageType.INTEGER, null);
+          fieldNum++, "FMD_SORT_ORDER", "Sort Order", FieldMetadata.Types.FieldValueStorageType.INT, null);
       rmdBuilder.AddFieldMetadata(FMD_SORT_ORDER);
 
     }
@@ -385,7 +385,7 @@ namespace PelteFen.ObjectProperty
       // __LOCAL FIELD UI INITIALIZATION__
       FieldUIDescriptor.Builder fuidBuilder = null;
       if (FMD_QUESTION_TEXT.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_QUESTION_TEXT);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -395,7 +395,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_QUESTION_TYPE.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_QUESTION_TYPE);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -405,7 +405,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_INPUT_RANGE.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_INPUT_RANGE);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -415,7 +415,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_RESOLUTION_CRITERIA.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_RESOLUTION_CRITERIA);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -425,7 +425,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_CATEGORY_ID.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_CATEGORY_ID);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -435,7 +435,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_SORT_ORDER.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistQuestionTemplateRecord).Name, fieldNum++, FMD_SORT_ORDER);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -454,19 +454,19 @@ namespace PelteFen.ObjectProperty
 
       // Set the base type fields.
       DependentTemplateRecord.initializeRecordTableInfo(rti);
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ORDERABLE_BY_USER;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_QUESTION;
       ResultOrder.Builder defaultOrder;
 
       // Record Construction-Time Default Ordering
       defaultOrder = ResultOrder.CreateBuilder();
       defaultOrder.Column = DependentTemplateRecord.FMD_PARENT_INSTANCE_ID;
-      defaultOrder.Order = ResultOrder.Types.Order.ASCEND;
+      defaultOrder.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       // Record Construction-Time Default Ordering
       defaultOrder = ResultOrder.CreateBuilder();
       defaultOrder.Column = FMD_SORT_ORDER;
-      defaultOrder.Order = ResultOrder.Types.Order.ASCEND;
+      defaultOrder.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       rti.AddGroupName("Checklists");

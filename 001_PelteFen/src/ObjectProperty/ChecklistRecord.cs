@@ -425,7 +425,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD ID INITIALIZATION__
       FMD_DESCRIPTION = setupField(typeof(ChecklistRecord).Name,
-          fieldNum++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.LONG_TEXT, null);
+          fieldNum++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
       rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
 
       // __LOCAL FIELD ID INITIALIZATION__
@@ -467,7 +467,7 @@ namespace PelteFen.ObjectProperty
       // __LOCAL FIELD UI INITIALIZATION__
       FieldUIDescriptor.Builder fuidBuilder = null;
       if (FMD_CATEGORY.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_CATEGORY);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -477,31 +477,31 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_RESPONSIBLE_PERSON.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_RESPONSIBLE_PERSON);
         // __PROPERTY UI DESCRIPTOR SETUP__
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_NOUN_PERSON;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_RESPONSIBLE_TEAM.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_RESPONSIBLE_TEAM);
         // __PROPERTY UI DESCRIPTOR SETUP__
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_NOUN_TEAM;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_SPIID.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_SPIID);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -511,7 +511,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_DESCRIPTION.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_DESCRIPTION);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -521,7 +521,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_PRIORITY.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_PRIORITY);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -531,7 +531,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_STATUS.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_STATUS);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -541,7 +541,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_READ_ACCESS_GROUP.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_READ_ACCESS_GROUP);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -551,7 +551,7 @@ namespace PelteFen.ObjectProperty
 
       // __LOCAL FIELD UI INITIALIZATION__
       if (FMD_WRITE_ACCESS_GROUP.ValueStorageType
-          != FieldMetadata.Types.FieldValueStorageType.NONE)
+          != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(ChecklistRecord).Name, fieldNum++, FMD_WRITE_ACCESS_GROUP);
         // __PROPERTY UI DESCRIPTOR SETUP__
@@ -571,20 +571,20 @@ namespace PelteFen.ObjectProperty
       TemplatedPrimaryNounRecord.initializeRecordTableInfo(rti);
 
       // Set table ordering hint
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SORTABLE_BY_USER;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST;
 
       ResultOrder.Builder defaultOrder;
 
       // Record Construction-Time Default Ordering
       defaultOrder = ResultOrder.CreateBuilder();
       defaultOrder.Column = TemplatedPrimaryNounRecord.FMD_TEMPLATE_ID;
-      defaultOrder.Order = ResultOrder.Types.Order.ASCEND;
+      defaultOrder.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       // Record Construction-Time Default Ordering
       defaultOrder = ResultOrder.CreateBuilder();
       defaultOrder.Column = EntityRecord.FMD_INSTANCE_ID;
-      defaultOrder.Order = ResultOrder.Types.Order.ASCEND;
+      defaultOrder.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       rti.AddGroupName(WFE_CATEGORY_Checklists);

@@ -106,7 +106,7 @@ namespace PelteFen.ObjectProperty
         fuidBuilder = setupFieldUIDescriptor(typeof(CommentRecord).Name, fieldIndex++, FMD_USER_ID);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER; // users
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID; // users
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
@@ -131,7 +131,7 @@ namespace PelteFen.ObjectProperty
     /// <param name="rti">The rti.</param>
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.GENERIC;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.COMMENT_LIST;
 
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 

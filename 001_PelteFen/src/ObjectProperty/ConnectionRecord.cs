@@ -277,19 +277,19 @@ namespace PelteFen.ObjectProperty
         protected new static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
         {
             int fieldIndex = rmdBuilder.FieldMetadataList.Count;
-            FMD_CONNECTION_NAME = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_NAME", "Connection Name", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_CONNECTION_NAME = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_NAME", "Connection Name", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CONNECTION_NAME);
-            FMD_CONNECTION_TYPE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_TYPE", "Connection Type", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_CONNECTION_TYPE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_TYPE", "Connection Type", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CONNECTION_TYPE);
-            FMD_CONNECTION_SUBTYPE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_SUBTYPE", "Connection SubType", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_CONNECTION_SUBTYPE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CONNECTION_SUBTYPE", "Connection SubType", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CONNECTION_SUBTYPE);
-            FMD_FROM_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_FROM_ID", "From Id", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_FROM_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_FROM_ID", "From Id", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_FROM_ID);
-            FMD_FROM_POC_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_FROM_POC_ID", "From Poc Id", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_FROM_POC_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_FROM_POC_ID", "From Poc Id", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_FROM_POC_ID);
-            FMD_TO_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_TO_ID", "To Id", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_TO_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_TO_ID", "To Id", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_TO_ID);
-            FMD_TO_POC_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_TO_POC_ID", "To Poc Id", FieldMetadata.Types.FieldValueStorageType.TEXT);
+            FMD_TO_POC_ID = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_TO_POC_ID", "To Poc Id", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_TO_POC_ID);
             FMD_RESPONSIBLE_TEAM = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
@@ -297,7 +297,7 @@ namespace PelteFen.ObjectProperty
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
             FMD_CREATED_BY = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
-            FMD_LAST_MODIFIED_DATE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.DATETIME);
+            FMD_LAST_MODIFIED_DATE = setupField(typeof(ConnectionRecord).Name, fieldIndex++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
             // set field usage
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -309,61 +309,61 @@ namespace PelteFen.ObjectProperty
         {
             int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fieldDescriptor = null;
-            if (FMD_CONNECTION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_CONNECTION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_CONNECTION_NAME);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_CONNECTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_CONNECTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_CONNECTION_TYPE);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_CONNECTION_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_CONNECTION_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_CONNECTION_SUBTYPE);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_FROM_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_FROM_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_FROM_ID);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_FROM_POC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_FROM_POC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_FROM_POC_ID);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_TO_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_TO_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_TO_ID);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_TO_POC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_TO_POC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_TO_POC_ID);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_RESPONSIBLE_TEAM);
                 fieldDescriptor.ReadOnly = true; 
                 fieldDescriptor.UseGuidToNameService = true;
-                fieldDescriptor.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAM;  
+                fieldDescriptor.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;  
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_INSTANCE_ID);
                 fieldDescriptor.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_CREATED_BY);
                 fieldDescriptor.ReadOnly = true; 
                 fieldDescriptor.UseGuidToNameService = true;
-                fieldDescriptor.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fieldDescriptor.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
             }
-            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNDEFINED) {
+            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fieldDescriptor = setupFieldUIDescriptor(typeof(ConnectionRecord).Name, fieldIndex++, FMD_LAST_MODIFIED_DATE);
                 fieldDescriptor.ReadOnly = false;            
                 ruidBuilder.AddFieldUiDescriptor(fieldDescriptor);
@@ -372,20 +372,20 @@ namespace PelteFen.ObjectProperty
 
         protected new static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.LINK_TABLE;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ASSET_CONNECTION_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             ResultOrder.Builder defaultOrder;
             defaultOrder = ResultOrder.CreateBuilder();
             defaultOrder.Column = FMD_FROM_ID;
-            defaultOrder.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultOrder.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultOrder);
             defaultOrder = ResultOrder.CreateBuilder();
             defaultOrder.Column = FMD_CONNECTION_TYPE;
-            defaultOrder.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultOrder.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultOrder);
             defaultOrder = ResultOrder.CreateBuilder();
             defaultOrder.Column = FMD_TO_ID;
-            defaultOrder.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultOrder.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultOrder);
             rti.AddGroupName("Assets");
 

@@ -2,19 +2,6 @@ using System;
 using lanravan;
 using DateTime = System.DateTime;
 using Guid = System.Guid;
-using PelteFen.Analytics;
-using PelteFen.Collaboration;
-using PelteFen.Diagness;
-using PelteFen.Modeling;
-using PelteFen.Patterns;
-using PelteFen.Processes;
-using PelteFen.Project;
-using PelteFen.Relationship;
-using PelteFen.Repository;
-using PelteFen.Role;
-using PelteFen.Sites.Common;
-using PelteFen.System;
-using PelteFen.Views;
 
 namespace PelteFen.ObjectProperty
 {
@@ -220,17 +207,17 @@ namespace PelteFen.ObjectProperty
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
 		{
 			int num = rmdBuilder.FieldMetadataList.Count;
-			FMD_INSTANCE_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_INSTANCE_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_NAME = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_NAME = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_NAME);
-			FMD_PROJECT_ROLE_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_PROJECT_ROLE_ID", "Project Role Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_PROJECT_ROLE_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_PROJECT_ROLE_ID", "Project Role Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_PROJECT_ROLE_ID);
-			FMD_CONNECTION_SET_DEFINITION_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_CONNECTION_SET_DEFINITION_ID", "Connection Set Definition Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_CONNECTION_SET_DEFINITION_ID = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_CONNECTION_SET_DEFINITION_ID", "Connection Set Definition Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_CONNECTION_SET_DEFINITION_ID);
-			FMD_MODIFIED_BY = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_MODIFIED_BY = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
-			FMD_MODIFIED_DATE = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.VALUE_TIMESTAMP);
+			FMD_MODIFIED_DATE = setupField(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
 			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
@@ -241,41 +228,41 @@ namespace PelteFen.ObjectProperty
 		{
 			int num = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder builder = null;
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_INSTANCE_ID);
 				builder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(builder);
 			}
-			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_NAME);
 				builder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(builder);
 			}
-			if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_PROJECT_ROLE_ID);
 				builder.ReadOnly = false;
 				builder.UseGuidToNameService = true;
-				builder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.ENUM_PROJECT_ROLE_ID;
+				builder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID;
 				ruidBuilder.AddFieldUiDescriptor(builder);
 			}
-			if (FMD_CONNECTION_SET_DEFINITION_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_CONNECTION_SET_DEFINITION_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_CONNECTION_SET_DEFINITION_ID);
 				builder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(builder);
 			}
-			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_MODIFIED_BY);
 				builder.ReadOnly = true;
 				builder.UseGuidToNameService = true;
-				builder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.ENUM_USER_ID;
+				builder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(builder);
 			}
-			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BINARY)
+			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				builder = setupFieldUIDescriptor(typeof(ConnectionSetDefinitionAssignmentRecord).Name, num++, FMD_MODIFIED_DATE);
 				builder.ReadOnly = true;
@@ -285,15 +272,15 @@ namespace PelteFen.ObjectProperty
 
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SECURABLE_DETAIL_TABLE;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CONNECTION_SET_DEFINITION_ASSIGNMENT_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder builder = ResultOrder.CreateBuilder();
 			builder.Column = FMD_PROJECT_ROLE_ID;
-			builder.Order = ResultOrder.Types.Order.ASCENDING;
+			builder.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(builder);
 			ResultOrder.Builder builder2 = ResultOrder.CreateBuilder();
 			builder2.Column = FMD_CONNECTION_SET_DEFINITION_ID;
-			builder2.Order = ResultOrder.Types.Order.ASCENDING;
+			builder2.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(builder2);
 			rti.AddGroupName("admin");
 			rti.AddGroupName("links");

@@ -1,7 +1,5 @@
 using System;
-using M6Ops;
 using lanravan;
-using m6pbm_cs;
 
 namespace PelteFen.ObjectProperty{
 
@@ -139,31 +137,31 @@ public class ContextPathRecord : Record {
 		int index = rmdBuilder.FieldMetadataList.Count;
 		FMD_INSTANCE_ID = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_INSTANCE_ID", 
 			"Instance Id", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 		FMD_CONNECTION_DEFINITION_ID = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_CONNECTION_DEFINITION_ID", 
 			"Connection Definition Id", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_CONNECTION_DEFINITION_ID);
 		FMD_CONNECTABLE_ENTITY_ID = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_CONNECTABLE_ENTITY_ID", 
 			"Connectable Entity Id", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_CONNECTABLE_ENTITY_ID);
 		FMD_LFT = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_LFT", 
 			"Nested Set Left Hint", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INT, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
 		rmdBuilder.AddFieldMetadata(FMD_LFT);
 		FMD_RHT = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_RHT", 
 			"Nested Set Right Hint", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INT, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
 		rmdBuilder.AddFieldMetadata(FMD_RHT);
 		FMD_MODIFIED_BY = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_MODIFIED_BY", 
 			"Modified By", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_GUID, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 		FMD_MODIFIED_DATE = Record.setupField(typeof(ContextPathRecord).Name, index++, "FMD_MODIFIED_DATE", 
 			"Modified Date", 
-			lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_TIMESTAMP, null);
+			lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 		rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 
 		rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -176,39 +174,39 @@ public class ContextPathRecord : Record {
 		int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
 		FieldUIDescriptor.Builder fduid = null;
 
-		if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_INSTANCE_ID);
 			fduid.ReadOnly = true;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_CONNECTION_DEFINITION_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_CONNECTION_DEFINITION_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_CONNECTION_DEFINITION_ID);
 			fduid.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_CONNECTABLE_ENTITY_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_CONNECTABLE_ENTITY_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_CONNECTABLE_ENTITY_ID);
 			fduid.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_LFT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_LFT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_LFT);
 			fduid.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_RHT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_RHT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_RHT);
 			fduid.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_MODIFIED_BY);
 			fduid.ReadOnly = true;
 			fduid.UseGuidToNameService = true;
-			fduid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_ID;
+			fduid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
 		}
-		if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_INVALID) {
+		if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			fduid = setupFieldUIDescriptor(typeof(ContextPathRecord).Name, fieldIndex++, FMD_MODIFIED_DATE);
 			fduid.ReadOnly = true;
 			ruidBuilder.AddFieldUiDescriptor(fduid);
@@ -216,7 +214,7 @@ public class ContextPathRecord : Record {
 	}
 
 	static protected void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-		rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DBTYPE_HINT_STANDARD;
+		rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CONTEXT_PATH_LIST;
 
 		rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 		ResultOrder.Builder ro = ResultOrder.CreateBuilder();

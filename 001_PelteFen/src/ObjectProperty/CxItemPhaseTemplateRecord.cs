@@ -1,5 +1,6 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
 using Google.ProtocolBuffers;
 
 namespace PelteFen.ObjectProperty 
@@ -51,7 +52,7 @@ public CxItemPhaseTemplateRecord(RecordMetadata rmd) : base(rmd)
   {
     DependentTemplateRecord.initializeRecordMetadata(rmdBuilder);
     int n = rmdBuilder.FieldMetadataList.Count;
-    FMD_ORDINAL  = setupField(typeof(CxItemPhaseTemplateRecord).Name, n++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT32, (int?)(null));
+    FMD_ORDINAL  = setupField(typeof(CxItemPhaseTemplateRecord).Name, n++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT, (int?)(null));
     rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
   }
   protected static new void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder)
@@ -59,7 +60,7 @@ public CxItemPhaseTemplateRecord(RecordMetadata rmd) : base(rmd)
     DependentTemplateRecord.initializeDefaultRuid(ruidBuilder);
     int n = ruidBuilder.FieldUiDescriptorList.Count;
     FieldUIDescriptor.Builder builder = null;
-    if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.DECIMAL)
+    if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       builder = setupFieldUIDescriptor(typeof(CxItemPhaseTemplateRecord).Name, n++, FMD_ORDINAL);
       builder.ReadOnly = false; 

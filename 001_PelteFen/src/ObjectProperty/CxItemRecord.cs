@@ -438,7 +438,7 @@ namespace PelteFen.ObjectProperty
       FMD_OWNER_TEAM = setupField(typeof(CxItemRecord).Name, fieldIndex++, "FMD_OWNER_TEAM", "Owner Team", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
        rmdBuilder.AddFieldMetadata(FMD_OWNER_TEAM);
 
-      FMD_DESCRIPTION = setupField(typeof(CxItemRecord).Name, fieldIndex++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT, null);
+      FMD_DESCRIPTION = setupField(typeof(CxItemRecord).Name, fieldIndex++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
        rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
 
       FMD_CX_ITEM_ID = setupField(typeof(CxItemRecord).Name, fieldIndex++, "FMD_CX_ITEM_ID", "Cx Item Id", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
@@ -479,137 +479,137 @@ namespace PelteFen.ObjectProperty
 
        lanravan.FieldUIDescriptor.Builder fieldUiDescriptor = null; 
 
-      if (FMD_TEMPLATE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_TEMPLATE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_TEMPLATE_NAME);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_RESPONSIBLE_PERSON);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.PERSON;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_RESPONSIBLE_TEAM);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.TEAM;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_CONTRACTOR_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_CONTRACTOR_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_CONTRACTOR_PERSON);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.PERSON;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_CONTRACTOR_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_CONTRACTOR_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_CONTRACTOR_TEAM);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.TEAM;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_SUBCONTRACTOR_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_SUBCONTRACTOR_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_SUBCONTRACTOR_PERSON);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.PERSON;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_SUBCONTRACTOR_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_SUBCONTRACTOR_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_SUBCONTRACTOR_TEAM);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.TEAM;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_OWNER_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_OWNER_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_OWNER_PERSON);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.PERSON;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_OWNER_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_OWNER_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_OWNER_TEAM);
         fieldUiDescriptor.ReadOnly = false;
         fieldUiDescriptor.UseGuidToNameService = true;
-        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.TEAM;
+        fieldUiDescriptor.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_DESCRIPTION);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_CX_ITEM_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_CX_ITEM_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_CX_ITEM_ID);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_CX_ITEM_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_CX_ITEM_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_CX_ITEM_TYPE);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_DISCIPLINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_DISCIPLINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_DISCIPLINE);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_STATUS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_STATUS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_STATUS);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_START_DATE_ESTIMATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_START_DATE_ESTIMATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_START_DATE_ESTIMATE);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_START_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_START_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_START_DATE_FORECAST);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_START_DATE_ACTUAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_START_DATE_ACTUAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_START_DATE_ACTUAL);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_FINISH_DATE_ESTIMATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_FINISH_DATE_ESTIMATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_FINISH_DATE_ESTIMATE);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_FINISH_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_FINISH_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_FINISH_DATE_FORECAST);
         fieldUiDescriptor.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
       }
-      if (FMD_FINISH_DATE_ACTUAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.LIST)
+      if (FMD_FINISH_DATE_ACTUAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fieldUiDescriptor = setupFieldUIDescriptor(typeof(CxItemRecord).Name, fieldIndex++, FMD_FINISH_DATE_ACTUAL);
         fieldUiDescriptor.ReadOnly = false;
@@ -620,20 +620,20 @@ namespace PelteFen.ObjectProperty
     protected static void initializeRecordTableInfo(lanravan.RecordTableInfo.Builder rti) 
     {
        TemplatedPrimaryNounRecord.initializeRecordTableInfo(rti);
-      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM;
+      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_LIST;
       lanravan.ResultOrder.Builder defaultResultOrder0 = lanravan.ResultOrder.CreateBuilder();
       defaultResultOrder0.Column = FMD_TEMPLATE_ID;
-      defaultResultOrder0.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+      defaultResultOrder0.Order = lanravan.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultResultOrder0);
 
       lanravan.ResultOrder.Builder defaultResultOrder1 = lanravan.ResultOrder.CreateBuilder();
       defaultResultOrder1.Column = FMD_DISCIPLINE;
-      defaultResultOrder1.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+      defaultResultOrder1.Order = lanravan.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultResultOrder1);
 
       lanravan.ResultOrder.Builder defaultResultOrder2 = lanravan.ResultOrder.CreateBuilder();
       defaultResultOrder2.Column = FMD_CX_ITEM_ID;
-      defaultResultOrder2.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+      defaultResultOrder2.Order = lanravan.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultResultOrder2);
 
       rti.AddGroupName("Commissioning");

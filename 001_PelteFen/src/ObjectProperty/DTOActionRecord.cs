@@ -73,8 +73,8 @@ namespace PelteFen.ObjectProperty
         {
             EntityRecord.initializeRecordMetadata(rmdBuilder);
             int fieldNum = rmdBuilder.FieldMetadataList.Count;
-            { FMD_PARENT_INSTANCE_ID = setupField(typeof(DTOActionRecord).Name, fieldNum++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.UUID, null); rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID); }
-            { FMD_SEQUENCE_NUM = setupField(typeof(DTOActionRecord).Name, fieldNum++, "FMD_SEQUENCE_NUM", "Sequence Num", FieldMetadata.Types.FieldValueStorageType.INTEGER, null); rmdBuilder.AddFieldMetadata(FMD_SEQUENCE_NUM); }
+            { FMD_PARENT_INSTANCE_ID = setupField(typeof(DTOActionRecord).Name, fieldNum++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null); rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID); }
+            { FMD_SEQUENCE_NUM = setupField(typeof(DTOActionRecord).Name, fieldNum++, "FMD_SEQUENCE_NUM", "Sequence Num", FieldMetadata.Types.FieldValueStorageType.INT, null); rmdBuilder.AddFieldMetadata(FMD_SEQUENCE_NUM); }
             { FMD_ACTION_TYPE = setupField(typeof(DTOActionRecord).Name, fieldNum++, "FMD_ACTION_TYPE", "Action Type", FieldMetadata.Types.FieldValueStorageType.STRING, null); rmdBuilder.AddFieldMetadata(FMD_ACTION_TYPE); }
         }
 
@@ -83,17 +83,17 @@ namespace PelteFen.ObjectProperty
             EntityRecord.initializeDefaultRuid(ruidBuilder);
             int fieldNum = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuid = null;
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_PARENT_INSTANCE_ID); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_SEQUENCE_NUM); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_ACTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_ACTION_TYPE); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_PARENT_INSTANCE_ID); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_SEQUENCE_NUM); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_ACTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOActionRecord).Name, fieldNum++, FMD_ACTION_TYPE); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
         }
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
             EntityRecord.initializeRecordTableInfo(rti);
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.IMMUTABLE_DATA;
-            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_PARENT_INSTANCE_ID; rs.Order = ResultOrder.Types.Order.ASCENDING; rti.AddDefaultResultOrder(rs); }
-            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_SEQUENCE_NUM; rs.Order = ResultOrder.Types.Order.ASCENDING; rti.AddDefaultResultOrder(rs); }
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
+            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_PARENT_INSTANCE_ID; rs.Order = ResultOrder.Types.Order.ASC; rti.AddDefaultResultOrder(rs); }
+            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_SEQUENCE_NUM; rs.Order = ResultOrder.Types.Order.ASC; rti.AddDefaultResultOrder(rs); }
             rti.AddGroupName("admin"); rti.AddGroupName("config"); rti.AddGroupName("DTO");
         }
 

@@ -117,18 +117,18 @@ namespace PelteFen.ObjectProperty
             EntityRecord.initializeDefaultRuid(ruidBuilder);
             int fieldNum = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuid = null;
-            if (FMD_CBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_CBS); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_QTY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_QTY); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_UNIT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_UNIT); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_DESCRIPTION); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
-            if (FMD_ASSEMBLY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_ASSEMBLY); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_CBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_CBS); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_QTY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_QTY); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_UNIT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_UNIT); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_DESCRIPTION); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_ASSEMBLY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DTOEstimateRecord).Name, fieldNum++, FMD_ASSEMBLY); fuid.ReadOnly = false; ruidBuilder.AddFieldUiDescriptor(fuid); }
         }
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
             EntityRecord.initializeRecordTableInfo(rti);
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.IMMUTABLE_DATA;
-            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_CBS; rs.Order = ResultOrder.Types.Order.ASCENDING; rti.AddDefaultResultOrder(rs); }
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
+            { ResultOrder.Builder rs = ResultOrder.CreateBuilder(); rs.Column = FMD_CBS; rs.Order = ResultOrder.Types.Order.ASC; rti.AddDefaultResultOrder(rs); }
             rti.AddGroupName("admin"); rti.AddGroupName("config"); rti.AddGroupName("DTO");
         }
 

@@ -497,7 +497,7 @@ namespace PelteFen.ObjectProperty
 		{
 			EntityRecord.initializeRecordMetadata(rmdBuilder);
 			int fieldNumber = rmdBuilder.FieldMetadataList.Count;
-			FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.ID, (int?)null);
+			FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, (int?)null);
 			rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID);
 			FMD_SEQUENCE_NUM = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_SEQUENCE_NUM", "Sequence Num", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
 			rmdBuilder.AddFieldMetadata(FMD_SEQUENCE_NUM);
@@ -546,127 +546,127 @@ namespace PelteFen.ObjectProperty
 			EntityRecord.initializeDefaultRuid(ruidBuilder);
 			int fieldNumber = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fieldUIDBuilder = null;
-			if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_PARENT_INSTANCE_ID);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_SEQUENCE_NUM);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_FUNCTION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_FUNCTION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_FUNCTION_NAME);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_COLUMN_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_COLUMN_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_COLUMN_A);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_COLUMN_MODE_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_COLUMN_MODE_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_COLUMN_MODE_A);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_COLUMN_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_COLUMN_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_COLUMN_B);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_COLUMN_MODE_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_COLUMN_MODE_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_COLUMN_MODE_B);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_INDEX_OF_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_INDEX_OF_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_INDEX_OF_TEXT);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_VALUE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_VALUE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_VALUE_TYPE);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_START_OFFSET.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_START_OFFSET.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_START_OFFSET);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_LENGTH.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_LENGTH.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_LENGTH);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_PADDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_PADDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_PADDING);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_POSITION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_POSITION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_POSITION);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_MATH_OP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_MATH_OP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_MATH_OP);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_CODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_CODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_CODE);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_UNITS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_UNITS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_UNITS);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_DESCRIPTION);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_AUX_1.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_AUX_1.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_AUX_1);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_AUX_2.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_AUX_2.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_AUX_2);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_AUX_3.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_AUX_3.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_AUX_3);
 				fieldUIDBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 			}
-			if (FMD_AUX_4.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NULL)
+			if (FMD_AUX_4.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fieldUIDBuilder = Record.setupFieldUIDescriptor(typeof(DTOFunctionRecord).Name, fieldNumber++, FMD_AUX_4);
 				fieldUIDBuilder.ReadOnly = false;
@@ -677,7 +677,7 @@ namespace PelteFen.ObjectProperty
 		protected static new void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
 			EntityRecord.initializeRecordTableInfo(rti);
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.NUMERIC;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
 			ResultOrder.Builder rslto = ResultOrder.CreateBuilder();
 			rslto.Column = FMD_PARENT_INSTANCE_ID;
 			rslto.Order = ResultOrder.Types.Order.ASC;

@@ -381,49 +381,49 @@ namespace PelteFen.ObjectProperty  // package of the *Record.cs files
 
             FieldUIDescriptor.Builder fuid = null;
 
-            if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_NAME);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_ENABLED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_ENABLED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_ENABLED);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_SEQUENCE_NUM);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_IS_DTO_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_IS_DTO_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_IS_DTO_GROUP);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_PARENT_INSTANCE_ID);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_NOTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_NOTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_NOTES);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_SELECTOR_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_SELECTOR_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_SELECTOR_TYPE);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_RAW_SQL_SELECTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_RAW_SQL_SELECTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTORecord).Name, fieldInRUIDOrder++, DTORecord.FMD_RAW_SQL_SELECTOR);
                 fuid.ReadOnly = false;
@@ -435,17 +435,17 @@ namespace PelteFen.ObjectProperty  // package of the *Record.cs files
         {
             EntityRecord.initializeRecordTableInfo(rti); // call inherited
 
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TABLE;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
 
             // Default ordering for a list of this records
             ResultOrder.Builder defaultRO = ResultOrder.CreateBuilder();
             defaultRO.Column = DTORecord.FMD_PARENT_INSTANCE_ID;
-            defaultRO.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultRO.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultRO);
 
             ResultOrder.Builder defaultRO2 = ResultOrder.CreateBuilder();
             defaultRO2.Column = DTORecord.FMD_SEQUENCE_NUM;
-            defaultRO2.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultRO2.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultRO2);
 
             // User group instances of this record belong to

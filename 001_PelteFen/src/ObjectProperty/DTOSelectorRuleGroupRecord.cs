@@ -187,19 +187,19 @@ namespace PelteFen.ObjectProperty  // package of the *Record.cs files
 
             FieldUIDescriptor.Builder fuid = null;
 
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTOSelectorRuleGroupRecord).Name, fieldInRUIDOrder++, DTOSelectorRuleGroupRecord.FMD_PARENT_INSTANCE_ID);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTOSelectorRuleGroupRecord).Name, fieldInRUIDOrder++, DTOSelectorRuleGroupRecord.FMD_SEQUENCE_NUM);
                 fuid.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_AND_OR_MODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FINANCIAL)
+            if (FMD_AND_OR_MODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(DTOSelectorRuleGroupRecord).Name, fieldInRUIDOrder++, DTOSelectorRuleGroupRecord.FMD_AND_OR_MODE);
                 fuid.ReadOnly = false;
@@ -211,17 +211,17 @@ namespace PelteFen.ObjectProperty  // package of the *Record.cs files
         {
             EntityRecord.initializeRecordTableInfo(rti); // call inherited
 
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TABLE;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
 
             // Default ordering for a list of this records
             ResultOrder.Builder defaultRO = ResultOrder.CreateBuilder();
             defaultRO.Column = DTOSelectorRuleGroupRecord.FMD_PARENT_INSTANCE_ID;
-            defaultRO.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultRO.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultRO);
 
             ResultOrder.Builder defaultRO2 = ResultOrder.CreateBuilder();
             defaultRO2.Column = DTOSelectorRuleGroupRecord.FMD_SEQUENCE_NUM;
-            defaultRO2.Order = ResultOrder.Types.Order.ASCENDING;
+            defaultRO2.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(defaultRO2);
 
             // User group instances of this record belong to

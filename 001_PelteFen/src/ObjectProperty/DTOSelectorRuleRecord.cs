@@ -237,43 +237,43 @@ namespace PelteFen.ObjectProperty
             int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuidBuilder = null;
 
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_PARENT_INSTANCE_ID);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_SEQUENCE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_SEQUENCE_NUM);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_RULE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_RULE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_RULE_TYPE);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_COLUMN_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_COLUMN_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_COLUMN_NAME);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_OPERATOR_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_OPERATOR_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_OPERATOR_NAME);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_COLUMN_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_COLUMN_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_COLUMN_VALUE);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_AND_OR_MODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_AND_OR_MODE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(DTOSelectorRuleRecord).Name, fieldIndex++, FMD_AND_OR_MODE);
                 fuidBuilder.ReadOnly = false;
@@ -285,17 +285,17 @@ namespace PelteFen.ObjectProperty
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
             EntityRecord.initializeRecordTableInfo(rti);
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.USER;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
 
             ResultOrder.Builder roFMD_PARENT_INSTANCE_ID = ResultOrder.CreateBuilder();
             roFMD_PARENT_INSTANCE_ID.Column = DTOSelectorRuleRecord.FMD_PARENT_INSTANCE_ID;
-            roFMD_PARENT_INSTANCE_ID.Order = ResultOrder.Types.Order.ASCENDING;
+            roFMD_PARENT_INSTANCE_ID.Order = ResultOrder.Types.Order.ASC;
 
             rti.AddDefaultResultOrder(roFMD_PARENT_INSTANCE_ID);
 
             ResultOrder.Builder roFMD_SEQUENCE_NUM = ResultOrder.CreateBuilder();
             roFMD_SEQUENCE_NUM.Column = DTOSelectorRuleRecord.FMD_SEQUENCE_NUM;
-            roFMD_SEQUENCE_NUM.Order = ResultOrder.Types.Order.ASCENDING;
+            roFMD_SEQUENCE_NUM.Order = ResultOrder.Types.Order.ASC;
 
             rti.AddDefaultResultOrder(roFMD_SEQUENCE_NUM);
 

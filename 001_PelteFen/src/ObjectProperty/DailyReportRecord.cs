@@ -322,7 +322,7 @@ namespace PelteFen.ObjectProperty
       rmdBuilder.AddFieldMetadata(FMD_WEATHER);
       FMD_LOG_TEXT = setupField(typeof(DailyReportRecord).Name, fieldIndex++,
         "FMD_LOG_TEXT", "Log",
-        FieldMetadata.Types.FieldValueStorageType.TEXT, /* Was not registered with record factory at the time of generation*/null);
+        FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, /* Was not registered with record factory at the time of generation*/null);
       rmdBuilder.AddFieldMetadata(FMD_LOG_TEXT);
       FMD_CREATING_INSTANCE_TYPE = setupField(typeof(DailyReportRecord).Name, fieldIndex++,
         "FMD_CREATING_INSTANCE_TYPE", "Creating Instance Type",
@@ -334,7 +334,7 @@ namespace PelteFen.ObjectProperty
       rmdBuilder.AddFieldMetadata(FMD_CREATING_INSTANCE_ID);
       FMD_INACTIVE = setupField(typeof(DailyReportRecord).Name, fieldIndex++,
         "FMD_INACTIVE", "Inactive",
-        FieldMetadata.Types.FieldValueStorageType.INTEGER, /* Was not registered with record factory at the time of generation*/null);
+        FieldMetadata.Types.FieldValueStorageType.INT, /* Was not registered with record factory at the time of generation*/null);
       rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
       
       rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -347,99 +347,99 @@ namespace PelteFen.ObjectProperty
     {
       int uiDescriptorIndex = ruidBuilder.FieldUiDescriptorList.Count;
       FieldUIDescriptor.Builder fuidBuilder = null;
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_INSTANCE_ID);
         fuidBuilder.ReadOnly = (true);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_CREATED_DATE);
         fuidBuilder.ReadOnly = (true);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_CREATED_BY);
         fuidBuilder.ReadOnly = (true); fuidBuilder.UseGuidToNameService = (true);
-        fuidBuilder.GuidSubtype = (FieldUIDescriptor.Types.GuidSubtype.USER_ID);
+        fuidBuilder.GuidSubtype = (FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_LAST_MODIFIED_DATE);
         fuidBuilder.ReadOnly = (true);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_LAST_MODIFIED_BY);
         fuidBuilder.ReadOnly = (true); fuidBuilder.UseGuidToNameService = (true);
-        fuidBuilder.GuidSubtype = (FieldUIDescriptor.Types.GuidSubtype.USER_ID);
+        fuidBuilder.GuidSubtype = (FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_LOCATION);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_SPATIAL_HIERARCHY);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_SPATIAL_NODE_LOCATION);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_PERMIT_NUM);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_TIME_IN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_TIME_IN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_TIME_IN);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_TIME_OUT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_TIME_OUT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_TIME_OUT);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_WEATHER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_WEATHER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_WEATHER);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_LOG_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_LOG_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_LOG_TEXT);
         fuidBuilder.ReadOnly = (false);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_CREATING_INSTANCE_TYPE);
         fuidBuilder.ReadOnly = (true);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_CREATING_INSTANCE_ID);
         fuidBuilder.ReadOnly = (true);
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) {
+      if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(DailyReportRecord).Name, uiDescriptorIndex++,
           FMD_INACTIVE);
         fuidBuilder.ReadOnly = (false);
@@ -451,12 +451,10 @@ namespace PelteFen.ObjectProperty
     #region RecordTableInfo
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = (RecordTableInfo.Types.RecordTableTypeHint.RTT_MODEL |
-         RecordTableInfo.Types.RecordTableTypeHint.RTT_EDITLOG |
-         RecordTableInfo.Types.RecordTableTypeHint.RTT_ACTIVE);
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DAILY_INSPECTION_REPORT;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
       ResultOrder.Builder ro = ResultOrder.CreateBuilder();
-      ro.Column = FMD_TIME_IN; ro.Order = ResultOrder.Types.Order.ASCENDING;
+      ro.Column = FMD_TIME_IN; ro.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro);
 rti.AddGroupName("Issues");
     }

@@ -39,7 +39,7 @@ namespace PelteFen.ObjectProperty
         {
             EntityRecord.initializeRecordMetadata(rmdBuilder);
             int fieldNum = rmdBuilder.FieldMetadataList.Count;
-            { FMD_PARENT_INSTANCE_ID = setupField(typeof(DependentNounRecord).Name, fieldNum++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.UUID, null); rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID); }
+            { FMD_PARENT_INSTANCE_ID = setupField(typeof(DependentNounRecord).Name, fieldNum++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null); rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID); }
         }
 
         protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder)
@@ -47,7 +47,7 @@ namespace PelteFen.ObjectProperty
             EntityRecord.initializeDefaultRuid(ruidBuilder);
             int fieldNum = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuid = null;
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NONE) { fuid = setupFieldUIDescriptor(typeof(DependentNounRecord).Name, fieldNum++, FMD_PARENT_INSTANCE_ID); fuid.ReadOnly = true; ruidBuilder.AddFieldUiDescriptor(fuid); }
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) { fuid = setupFieldUIDescriptor(typeof(DependentNounRecord).Name, fieldNum++, FMD_PARENT_INSTANCE_ID); fuid.ReadOnly = true; ruidBuilder.AddFieldUiDescriptor(fuid); }
         }
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)

@@ -156,7 +156,7 @@ namespace PelteFen.ObjectProperty
                                           fieldIndex++,
                                           "FMD_CREATED_DATE",
                                           "Created Date",
-                                          FieldMetadata.Types.FieldValueStorageType.DATE,
+                                          FieldMetadata.Types.FieldValueStorageType.TIMESTAMP,
                                           null);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
 
@@ -172,7 +172,7 @@ namespace PelteFen.ObjectProperty
                                           fieldIndex++,
                                           "FMD_LAST_MODIFIED_DATE",
                                           "Last Modified Date",
-                                          FieldMetadata.Types.FieldValueStorageType.DATE,
+                                          FieldMetadata.Types.FieldValueStorageType.TIMESTAMP,
                                           null);
             rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 
@@ -194,38 +194,38 @@ namespace PelteFen.ObjectProperty
             int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuidBuilder = null;
 
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(EntityRecord).Name, fieldIndex++, FMD_INSTANCE_ID);
                 fuidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(EntityRecord).Name, fieldIndex++, FMD_CREATED_DATE);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(EntityRecord).Name, fieldIndex++, FMD_CREATED_BY);
                 fuidBuilder.ReadOnly = false;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(EntityRecord).Name, fieldIndex++, FMD_LAST_MODIFIED_DATE);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
-            if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILTER)
+            if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(EntityRecord).Name, fieldIndex++, FMD_LAST_MODIFIED_BY);
                 fuidBuilder.ReadOnly = false;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
         }

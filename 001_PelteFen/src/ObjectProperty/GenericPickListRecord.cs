@@ -126,27 +126,27 @@ namespace PelteFen.ObjectProperty {
 		protected static void initializeDefaultRuid( RecordUIDescriptor.Builder ruidBuilder ) {
 			int rFieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fUid = null;
-			if( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN ) {
+			if( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD ) {
 				fUid = setupFieldUIDescriptor( typeof( GenericPickListRecord ).Name, rFieldIndex++, FMD_INSTANCE_ID );
 				fUid.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor( fUid );
 			}
-			if( FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN ) {
+			if( FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD ) {
 				fUid = setupFieldUIDescriptor( typeof( GenericPickListRecord ).Name, rFieldIndex++, FMD_CATEGORY );
 				fUid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor( fUid );
 			}
-			if( FMD_LIST_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN ) {
+			if( FMD_LIST_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD ) {
 				fUid = setupFieldUIDescriptor( typeof( GenericPickListRecord ).Name, rFieldIndex++, FMD_LIST_NAME );
 				fUid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor( fUid );
 			}
-			if( FMD_ITEM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN ) {
+			if( FMD_ITEM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD ) {
 				fUid = setupFieldUIDescriptor( typeof( GenericPickListRecord ).Name, rFieldIndex++, FMD_ITEM_NAME );
 				fUid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor( fUid );
 			}
-			if( FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN ) {
+			if( FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD ) {
 				fUid = setupFieldUIDescriptor( typeof( GenericPickListRecord ).Name, rFieldIndex++, FMD_ORDINAL );
 				fUid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor( fUid );
@@ -154,7 +154,7 @@ namespace PelteFen.ObjectProperty {
 		}
 
 		protected static void initializeRecordTableInfo( RecordTableInfo.Builder rti ) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PICK_LIST;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.GENERIC_PICK_LIST;
 			rti.AddPrimaryKey( FMD_INSTANCE_ID.Index );
 			ResultOrder.Builder definingObjectOrder = ResultOrder.CreateBuilder();
 			definingObjectOrder.Column = FMD_CATEGORY;

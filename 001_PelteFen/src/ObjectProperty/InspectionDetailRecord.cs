@@ -301,7 +301,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_INSTANCE_ID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_INSTANCE_ID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder. AddFieldMetadata(FMD_INSTANCE_ID);
 
       // ************************************** 
@@ -312,7 +312,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder. AddFieldMetadata(FMD_PARENT_INSTANCE_ID);
 
       // ************************************** 
@@ -323,7 +323,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_SPIID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_SPIID = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_SPIID);
 
       // ************************************** 
@@ -334,7 +334,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_SUMMARY = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_SUMMARY = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_SUMMARY);
 
       // ************************************** 
@@ -345,7 +345,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_STATUS = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_STATUS = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_STATUS);
 
       // ************************************** 
@@ -356,7 +356,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_CREATED_BY = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_CREATED_BY = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder. AddFieldMetadata(FMD_CREATED_BY);
 
       // ************************************** 
@@ -367,7 +367,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_CREATED_DATE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.Datetime, null);
+      FMD_CREATED_DATE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder. AddFieldMetadata(FMD_CREATED_DATE);
 
       // ************************************** 
@@ -378,7 +378,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_LAST_MODIFIED_DATE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.Datetime, null);
+      FMD_LAST_MODIFIED_DATE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder. AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 
       // ************************************** 
@@ -389,7 +389,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_RESPONSIBLE_TEAM = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_RESPONSIBLE_TEAM = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder. AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
 
       // ************************************** 
@@ -400,7 +400,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_RESPONSIBLE_PERSON = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_RESPONSIBLE_PERSON = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder. AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
 
       // ************************************** 
@@ -411,7 +411,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_SCHEDULED_TIME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SCHEDULED_TIME", "Scheduled Time", FieldMetadata.Types.FieldValueStorageType.Datetime, null);
+      FMD_SCHEDULED_TIME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SCHEDULED_TIME", "Scheduled Time", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder. AddFieldMetadata(FMD_SCHEDULED_TIME);
 
       // ************************************** 
@@ -422,7 +422,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_NOTE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_NOTE", "Note", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_NOTE = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_NOTE", "Note", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_NOTE);
 
       // ************************************** 
@@ -433,7 +433,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_SIGNEE_TEAM_NAME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_SIGNEE_TEAM_NAME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_SIGNEE_TEAM_NAME);
 
       // ************************************** 
@@ -444,7 +444,7 @@ parentType = "inspection";
       // This section should be placed before this record's actual fields are 
       // defined. 
       // ************************************** 
-      FMD_SIGNEE_USER_NAME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SIGNEE_USER_NAME", "Signee User Name", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_SIGNEE_USER_NAME = Record.setupField(typeof(InspectionDetailRecord).Name, fieldIndexCounter++, "FMD_SIGNEE_USER_NAME", "Signee User Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder. AddFieldMetadata(FMD_SIGNEE_USER_NAME);
       rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
       rmdBuilder.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
@@ -456,91 +456,91 @@ parentType = "inspection";
       int ruidFieldUicCounter = ruidBuilder.FieldUiDescriptorList.Count; //track column numbers in record list
 
       FieldUIDescriptor.Builder fieldUi = null;
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_INSTANCE_ID);
         fieldUi.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_PARENT_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_PARENT_INSTANCE_ID);
         fieldUi.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_SPIID);
         fieldUi.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_SUMMARY);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_STATUS);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_CREATED_BY);
         fieldUi.ReadOnly = true;
         fieldUi.UseGuidToNameService = true;
-        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_CREATED_DATE);
         fieldUi.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_LAST_MODIFIED_DATE);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_RESPONSIBLE_TEAM);
         fieldUi.ReadOnly = false;
         fieldUi.UseGuidToNameService = true;
-        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.Team;
+        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_RESPONSIBLE_PERSON);
         fieldUi.ReadOnly = false;
         fieldUi.UseGuidToNameService = true;
-        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+        fieldUi.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_SCHEDULED_TIME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_SCHEDULED_TIME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_SCHEDULED_TIME);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_NOTE);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_SIGNEE_TEAM_NAME);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
       }
 
-      if (FMD_SIGNEE_USER_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Deprecated) {
+      if (FMD_SIGNEE_USER_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUi = Record.setupFieldUIDescriptor(typeof(InspectionDetailRecord).Name, ruidFieldUicCounter++, FMD_SIGNEE_USER_NAME);
         fieldUi.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUi);
@@ -549,12 +549,12 @@ parentType = "inspection";
   }
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PersistenceHint;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.INSPECTION_DETAIL_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       ResultOrder.Builder defaultOrder = lanravan.ResultOrder.CreateBuilder();
       defaultOrder.Column = FMD_CREATED_DATE;
-      defaultOrder.Order = lanravan.ResultOrder.Types.Order.DESCENDING;
+      defaultOrder.Order = lanravan.ResultOrder.Types.Order.DESC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       rti.AddGroupName("Inspections");

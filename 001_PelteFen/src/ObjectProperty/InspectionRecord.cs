@@ -580,163 +580,163 @@ namespace PelteFen.ObjectProperty {
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_INSTANCE_ID",
-			                "Instance Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 			FMD_SPIID =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SPIID",
-			                "Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Id", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SPIID);
 			FMD_SUBCONTRACTOR =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SUBCONTRACTOR",
-			                "Subcontractor", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Subcontractor", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR);
 			FMD_SUBCONTRACTOR_CONTACT =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SUBCONTRACTOR_CONTACT",
-			                "Subcontractor Contact", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Subcontractor Contact", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR_CONTACT);
 			FMD_INSPECTION_TYPE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_INSPECTION_TYPE",
-			                "Inspection Type", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Inspection Type", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_INSPECTION_TYPE);
 			FMD_STATUS =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_STATUS",
-			                "Status", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Status", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_STATUS);
 			FMD_LOCATION =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_LOCATION",
-			                "Location", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Location", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_LOCATION);
 			FMD_SPATIAL_HIERARCHY =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SPATIAL_HIERARCHY",
-			                "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
 			FMD_SPATIAL_NODE_LOCATION =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SPATIAL_NODE_LOCATION",
-			                "Location", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Location", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
 			FMD_PERMIT_NUM =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_PERMIT_NUM",
-			                "Permit #", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Permit #", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_PERMIT_NUM);
 			FMD_INCREMENT =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_INCREMENT",
-			                "Increment", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Increment", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_INCREMENT);
 			FMD_CREATED_BY =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CREATED_BY",
-			                "Created By", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Created By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
 			FMD_CREATED_DATE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CREATED_DATE",
-			                "Created", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_TIMESTAMP);
+			                "Created", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
 			FMD_LAST_MODIFIED_DATE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_LAST_MODIFIED_DATE",
-			                "Last Modified", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_TIMESTAMP);
+			                "Last Modified", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 			FMD_RESPONSIBLE_TEAM =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_RESPONSIBLE_TEAM",
-			                "Responsible Team", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
 			FMD_RESPONSIBLE_PERSON =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_RESPONSIBLE_PERSON",
-			                "Responsible Person", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Responsible Person", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
 			FMD_SCHEDULED_TIME =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_SCHEDULED_TIME",
-			                "Scheduled Time", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_TIMESTAMP);
+			                "Scheduled Time", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_SCHEDULED_TIME);
 			FMD_NOTE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_NOTE",
-			                "Note", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_NONBINARY_STRING);
+			                "Note", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
 			rmdBuilder.AddFieldMetadata(FMD_NOTE);
 			FMD_DRAWING_NUM =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_DRAWING_NUM",
-			                "Drawing #", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Drawing #", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_DRAWING_NUM);
 			FMD_CSI_SPEC_SECTION =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CSI_SPEC_SECTION",
-			                "CSI Spec Section", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "CSI Spec Section", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_CSI_SPEC_SECTION);
 			FMD_TIO_REF_NUM =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_TIO_REF_NUM",
-			                "TIO Ref #", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_NONBINARY_STRING);
+			                "TIO Ref #", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
 			rmdBuilder.AddFieldMetadata(FMD_TIO_REF_NUM);
 			FMD_CHANGE_ORDER =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CHANGE_ORDER",
-			                "Change Order", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Change Order", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_CHANGE_ORDER);
 			FMD_RFI =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_RFI",
-			                "RFI", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "RFI", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_RFI);
 			FMD_CREATING_INSTANCE_TYPE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CREATING_INSTANCE_TYPE",
-			                "Creating Instance Type", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_STRING);
+			                "Creating Instance Type", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_CREATING_INSTANCE_TYPE);
 			FMD_CREATING_INSTANCE_ID =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_CREATING_INSTANCE_ID",
-			                "Creating Instance Id", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Creating Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_CREATING_INSTANCE_ID);
 			FMD_INACTIVE =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_INACTIVE",
-			                "Inactive", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_INT32);
+			                "Inactive", FieldMetadata.Types.FieldValueStorageType.INT);
 			rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
 			FMD_LAST_MODIFIED_BY =
 			    setupField (typeof(InspectionRecord).Name,
 			                fieldId++,
 			                "FMD_LAST_MODIFIED_BY",
-			                "Last Modified By", FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_GUID);
+			                "Last Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_BY);
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
 			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
@@ -746,161 +746,161 @@ namespace PelteFen.ObjectProperty {
 		protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder) {
 			int pid = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fuidb = null;
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_INSTANCE_ID);
 				fuidb.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SPIID);
 				fuidb.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SUBCONTRACTOR);
 				fuidb.ReadOnly = false;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_TEAM;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SUBCONTRACTOR_CONTACT);
 				fuidb.ReadOnly = false;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_PERSON;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_INSPECTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_INSPECTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_INSPECTION_TYPE);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_STATUS);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_LOCATION);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SPATIAL_HIERARCHY);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SPATIAL_NODE_LOCATION);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_PERMIT_NUM);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_INCREMENT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_INCREMENT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_INCREMENT);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CREATED_BY);
 				fuidb.ReadOnly = true;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_PERSON;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CREATED_DATE);
 				fuidb.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_LAST_MODIFIED_DATE);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_RESPONSIBLE_TEAM);
 				fuidb.ReadOnly = false;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_TEAM;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_RESPONSIBLE_PERSON);
 				fuidb.ReadOnly = false;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_PERSON;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_SCHEDULED_TIME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_SCHEDULED_TIME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_SCHEDULED_TIME);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_NOTE);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_DRAWING_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_DRAWING_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_DRAWING_NUM);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CSI_SPEC_SECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CSI_SPEC_SECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CSI_SPEC_SECTION);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_TIO_REF_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_TIO_REF_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_TIO_REF_NUM);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CHANGE_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CHANGE_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CHANGE_ORDER);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_RFI.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_RFI.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_RFI);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CREATING_INSTANCE_TYPE);
 				fuidb.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_CREATING_INSTANCE_ID);
 				fuidb.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_INACTIVE);
 				fuidb.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
-			if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FIELD_VALUE_STORAGE_TYPE_BINARY) {
+			if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidb = setupFieldUIDescriptor(typeof(InspectionRecord).Name, pid++, FMD_LAST_MODIFIED_BY);
 				fuidb.ReadOnly = false;
 				fuidb.UseGuidToNameService = true;
-				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.SUBTYPE_PERSON;
+				fuidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidb);
 			}
 		}
 
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TYPE_SERVER;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.INSPECTION_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			var ro = ResultOrder.CreateBuilder();
 			ro.Column = FMD_CREATED_DATE;
-			ro.Order = ResultOrder.Types.Order.ORDER_DESCENDING;
+			ro.Order = ResultOrder.Types.Order.DESC;
 			rti.AddDefaultResultOrder(ro);
 			rti.AddGroupName(WFE_CATEGORY_Inspections);
 		}

@@ -104,17 +104,17 @@ namespace PelteFen.ObjectProperty{
 		protected static void initializeRecordMetadata( RecordMetadata.Builder rmdBuilder ){
 
 			int numFields = rmdBuilder.FieldMetadataList.Count;
-			FMD_INSTANCE_ID = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.UUID_VALUE);
+			FMD_INSTANCE_ID = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_ASPECT = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_ASPECT", "Aspect", FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_ASPECT = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_ASPECT", "Aspect", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_ASPECT);
-			FMD_DISPLAY_STATUS = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_DISPLAY_STATUS", "Display Status", FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_DISPLAY_STATUS = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_DISPLAY_STATUS", "Display Status", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_DISPLAY_STATUS);
-			FMD_FUNCTIONAL_STATUS = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_FUNCTIONAL_STATUS", "Functional Status", FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_FUNCTIONAL_STATUS = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_FUNCTIONAL_STATUS", "Functional Status", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_FUNCTIONAL_STATUS);
-			FMD_MODIFIED_BY = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.UUID_VALUE);
+			FMD_MODIFIED_BY = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
-			FMD_MODIFIED_DATE = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_VALUE);
+			FMD_MODIFIED_DATE = setupField(typeof(InspectionStatusDefinitionRecord).Name, numFields++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 
 			// index
@@ -126,34 +126,34 @@ namespace PelteFen.ObjectProperty{
 
 			int numFields = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder f = null;
-			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_INSTANCE_ID);
 				f.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_ASPECT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_ASPECT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_ASPECT);
 				f.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_DISPLAY_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_DISPLAY_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_DISPLAY_STATUS);
 				f.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_FUNCTIONAL_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_FUNCTIONAL_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_FUNCTIONAL_STATUS);
 				f.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_MODIFIED_BY);
 				f.ReadOnly = true;
 				f.UseGuidToNameService = true;
-				f.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_RECORD;
+				f.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionStatusDefinitionRecord).Name, numFields++, FMD_MODIFIED_DATE);
 				f.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(f);
@@ -161,7 +161,7 @@ namespace PelteFen.ObjectProperty{
 		}
 		protected static void initializeRecordTableInfo( RecordTableInfo.Builder rti ){
 
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DATA_COLLECTION | RecordTableInfo.Types.RecordTableTypeHint.CONTENT | RecordTableInfo.Types.RecordTableTypeHint.SEARCH;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.INSPECTION_STATUS_DEFINITION_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder o;
 			o = ResultOrder.CreateBuilder();

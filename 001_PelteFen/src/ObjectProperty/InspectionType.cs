@@ -59,11 +59,11 @@ namespace PelteFen.ObjectProperty{
 		protected static void initializeRecordMetadata( RecordMetadata.Builder rmdBuilder ){
 
 			int numFields = rmdBuilder.FieldMetadataList.Count;
-			FMD_INSTANCE_ID = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.UUID_VALUE);
+			FMD_INSTANCE_ID = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_INSPECTION_TYPE_CATEGORY = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSPECTION_TYPE_CATEGORY", "Inspection Type Category", FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_INSPECTION_TYPE_CATEGORY = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSPECTION_TYPE_CATEGORY", "Inspection Type Category", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_INSPECTION_TYPE_CATEGORY);
-			FMD_INSPECTION_TYPE_NAME = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSPECTION_TYPE_NAME", "Inspection Type Name", FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_INSPECTION_TYPE_NAME = setupField(typeof(InspectionType).Name, numFields++, "FMD_INSPECTION_TYPE_NAME", "Inspection Type Name", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_INSPECTION_TYPE_NAME);
 
 			// index
@@ -73,17 +73,17 @@ namespace PelteFen.ObjectProperty{
 
 			int numFields = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder f = null;
-			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionType).Name, numFields++, FMD_INSTANCE_ID);
 				f.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_INSPECTION_TYPE_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_INSPECTION_TYPE_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionType).Name, numFields++, FMD_INSPECTION_TYPE_CATEGORY);
 				f.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(f);
 			}
-			if(FMD_INSPECTION_TYPE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NO_VALUE) {
+			if(FMD_INSPECTION_TYPE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				f = setupFieldUIDescriptor(typeof(InspectionType).Name, numFields++, FMD_INSPECTION_TYPE_NAME);
 				f.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(f);
@@ -91,7 +91,7 @@ namespace PelteFen.ObjectProperty{
 		}
 		protected static void initializeRecordTableInfo( RecordTableInfo.Builder rti ){
 
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ENUM | RecordTableInfo.Types.RecordTableTypeHint.CONTENT;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.INSPECTION_TYPE_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder o;
 			o = ResultOrder.CreateBuilder();

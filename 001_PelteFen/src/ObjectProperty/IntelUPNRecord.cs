@@ -1,7 +1,8 @@
 using System;
 using System.Text;
-using PelteFen.Core;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 using log4net;
 using Google.ProtocolBuffers;
 
@@ -249,7 +250,7 @@ namespace PelteFen.ObjectProperty
             FMD_UPN = setupField(typeof(IntelUPNRecord).Name,i++,
                                       "FMD_UPN",
                                       "UPN",
-                                      FieldMetadata.Types.FieldValueStorageType.INT32,
+                                      FieldMetadata.Types.FieldValueStorageType.INT,
                                       null);
             rmdBuilder.AddFieldMetadata(FMD_UPN);
 
@@ -309,7 +310,7 @@ namespace PelteFen.ObjectProperty
             FieldUIDescriptor.Builder   builder = null;
 
             // FMD_WORKSPACE
-            if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_WORKSPACE);
                 builder.ReadOnly     = false;
@@ -317,7 +318,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_SECTION
-            if (FMD_SECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_SECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_SECTION);
                 builder.ReadOnly     = false;
@@ -325,7 +326,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_SUBSECTION
-            if (FMD_SUBSECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_SUBSECTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_SUBSECTION);
                 builder.ReadOnly     = false;
@@ -333,7 +334,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_UPN
-            if (FMD_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_UPN);
                 builder.ReadOnly     = false;
@@ -341,7 +342,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_UPI
-            if (FMD_UPI.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_UPI.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_UPI);
                 builder.ReadOnly     = false;
@@ -349,7 +350,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_SYSTEM_NAME
-            if (FMD_SYSTEM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_SYSTEM_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_SYSTEM_NAME);
                 builder.ReadOnly     = false;
@@ -357,7 +358,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_WBS
-            if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_WBS);
                 builder.ReadOnly     = false;
@@ -365,7 +366,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_INSTANCE_ID
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_INSTANCE_ID);
                 builder.ReadOnly     = true;
@@ -373,17 +374,17 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_LAST_UPDATED_BY
-            if (FMD_LAST_UPDATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_LAST_UPDATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_LAST_UPDATED_BY);
                 builder.ReadOnly = true;
                 builder.UseGuidToNameService = true;
-                builder.GuidSubtype          = FieldUIDescriptor.Types.GuidSubtype.USER;
+                builder.GuidSubtype          = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(builder);
             }
 
             // FMD_LAST_UPDATED_DATE
-            if (FMD_LAST_UPDATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_LAST_UPDATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IntelUPNRecord).Name,i++,FMD_LAST_UPDATED_DATE);
                 builder.ReadOnly     = true;
@@ -396,12 +397,12 @@ namespace PelteFen.ObjectProperty
         //==============================================================
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.LOCATION;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.UPN_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             ResultOrder.Builder	    roBuilder = ResultOrder.CreateBuilder();
             roBuilder.Column	    = FMD_UPN;
-            roBuilder.Order         = ResultOrder.Types.Order.ASCENDING;
+            roBuilder.Order         = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(roBuilder);
 
             rti.AddGroupName("Intel");  

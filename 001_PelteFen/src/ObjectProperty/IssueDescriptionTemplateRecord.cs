@@ -1,7 +1,7 @@
 using System;
 using System.Text;
-using PelteFen.Core;
 using lanravan;
+using Guid = System.Guid;
 using log4net;
 using Google.ProtocolBuffers;
 
@@ -175,7 +175,7 @@ namespace PelteFen.ObjectProperty
             FieldUIDescriptor.Builder   builder = null;
 
             // FMD_INSTANCE_ID
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IssueDescriptionTemplateRecord).Name,i++,FMD_INSTANCE_ID);
                 builder.ReadOnly     = true;
@@ -183,7 +183,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_ISSUE_TYPE
-            if (FMD_ISSUE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_ISSUE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IssueDescriptionTemplateRecord).Name,i++,FMD_ISSUE_TYPE);
                 builder.ReadOnly     = false;
@@ -191,7 +191,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_ISSUE_DESCRIPTION
-            if (FMD_ISSUE_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_ISSUE_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IssueDescriptionTemplateRecord).Name,i++,FMD_ISSUE_DESCRIPTION);
                 builder.ReadOnly     = false;
@@ -199,7 +199,7 @@ namespace PelteFen.ObjectProperty
             }
 
             // FMD_SUBTYPE
-            if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MULTIFIELD)
+            if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 builder = setupFieldUIDescriptor(typeof(IssueDescriptionTemplateRecord).Name,i++,FMD_SUBTYPE);
                 builder.ReadOnly     = false;
@@ -213,17 +213,17 @@ namespace PelteFen.ObjectProperty
         //==============================================================
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.EXTERNAL_LINK;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ISSUE_DESCRIPTION_TEMPLATE;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             ResultOrder.Builder	    roBuilder = ResultOrder.CreateBuilder();
             roBuilder.Column	    = FMD_ISSUE_TYPE;
-            roBuilder.Order         = ResultOrder.Types.Order.ASCENDING;
+            roBuilder.Order         = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(roBuilder);
 
             roBuilder       = ResultOrder.CreateBuilder();
             roBuilder.Column	    = FMD_ISSUE_DESCRIPTION;
-            roBuilder.Order         = ResultOrder.Types.Order.ASCENDING;
+            roBuilder.Order         = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(roBuilder);
 
             rti.AddGroupName("Tracked Issues");  

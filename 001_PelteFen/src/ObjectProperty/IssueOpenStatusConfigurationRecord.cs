@@ -1,5 +1,7 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 
 using PelteFen;
 
@@ -116,33 +118,33 @@ namespace PelteFen.ObjectProperty
       int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
 
       FieldUIDescriptor.Builder fuidBuilder = null;
-      if (FMD_ISSUE_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB)
+      if (FMD_ISSUE_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(IssueOpenStatusConfigurationRecord).Name, fieldIndex++, FMD_ISSUE_STATUS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB)
+      if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(IssueOpenStatusConfigurationRecord).Name, fieldIndex++, FMD_OPEN_STATUS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB)
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(IssueOpenStatusConfigurationRecord).Name, fieldIndex++, FMD_INSTANCE_ID);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB)
+      if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(IssueOpenStatusConfigurationRecord).Name, fieldIndex++, FMD_MODIFIED_BY);
         fuidBuilder.ReadOnly = true;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB)
+      if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBuilder = setupFieldUIDescriptor(typeof(IssueOpenStatusConfigurationRecord).Name, fieldIndex++, FMD_MODIFIED_DATE);
         fuidBuilder.ReadOnly = true;
@@ -152,17 +154,17 @@ namespace PelteFen.ObjectProperty
 
     protected static new void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DEFAULT;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ISSUE_OPEN_STATUS_CONFIGURATION_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       ResultOrder.Builder defaultOrder = ResultOrder.CreateBuilder();
       defaultOrder.Column = FMD_ISSUE_STATUS;
-      defaultOrder.Order = ResultOrder.Types.Order.ASCENDING;
+      defaultOrder.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder);
 
       ResultOrder.Builder defaultOrder2 = ResultOrder.CreateBuilder();
       defaultOrder2.Column = FMD_OPEN_STATUS;
-      defaultOrder2.Order = ResultOrder.Types.Order.ASCENDING;
+      defaultOrder2.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(defaultOrder2);
 
       rti.AddGroupName("Tracked Issues");

@@ -1,5 +1,7 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 using System.Text;
 namespace PelteFen.ObjectProperty {
 	/// <summary>Static definition for Issue records.</summary>
@@ -31,7 +33,7 @@ namespace PelteFen.ObjectProperty {
 		public IssueRecord(RecordMetadata rmd) : base(rmd) {
 			initFields();
 			Field.Builder valueBuilder = Field.CreateBuilder();
-			valueBuilder.ValueGuid = PelteFen.lanravan.Guid.Convert(Guid.NewGuid());
+			valueBuilder.ValueGuid = lanravan.Guid.Convert(Guid.NewGuid());
 			SetField(FMD_INSTANCE_ID, valueBuilder);
 		}
 		internal override Record NewInstance(RecordMetadata rmd) {
@@ -39,55 +41,55 @@ namespace PelteFen.ObjectProperty {
 		}
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder) {
 			int n = rmdBuilder.FieldMetadataList.Count;
-			FMD_INSTANCE_ID = setupField(typeof(IssueRecord).Name, n++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_INSTANCE_ID = setupField(typeof(IssueRecord).Name, n++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 			//{ "fvst": "g" }
-			FMD_SPIID = setupField(typeof(IssueRecord).Name, n++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_SPIID = setupField(typeof(IssueRecord).Name, n++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SPIID);
 			//{ "fvst": "s" }
-			FMD_SCOPE = setupField(typeof(IssueRecord).Name, n++, "FMD_SCOPE", "Scope", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_SCOPE = setupField(typeof(IssueRecord).Name, n++, "FMD_SCOPE", "Scope", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SCOPE);
 			//{ "fvst": "s" }
-			FMD_SUBTYPE = setupField(typeof(IssueRecord).Name, n++, "FMD_SUBTYPE", "Subtype", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_SUBTYPE = setupField(typeof(IssueRecord).Name, n++, "FMD_SUBTYPE", "Subtype", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SUBTYPE);
 			//{ "fvst": "s" }
-			FMD_SUMMARY = setupField(typeof(IssueRecord).Name, n++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_SUMMARY = setupField(typeof(IssueRecord).Name, n++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SUMMARY);
 			//{ "fvst": "s" }
-			FMD_NOTE = setupField(typeof(IssueRecord).Name, n++, "FMD_NOTE", "Note", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_NOTE = setupField(typeof(IssueRecord).Name, n++, "FMD_NOTE", "Note", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_NOTE);
 			//{ "fvst": "s" }
-			FMD_STATUS = setupField(typeof(IssueRecord).Name, n++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_STATUS = setupField(typeof(IssueRecord).Name, n++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_STATUS);
 			//{ "fvst": "s" }
-			FMD_OPENED_DATE = setupField(typeof(IssueRecord).Name, n++, "FMD_OPENED_DATE", "Opened", FieldMetadata.Types.FieldValueStorageType.VALUE_TIMESTAMP);
+			FMD_OPENED_DATE = setupField(typeof(IssueRecord).Name, n++, "FMD_OPENED_DATE", "Opened", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_OPENED_DATE);
 			//{ "fvst": "t" }
-			FMD_OPENED_BY = setupField(typeof(IssueRecord).Name, n++, "FMD_OPENED_BY", "Opened By", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_OPENED_BY = setupField(typeof(IssueRecord).Name, n++, "FMD_OPENED_BY", "Opened By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_OPENED_BY);
 			//{ "fvst": "g" }
-			FMD_LAST_MODIFIED_DATE = setupField(typeof(IssueRecord).Name, n++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.VALUE_TIMESTAMP);
+			FMD_LAST_MODIFIED_DATE = setupField(typeof(IssueRecord).Name, n++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 			//{ "fvst": "t" }
-			FMD_LAST_MODIFIED_BY = setupField(typeof(IssueRecord).Name, n++, "FMD_LAST_MODIFIED_BY", "Last Modified By", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_LAST_MODIFIED_BY = setupField(typeof(IssueRecord).Name, n++, "FMD_LAST_MODIFIED_BY", "Last Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_BY);
 			//{ "fvst": "g" }
-			FMD_RESPONSIBLE_TEAM = setupField(typeof(IssueRecord).Name, n++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_RESPONSIBLE_TEAM = setupField(typeof(IssueRecord).Name, n++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
 			//{ "fvst": "g" }
-			FMD_RESPONSIBLE_PERSON = setupField(typeof(IssueRecord).Name, n++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID);
+			FMD_RESPONSIBLE_PERSON = setupField(typeof(IssueRecord).Name, n++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
 			//{ "fvst": "g" }
-			FMD_LOCATION = setupField(typeof(IssueRecord).Name, n++, "FMD_LOCATION", "Location", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_LOCATION = setupField(typeof(IssueRecord).Name, n++, "FMD_LOCATION", "Location", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_LOCATION);
 			//{ "fvst": "s" }
-			FMD_SOURCE = setupField(typeof(IssueRecord).Name, n++, "FMD_SOURCE", "Source", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_SOURCE = setupField(typeof(IssueRecord).Name, n++, "FMD_SOURCE", "Source", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_SOURCE);
 			//{ "fvst": "s" }
-			FMD_PERMIT_NUM = setupField(typeof(IssueRecord).Name, n++, "FMD_PERMIT_NUM", "Permit #", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_PERMIT_NUM = setupField(typeof(IssueRecord).Name, n++, "FMD_PERMIT_NUM", "Permit #", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_PERMIT_NUM);
 			//{ "fvst": "s" }
-			FMD_RESOLUTION_NOTE = setupField(typeof(IssueRecord).Name, n++, "FMD_RESOLUTION_NOTE", "Resolution Note", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING);
+			FMD_RESOLUTION_NOTE = setupField(typeof(IssueRecord).Name, n++, "FMD_RESOLUTION_NOTE", "Resolution Note", FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_RESOLUTION_NOTE);
 			//{ "fvst": "s" }
 			//VERSIONING
@@ -100,112 +102,112 @@ namespace PelteFen.ObjectProperty {
 		protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder) {
 			int n = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fuidBuilder = null;
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_INSTANCE_ID);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_SPIID);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_SCOPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_SCOPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_SCOPE);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_SUBTYPE);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_SUMMARY);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_NOTE);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_STATUS);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_OPENED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_OPENED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_OPENED_DATE);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_OPENED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_OPENED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_OPENED_BY);
 				fuidBuilder.ReadOnly = true;
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GST_PERSON;
+				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_LAST_MODIFIED_DATE);
 				fuidBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_LAST_MODIFIED_BY);
 				fuidBuilder.ReadOnly = true;
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GST_PERSON;
+				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_RESPONSIBLE_TEAM);
 				fuidBuilder.ReadOnly = false;
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GST_USERGROUP;
+				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_RESPONSIBLE_PERSON);
 				fuidBuilder.ReadOnly = false;
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GST_PERSON;
+				fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_LOCATION);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_SOURCE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_SOURCE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_SOURCE);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_PERMIT_NUM);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_SYMBOL) {
+			if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuidBuilder = setupFieldUIDescriptor(typeof(IssueRecord).Name, n++, FMD_RESOLUTION_NOTE);
 				fuidBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 		}
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ISSUES;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ISSUE_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder resBuilder = ResultOrder.CreateBuilder();
 			resBuilder.Column = FMD_LAST_MODIFIED_DATE;
-			resBuilder.Order = ResultOrder.Types.Order.DESCENDING;
+			resBuilder.Order = ResultOrder.Types.Order.DESC;
 			rti.AddDefaultResultOrder(resBuilder);
 			rti.AddGroupName("Issues");
 		}
 		static IssueRecord() {
 			RecordMetadata.Builder rmdBuilder = RecordMetadata.CreateBuilder();
-			rmdBuilder.Id = PelteFen.lanravan.Guid.Convert(RecordMetadataId);
+			rmdBuilder.Id = lanravan.Guid.Convert(RecordMetadataId);
 			rmdBuilder.RecordTypeName = "Issues";
 			initializeRecordMetadata(rmdBuilder);
 			RecordUIDescriptor.Builder ruidBuilder = RecordUIDescriptor.CreateBuilder();
@@ -245,14 +247,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_INSTANCE_ID);
 				Nullable<Guid> value = null;
 				if (fb.HasValueGuid) {
-					value = PelteFen.lanravan.Guid.Convert(fb.ValueGuid);
+					value = lanravan.Guid.Convert(fb.ValueGuid);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueGuid(PelteFen.lanravan.Guid.Convert(value.Value));
+					fb.SetValueGuid(lanravan.Guid.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_INSTANCE_ID, fb);
 			}
@@ -364,14 +366,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_OPENED_DATE);
 				Nullable<DateTime> value = null;
 				if (fb.HasValueTimestamp) {
-					value = PelteFen.lanravan.DateTime.Convert(fb.ValueTimestamp);
+					value = lanravan.DateTime.Convert(fb.ValueTimestamp);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueTimestamp(PelteFen.lanravan.DateTime.Convert(value.Value));
+					fb.SetValueTimestamp(lanravan.DateTime.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_OPENED_DATE, fb);
 			}
@@ -381,14 +383,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_OPENED_BY);
 				Nullable<Guid> value = null;
 				if (fb.HasValueGuid) {
-					value = PelteFen.lanravan.Guid.Convert(fb.ValueGuid);
+					value = lanravan.Guid.Convert(fb.ValueGuid);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueGuid(PelteFen.lanravan.Guid.Convert(value.Value));
+					fb.SetValueGuid(lanravan.Guid.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_OPENED_BY, fb);
 			}
@@ -398,14 +400,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_LAST_MODIFIED_DATE);
 				Nullable<DateTime> value = null;
 				if (fb.HasValueTimestamp) {
-					value = PelteFen.lanravan.DateTime.Convert(fb.ValueTimestamp);
+					value = lanravan.DateTime.Convert(fb.ValueTimestamp);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueTimestamp(PelteFen.lanravan.DateTime.Convert(value.Value));
+					fb.SetValueTimestamp(lanravan.DateTime.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_LAST_MODIFIED_DATE, fb);
 			}
@@ -415,14 +417,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_LAST_MODIFIED_BY);
 				Nullable<Guid> value = null;
 				if (fb.HasValueGuid) {
-					value = PelteFen.lanravan.Guid.Convert(fb.ValueGuid);
+					value = lanravan.Guid.Convert(fb.ValueGuid);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueGuid(PelteFen.lanravan.Guid.Convert(value.Value));
+					fb.SetValueGuid(lanravan.Guid.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_LAST_MODIFIED_BY, fb);
 			}
@@ -432,14 +434,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_RESPONSIBLE_TEAM);
 				Nullable<Guid> value = null;
 				if (fb.HasValueGuid) {
-					value = PelteFen.lanravan.Guid.Convert(fb.ValueGuid);
+					value = lanravan.Guid.Convert(fb.ValueGuid);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueGuid(PelteFen.lanravan.Guid.Convert(value.Value));
+					fb.SetValueGuid(lanravan.Guid.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_RESPONSIBLE_TEAM, fb);
 			}
@@ -449,14 +451,14 @@ namespace PelteFen.ObjectProperty {
 				Field.Builder fb = GetField(PelteFen.ObjectProperty.IssueRecord.FMD_RESPONSIBLE_PERSON);
 				Nullable<Guid> value = null;
 				if (fb.HasValueGuid) {
-					value = PelteFen.lanravan.Guid.Convert(fb.ValueGuid);
+					value = lanravan.Guid.Convert(fb.ValueGuid);
 				}
 				return value;
 			}
 			set {
 				Field.Builder fb = new Field.Builder();
 				if (value.HasValue) {
-					fb.SetValueGuid(PelteFen.lanravan.Guid.Convert(value.Value));
+					fb.SetValueGuid(lanravan.Guid.Convert(value.Value));
 				}
 				SetField(PelteFen.ObjectProperty.IssueRecord.FMD_RESPONSIBLE_PERSON, fb);
 			}

@@ -156,31 +156,31 @@ namespace PelteFen.ObjectProperty
     {
       int nFields = ruidBuilder.FieldUiDescriptorList.Count;
       FieldUIDescriptor.Builder fuidBldr = null;
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemLinkRecord).Name, nFields++,FMD_INSTANCE_ID);
                 fuidBldr.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_KEY_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_KEY_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemLinkRecord).Name, nFields++,FMD_KEY_A);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_ITEM_TYPE_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_ITEM_TYPE_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemLinkRecord).Name, nFields++,FMD_ITEM_TYPE_A);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_KEY_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_KEY_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemLinkRecord).Name, nFields++,FMD_KEY_B);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_ITEM_TYPE_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_ITEM_TYPE_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemLinkRecord).Name, nFields++,FMD_ITEM_TYPE_B);
                 fuidBldr.ReadOnly = false;

@@ -154,31 +154,31 @@ namespace PelteFen.ObjectProperty
       EntityRecord.initializeDefaultRuid(ruidBuilder);
       int nFields = ruidBuilder.FieldUiDescriptorList.Count;
       FieldUIDescriptor.Builder fuidBldr = null;
-      if (FMD_ITEM_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_ITEM_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemResourceRecord).Name, nFields++,FMD_ITEM_ID);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_RESOURCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_RESOURCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemResourceRecord).Name, nFields++,FMD_RESOURCE_TYPE);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_RESOURCE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_RESOURCE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemResourceRecord).Name, nFields++,FMD_RESOURCE_NAME);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemResourceRecord).Name, nFields++,FMD_DOC_ID);
                 fuidBldr.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBldr);
       }
-      if (FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.PENDING)
+      if (FMD_DOC_REV.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fuidBldr = setupFieldUIDescriptor(typeof(ItemResourceRecord).Name, nFields++,FMD_DOC_REV);
                 fuidBldr.ReadOnly = false;

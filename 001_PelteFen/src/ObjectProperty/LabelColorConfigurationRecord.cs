@@ -196,21 +196,21 @@ public System.DateTime? ModifiedDate
     {
       int index = rmdBuilder.FieldMetadataCount;
 
-      FMD_LABEL_TYPE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_TYPE", "Label Type", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_LABEL_TYPE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_TYPE", "Label Type", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata( FMD_LABEL_TYPE );
-      FMD_LABEL_VALUE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_VALUE", "Label Value", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_LABEL_VALUE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_VALUE", "Label Value", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata( FMD_LABEL_VALUE );
-      FMD_LABEL_COLOR_RED = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_RED", "Label Color - Red Component", FieldMetadata.Types.FieldValueStorageType.Float, null);
+      FMD_LABEL_COLOR_RED = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_RED", "Label Color - Red Component", FieldMetadata.Types.FieldValueStorageType.FLOAT, null);
       rmdBuilder.AddFieldMetadata( FMD_LABEL_COLOR_RED );
-      FMD_LABEL_COLOR_GREEN = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_GREEN", "Label Color - Green Component", FieldMetadata.Types.FieldValueStorageType.Float, null);
+      FMD_LABEL_COLOR_GREEN = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_GREEN", "Label Color - Green Component", FieldMetadata.Types.FieldValueStorageType.FLOAT, null);
       rmdBuilder.AddFieldMetadata( FMD_LABEL_COLOR_GREEN );
-      FMD_LABEL_COLOR_BLUE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_BLUE", "Label Color - Blue Component", FieldMetadata.Types.FieldValueStorageType.Float, null);
+      FMD_LABEL_COLOR_BLUE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_LABEL_COLOR_BLUE", "Label Color - Blue Component", FieldMetadata.Types.FieldValueStorageType.FLOAT, null);
       rmdBuilder.AddFieldMetadata( FMD_LABEL_COLOR_BLUE );
-      FMD_INSTANCE_ID = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_INSTANCE_ID = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata( FMD_INSTANCE_ID );
-      FMD_MODIFIED_BY = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_MODIFIED_BY = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata( FMD_MODIFIED_BY );
-      FMD_MODIFIED_DATE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.DateTime, null);
+      FMD_MODIFIED_DATE = setupField( typeof(LabelColorConfigurationRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder.AddFieldMetadata( FMD_MODIFIED_DATE );
 
       // indicate these field IDs are special
@@ -225,51 +225,51 @@ public System.DateTime? ModifiedDate
 
       FieldUIDescriptor.Builder fuidBuilder = null;
 
-      if ( FMD_LABEL_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_LABEL_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_LABEL_TYPE );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_LABEL_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_LABEL_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_LABEL_VALUE );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_LABEL_COLOR_RED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_LABEL_COLOR_RED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_LABEL_COLOR_RED );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_LABEL_COLOR_GREEN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_LABEL_COLOR_GREEN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_LABEL_COLOR_GREEN );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_LABEL_COLOR_BLUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_LABEL_COLOR_BLUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_LABEL_COLOR_BLUE );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_INSTANCE_ID );
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_MODIFIED_BY );
         fuidBuilder.ReadOnly = true;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(LabelColorConfigurationRecord).Name, index++, FMD_MODIFIED_DATE );
         fuidBuilder.ReadOnly = true;
@@ -279,17 +279,17 @@ public System.DateTime? ModifiedDate
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CONFIG_TABLE;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.LABEL_COLOR_CONFIGURATION_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       ResultOrder.Builder rob = null;
       rob = ResultOrder.CreateBuilder();
       rob.Column = FMD_LABEL_TYPE;
-      rob.Order = ResultOrder.Types.Order.ASCENDING;
+      rob.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder( rob );
       rob = ResultOrder.CreateBuilder();
       rob.Column = FMD_LABEL_VALUE;
-      rob.Order = ResultOrder.Types.Order.ASCENDING;
+      rob.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder( rob );
 
       rti.AddGroupName("admin");

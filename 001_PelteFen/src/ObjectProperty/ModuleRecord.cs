@@ -145,15 +145,15 @@ public System.DateTime? ModifiedDate
     {
       int index = rmdBuilder.FieldMetadataCount;
 
-      FMD_INSTANCE_ID = setupField( typeof(ModuleRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_INSTANCE_ID = setupField( typeof(ModuleRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata( FMD_INSTANCE_ID );
-      FMD_MODULE_NAME = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODULE_NAME", "Module Name", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_MODULE_NAME = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODULE_NAME", "Module Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata( FMD_MODULE_NAME );
-      FMD_MODULE_TYPE_ID = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODULE_TYPE_ID", "Module Type Id", FieldMetadata.Types.FieldValueStorageType.String, null);
+      FMD_MODULE_TYPE_ID = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODULE_TYPE_ID", "Module Type Id", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata( FMD_MODULE_TYPE_ID );
-      FMD_MODIFIED_BY = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+      FMD_MODIFIED_BY = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata( FMD_MODIFIED_BY );
-      FMD_MODIFIED_DATE = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.DateTime, null);
+      FMD_MODIFIED_DATE = setupField( typeof(ModuleRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder.AddFieldMetadata( FMD_MODIFIED_DATE );
 
       // indicate these field IDs are special
@@ -168,33 +168,33 @@ public System.DateTime? ModifiedDate
 
       FieldUIDescriptor.Builder fuidBuilder = null;
 
-      if ( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(ModuleRecord).Name, index++, FMD_INSTANCE_ID );
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODULE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODULE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(ModuleRecord).Name, index++, FMD_MODULE_NAME );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODULE_TYPE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODULE_TYPE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(ModuleRecord).Name, index++, FMD_MODULE_TYPE_ID );
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(ModuleRecord).Name, index++, FMD_MODIFIED_BY );
         fuidBuilder.ReadOnly = true;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor( fuidBuilder );
         }
-      if ( FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNSET_VALUE )
+      if ( FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD )
         {
         fuidBuilder = setupFieldUIDescriptor( typeof(ModuleRecord).Name, index++, FMD_MODIFIED_DATE );
         fuidBuilder.ReadOnly = true;
@@ -204,13 +204,13 @@ public System.DateTime? ModifiedDate
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.MODULE_TABLE;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.MODULE_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       ResultOrder.Builder rob = null;
       rob = ResultOrder.CreateBuilder();
       rob.Column = FMD_MODULE_NAME;
-      rob.Order = ResultOrder.Types.Order.ASCENDING;
+      rob.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder( rob );
 
       rti.AddGroupName("admin");

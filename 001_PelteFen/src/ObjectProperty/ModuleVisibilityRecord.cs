@@ -204,7 +204,7 @@ namespace PelteFen.ObjectProperty
                                           nextFieldIndex++,
                                           "FMD_DISPLAY_ORDINAL",
                                           "Display Ordinal",
-                                          FieldMetadata.Types.FieldValueStorageType.INTEGER,
+                                          FieldMetadata.Types.FieldValueStorageType.INT,
                                           null);
             rmdBuilder.AddFieldMetadata(FMD_DISPLAY_ORDINAL);
 
@@ -220,7 +220,7 @@ namespace PelteFen.ObjectProperty
                                           nextFieldIndex++,
                                           "FMD_MODIFIED_DATE",
                                           "Modified Date",
-                                          FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_SECS_NANOS,
+                                          FieldMetadata.Types.FieldValueStorageType.TIMESTAMP,
                                           null);
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 
@@ -233,46 +233,46 @@ namespace PelteFen.ObjectProperty
         {
             int nextFieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuidBuilder = null;
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_INSTANCE_ID);
                 fuidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_PROJECT_ROLE_ID);
                 fuidBuilder.ReadOnly = false;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.PROJECTROLE;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_MODULE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_MODULE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_MODULE_ID);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_DISPLAY_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_DISPLAY_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_DISPLAY_ORDINAL);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_MODIFIED_BY);
                 fuidBuilder.ReadOnly = true;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(ModuleVisibilityRecord).Name, nextFieldIndex++, FMD_MODIFIED_DATE);
                 fuidBuilder.ReadOnly = true;
@@ -282,11 +282,11 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) 
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RTT_LOGIC_QUERY_RESULT;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.MODULE_VISIBILITY_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             ResultOrder.Builder ro = ResultOrder.CreateBuilder();
             ro.Column = FMD_PROJECT_ROLE_ID;
-            ro.Order = ResultOrder.Types.Order.ASCENDING;
+            ro.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(ro);
             rti.AddGroupName("admin");
             rti.AddGroupName("config");

@@ -173,30 +173,30 @@ namespace PelteFen.ObjectProperty
         {
             int nextFieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuidBuilder = null;
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(NotificationBlacklistRecord).Name, nextFieldIndex++, FMD_INSTANCE_ID);
                 fuidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_USER_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_USER_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(NotificationBlacklistRecord).Name, nextFieldIndex++, FMD_USER_ID);
                 fuidBuilder.ReadOnly = false;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_NOTIFICATION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_NOTIFICATION_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(NotificationBlacklistRecord).Name, nextFieldIndex++, FMD_NOTIFICATION_NAME);
                 fuidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_BLACKLIST_OVERRIDE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_BLACKLIST_OVERRIDE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(NotificationBlacklistRecord).Name, nextFieldIndex++, FMD_BLACKLIST_OVERRIDE);
                 fuidBuilder.ReadOnly = false;
@@ -207,7 +207,7 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) 
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RTT_BASIS_NOTIFICATION_BLACKLIST;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.NOTIFICATION_BLACKLIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
         }
 

@@ -162,70 +162,70 @@ namespace PelteFen.ObjectProperty {
 		                int fieldDescriptorIndex = ruidBuilder.FieldUiDescriptorList.Count;
 		                FieldUIDescriptor.Builder fdBuilder = null;
 
-				if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_TEMPLATE_ID);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); } 
 
-				if (FMD_QUESTION_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_QUESTION_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_QUESTION_ID);
 						fdBuilder.ReadOnly = true;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); } 
 
-				if (FMD_QUESTION_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_QUESTION_TEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_QUESTION_TEXT);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); }
 
-				if (FMD_QUESTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_QUESTION_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_QUESTION_TYPE);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); }
 
-				if (FMD_INPUT_RANGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_INPUT_RANGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_INPUT_RANGE);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); }
 
-				if (FMD_RESOLUTION_CRITERIA.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_RESOLUTION_CRITERIA.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_RESOLUTION_CRITERIA);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); }
 				
-				if (FMD_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_CATEGORY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_CATEGORY_ID);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); } 
 
-				if (FMD_SORT_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_SORT_ORDER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_SORT_ORDER);
 						fdBuilder.ReadOnly = false;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); } 
 
-				if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_MODIFIED_BY);
 						fdBuilder.ReadOnly = true;
 						fdBuilder.UseGuidToNameService = true;
-						fdBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.PERSON;
+						fdBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); } 
 
-				if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.NOT_USED) {
+				if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 						fdBuilder = setupFieldUIDescriptor("OLD_ChecklistQuestionRecord", fieldDescriptorIndex++, FMD_MODIFIED_DATE);
 						fdBuilder.ReadOnly = true;
 						ruidBuilder.AddFieldUiDescriptor(fdBuilder); }
 		}
 
 		protected static void initializeRecordTableInfo ( RecordTableInfo.Builder rti ) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROPERTY_RECORD | RecordTableInfo.Types.RecordTableTypeHint.LOOKUP_RECORD;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_QUESTION;
 			rti.AddPrimaryKey( FMD_TEMPLATE_ID.Index);
 			rti.AddPrimaryKey( FMD_QUESTION_ID.Index);
 			ResultOrder.Builder sortResultTVCT = ResultOrder.CreateBuilder();
 			sortResultTVCT.Column = FMD_TEMPLATE_ID;
-			sortResultTVCT.Order = ResultOrder.Types.Order.ASCENDING;
+			sortResultTVCT.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(sortResultTVCT);
 			ResultOrder.Builder sortResultSortOrder = ResultOrder.CreateBuilder();
 			sortResultSortOrder.Column = FMD_SORT_ORDER;
-			sortResultSortOrder.Order = ResultOrder.Types.Order.ASCENDING;
+			sortResultSortOrder.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(sortResultSortOrder);
 			// group record
 			rti.AddGroupName("Checklists");

@@ -160,29 +160,29 @@ namespace PelteFen.ObjectProperty {
     }
     protected static new void initializeRecordMetadata(lanravan.RecordMetadata.Builder rmdBuilder) {
       int startMetadataCount = rmdBuilder.FieldMetadataList.Count;
-      FMD_TEMPLATE_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_TEMPLATE_ID", "Template Id", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_TEMPLATE_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_TEMPLATE_ID", "Template Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_TEMPLATE_ID);
-      FMD_RESPONSE_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_RESPONSE_ID", "Response Id", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_RESPONSE_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_RESPONSE_ID", "Response Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_RESPONSE_ID);
-      FMD_CHECKLIST_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_CHECKLIST_ID", "Checklist Id", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_CHECKLIST_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_CHECKLIST_ID", "Checklist Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_CHECKLIST_ID);
-      FMD_QUESTION_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_QUESTION_ID", "Question Id", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_QUESTION_ID = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_QUESTION_ID", "Question Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_QUESTION_ID);
-      FMD_STRING_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_STRING_ANSWER", "String Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeString, null);
+      FMD_STRING_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_STRING_ANSWER", "String Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata(FMD_STRING_ANSWER);
-      FMD_GUID_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_GUID_ANSWER", "Guid Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_GUID_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_GUID_ANSWER", "Guid Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_GUID_ANSWER);
-      FMD_DATETIME_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_DATETIME_ANSWER", "Date Time Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeTimestamp, null);
+      FMD_DATETIME_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_DATETIME_ANSWER", "Date Time Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder.AddFieldMetadata(FMD_DATETIME_ANSWER);
-      FMD_FLOAT_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_FLOAT_ANSWER", "Float Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeFloat, null);
+      FMD_FLOAT_ANSWER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_FLOAT_ANSWER", "Float Answer", lanravan.FieldMetadata.Types.FieldValueStorageType.FLOAT, null);
       rmdBuilder.AddFieldMetadata(FMD_FLOAT_ANSWER);
-      FMD_TIMESTAMP = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_TIMESTAMP", "Timestamp", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeTimestamp, null);
+      FMD_TIMESTAMP = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_TIMESTAMP", "Timestamp", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder.AddFieldMetadata(FMD_TIMESTAMP);
-      FMD_USER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_USER", "User", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeGuid, null);
+      FMD_USER = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_USER", "User", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_USER);
-      FMD_SIGNEE_TEAM_NAME = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeString, null);
+      FMD_SIGNEE_TEAM_NAME = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata(FMD_SIGNEE_TEAM_NAME);
-      FMD_SIGNEE_USER_NAME = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_SIGNEE_USER_NAME", "Signee User Name", lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeString, null);
+      FMD_SIGNEE_USER_NAME = setupField(typeof(OLD_ChecklistQuestionResponseRecord).Name, startMetadataCount++, "FMD_SIGNEE_USER_NAME", "Signee User Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata(FMD_SIGNEE_USER_NAME);
       rmdBuilder.SetFieldIndexInstanceId(OLD_ChecklistQuestionResponseRecord.FMD_RESPONSE_ID.Index);
       rmdBuilder.SetFieldIndexModifiedByUserId(OLD_ChecklistQuestionResponseRecord.FMD_USER.Index);
@@ -191,81 +191,81 @@ namespace PelteFen.ObjectProperty {
     protected static new void initializeDefaultRuid(lanravan.RecordUIDescriptor.Builder ruidBuilder) {
       int startFUID = ruidBuilder.FieldUiDescriptorList.Count;
       lanravan.FieldUIDescriptor.Builder curField = null;
-      if (OLD_ChecklistQuestionResponseRecord.FMD_TEMPLATE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_TEMPLATE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_TEMPLATE_ID);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_RESPONSE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_RESPONSE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_RESPONSE_ID);
         curField.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_CHECKLIST_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_CHECKLIST_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_CHECKLIST_ID);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_QUESTION_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_QUESTION_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_QUESTION_ID);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_STRING_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_STRING_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_STRING_ANSWER);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_GUID_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_GUID_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_GUID_ANSWER);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_DATETIME_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_DATETIME_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_DATETIME_ANSWER);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_FLOAT_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_FLOAT_ANSWER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_FLOAT_ANSWER);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_TIMESTAMP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_TIMESTAMP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_TIMESTAMP);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_USER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_USER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_USER);
         curField.ReadOnly = false;
         curField.UseGuidToNameService = true;
-        curField.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.UserOrTeamId;
+        curField.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_TEAM_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_TEAM_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_TEAM_NAME);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
-      if (OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.kFieldValueTypeObject) {
+      if (OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         curField = setupFieldUIDescriptor(typeof(OLD_ChecklistQuestionResponseRecord).Name, startFUID++, OLD_ChecklistQuestionResponseRecord.FMD_SIGNEE_USER_NAME);
         curField.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(curField);
       }
     }
     protected static new void initializeRecordTableInfo(lanravan.RecordTableInfo.Builder rti) {
-      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.Data | lanravan.RecordTableInfo.Types.RecordTableTypeHint.Schema;
+      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_QUESTION_RESPONSE;
       rti.AddPrimaryKey(OLD_ChecklistQuestionResponseRecord.FMD_TEMPLATE_ID.Index);
       rti.AddPrimaryKey(OLD_ChecklistQuestionResponseRecord.FMD_CHECKLIST_ID.Index);
       rti.AddPrimaryKey(OLD_ChecklistQuestionResponseRecord.FMD_QUESTION_ID.Index);
       lanravan.ResultOrder.Builder resultOrder0 = lanravan.ResultOrder.CreateBuilder();
       resultOrder0.Column = OLD_ChecklistQuestionResponseRecord.FMD_TEMPLATE_ID;
-      resultOrder0.Order = lanravan.ResultOrder.Types.Order.Asc;
+      resultOrder0.Order = lanravan.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(resultOrder0);
       lanravan.ResultOrder.Builder resultOrder1 = lanravan.ResultOrder.CreateBuilder();
       resultOrder1.Column = OLD_ChecklistQuestionResponseRecord.FMD_RESPONSE_ID;
-      resultOrder1.Order = lanravan.ResultOrder.Types.Order.Asc;
+      resultOrder1.Order = lanravan.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(resultOrder1);
       rti.AddGroupName(@"Checklists");
     }

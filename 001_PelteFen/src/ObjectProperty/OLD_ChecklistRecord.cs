@@ -395,103 +395,103 @@ namespace PelteFen.ObjectProperty {
     protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder) {
       int fieldUiNoStart = ruidBuilder.FieldUiDescriptorList.Count;
       FieldUIDescriptor.Builder fieldUidBuilder = null;
-      if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_TEMPLATE_ID);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_CHECKLIST_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_CHECKLIST_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_CHECKLIST_ID);
         fieldUidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_DESCRIPTION);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_PRIORITY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_PRIORITY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_PRIORITY);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_STATUS);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_CREATED_BY);
         fieldUidBuilder.ReadOnly = false;
         fieldUidBuilder.UseGuidToNameService = true;
-        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_NAME;
+        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_CREATED_AT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_CREATED_AT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_CREATED_AT);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_LAST_MODIFIED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_LAST_MODIFIED.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_LAST_MODIFIED);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_RESPONSIBLE_TEAM);
         fieldUidBuilder.ReadOnly = false;
         fieldUidBuilder.UseGuidToNameService = true;
-        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_TEAM_NAME;
+        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_RESPONSIBLE_PERSON);
         fieldUidBuilder.ReadOnly = false;
         fieldUidBuilder.UseGuidToNameService = true;
-        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_NAME;
+        fieldUidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_LOCATION);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_READ_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_READ_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_READ_ACCESS_GROUP);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_WRITE_ACCESS_GROUP);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_SPIID);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_SPATIAL_HIERARCHY);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
       }
 
-      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BINARY) {
+      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fieldUidBuilder = setupFieldUIDescriptor(typeof(OLD_ChecklistRecord).Name, fieldUiNoStart++, FMD_SPATIAL_NODE_LOCATION);
         fieldUidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUidBuilder);
@@ -499,7 +499,7 @@ namespace PelteFen.ObjectProperty {
     }
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-      rti.RecordTableTypeHint = global::lanravan.RecordTableInfo.Types.RecordTableTypeHint.HISTORY_DEPENDENT | global::lanravan.RecordTableInfo.Types.RecordTableTypeHint.RELATIONSHIP_SUPPORT;
+      rti.RecordTableTypeHint = global::lanravan.RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST;
       rti.AddPrimaryKey(FMD_TEMPLATE_ID.Index);
       rti.AddPrimaryKey(FMD_CHECKLIST_ID.Index);
 

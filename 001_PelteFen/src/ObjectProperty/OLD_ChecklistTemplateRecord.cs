@@ -11,7 +11,7 @@ namespace PelteFen.ObjectProperty {
   /// <summary>
   /// Provides static Record typing support.
   /// </summary>
-  public class OLD_ChecklistTemplateRecord : global::PelteFen.Record {
+  public class OLD_ChecklistTemplateRecord : global::PelteFen.ObjectProperty.Record {
 
     public OLD_ChecklistTemplateRecord () : this (RecordMetadata) { }
     public OLD_ChecklistTemplateRecord (lanravan.RecordMetadata rmd) : base (rmd) {
@@ -49,7 +49,7 @@ namespace PelteFen.ObjectProperty {
     public static void RegisterWithRecordFactory () { }
 
     // This is called through the constructor to allow for de-serialization
-    internal override global::PelteFen.Record NewInstance (lanravan.RecordMetadata rmd) {
+    internal override global::PelteFen.ObjectProperty.Record NewInstance (lanravan.RecordMetadata rmd) {
       return new OLD_ChecklistTemplateRecord (rmd);
     }
 
@@ -130,22 +130,22 @@ namespace PelteFen.ObjectProperty {
       int fieldIndex = rmdBuilder.FieldMetadataList.Count;
 
       // Add the provided Fields (in order), setting up the Static field references
-      FMD_TEMPLATE_ID = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_TEMPLATE_ID", "Template Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE);
+      FMD_TEMPLATE_ID = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_TEMPLATE_ID", "Template Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata (FMD_TEMPLATE_ID);
-      FMD_TEMPLATE_NAME = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_TEMPLATE_NAME", "Template Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_TYPE);
+      FMD_TEMPLATE_NAME = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_TEMPLATE_NAME", "Template Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata (FMD_TEMPLATE_NAME);
-      FMD_CATEGORY = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_CATEGORY", "Category", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_TYPE);
+      FMD_CATEGORY = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_CATEGORY", "Category", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata (FMD_CATEGORY);
-      FMD_READ_ACCESS_GROUP = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_READ_ACCESS_GROUP", "Read Access Group", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE);
+      FMD_READ_ACCESS_GROUP = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_READ_ACCESS_GROUP", "Read Access Group", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata (FMD_READ_ACCESS_GROUP);
-      FMD_WRITE_ACCESS_GROUP = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_WRITE_ACCESS_GROUP", "Write Access Group", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE);
+      FMD_WRITE_ACCESS_GROUP = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_WRITE_ACCESS_GROUP", "Write Access Group", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata (FMD_WRITE_ACCESS_GROUP);
 
       // Add Base Data fields
       // NOTE: FMD_READONLY_FIELDS_RESERVE_COUNT needs to be updated if base data fields are added.
-      FMD_MODIFIED_BY = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE);
+      FMD_MODIFIED_BY = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata (FMD_MODIFIED_BY);
-      FMD_MODIFIED_DATE = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_TYPE);
+      FMD_MODIFIED_DATE = setupField (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
       rmdBuilder.AddFieldMetadata (FMD_MODIFIED_DATE);
 
       // Set INDEX references Always set the Modified Time and User Id just before each save.
@@ -158,41 +158,41 @@ namespace PelteFen.ObjectProperty {
       int fieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
       lanravan.FieldUIDescriptor.Builder fuid = null;
 
-      if (FMD_TEMPLATE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_TEMPLATE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_TEMPLATE_ID);
         fuid.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
-      if (FMD_TEMPLATE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_TEMPLATE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_TEMPLATE_NAME);
         fuid.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
-      if (FMD_CATEGORY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_CATEGORY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_CATEGORY);
         fuid.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
-      if (FMD_READ_ACCESS_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_READ_ACCESS_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_READ_ACCESS_GROUP);
         fuid.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
-      if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_WRITE_ACCESS_GROUP);
         fuid.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
 
       // NOTE: FMD_READONLY_FIELDS_RESERVE_COUNT needs to be updated if base data fields are added.
-      if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_MODIFIED_BY);
         fuid.ReadOnly = true;
         fuid.UseGuidToNameService = true;
-        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.USER_ID_GUID_SUBTYPE;
+        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor (fuid);
       }
-      if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.AGGREGATION_TYPE) {
+      if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuid = setupFieldUIDescriptor (typeof (OLD_ChecklistTemplateRecord).Name, fieldIndex++, FMD_MODIFIED_DATE);
         fuid.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor (fuid);
@@ -200,7 +200,7 @@ namespace PelteFen.ObjectProperty {
     }
 
     protected static void initializeRecordTableInfo (lanravan.RecordTableInfo.Builder rti) {
-      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.DICTIONARY_TABLE_TYPE_HINT;
+      rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_TEMPLATE;
       rti.AddPrimaryKey (FMD_TEMPLATE_ID.Index);
       rti.AddGroupName ("Checklists");
     }

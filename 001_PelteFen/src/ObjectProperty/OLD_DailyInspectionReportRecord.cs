@@ -235,43 +235,43 @@ namespace PelteFen.ObjectProperty {
       int index = rmdBuilder.FieldMetadataList.Count;
 
 	  			FMD_INSTANCE_ID = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_INSTANCE_ID", "Instance Id", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE, null);
+				"FMD_INSTANCE_ID", "Instance Id", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 						            rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 	  			FMD_CREATED_DATE = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_CREATED_DATE", "Created", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_TYPE, null);
+				"FMD_CREATED_DATE", "Created", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 						            rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
 	  			FMD_CREATED_BY = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_CREATED_BY", "Created By", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE, null);
+				"FMD_CREATED_BY", "Created By", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 						            rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
 	  			FMD_LAST_MODIFIED_DATE = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_LAST_MODIFIED_DATE", "Last Modified", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_TYPE, null);
+				"FMD_LAST_MODIFIED_DATE", "Last Modified", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 						            rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 	  			FMD_LAST_MODIFIED_BY = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_LAST_MODIFIED_BY", "Last Modified By", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE, null);
+				"FMD_LAST_MODIFIED_BY", "Last Modified By", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 						            rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_BY);
 	  			FMD_LOCATION = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_LOCATION", "Location", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_TYPE, null);
+				"FMD_LOCATION", "Location", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
 						            rmdBuilder.AddFieldMetadata(FMD_LOCATION);
 	  			FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE, null);
+				"FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 						            rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
 	  			FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_SPATIAL_NODE_LOCATION", "Location", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_TYPE, null);
+				"FMD_SPATIAL_NODE_LOCATION", "Location", global::lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
 						            rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
 	  			FMD_PERMIT_NUM = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_PERMIT_NUM", "Permit #", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_TYPE, null);
+				"FMD_PERMIT_NUM", "Permit #", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
 						            rmdBuilder.AddFieldMetadata(FMD_PERMIT_NUM);
 	  			FMD_TIME_IN = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_TIME_IN", "Time In", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_TYPE, null);
+				"FMD_TIME_IN", "Time In", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 						            rmdBuilder.AddFieldMetadata(FMD_TIME_IN);
 	  			FMD_TIME_OUT = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_TIME_OUT", "Time Out", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_TYPE, null);
+				"FMD_TIME_OUT", "Time Out", global::lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 						            rmdBuilder.AddFieldMetadata(FMD_TIME_OUT);
 	  			FMD_WEATHER = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_WEATHER", "Weather", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_TYPE, null);
+				"FMD_WEATHER", "Weather", global::lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
 						            rmdBuilder.AddFieldMetadata(FMD_WEATHER);
 	  			FMD_LOG_TEXT = setupField(typeof(OLD_DailyInspectionReportRecord).Name, index++,
-				"FMD_LOG_TEXT", "Log", global::lanravan.FieldMetadata.Types.FieldValueStorageType.LONG_STRING_TYPE, null);
+				"FMD_LOG_TEXT", "Log", global::lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
 						            rmdBuilder.AddFieldMetadata(FMD_LOG_TEXT);
 																				
 
@@ -284,7 +284,7 @@ namespace PelteFen.ObjectProperty {
       	int index = ruidBuilder.FieldUiDescriptorList.Count;
   			global::lanravan.FieldUIDescriptor.Builder field = null;
   	if (
-FMD_INSTANCE_ID.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_INSTANCE_ID.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_INSTANCE_ID);
 field.ReadOnly = true
@@ -292,7 +292,7 @@ field.ReadOnly = true
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_CREATED_DATE.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_CREATED_DATE.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_CREATED_DATE);
 field.ReadOnly = true
@@ -300,19 +300,19 @@ field.ReadOnly = true
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_CREATED_BY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_CREATED_BY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_CREATED_BY);
 field.ReadOnly = true
 ;
     field.UseGuidToNameService = true
 ;
-    field.GuidSubtype = global::lanravan.FieldUIDescriptor.Types.GuidSubtype.USER
+    field.GuidSubtype = global::lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID
 ;
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_LAST_MODIFIED_DATE.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_LAST_MODIFIED_DATE.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_LAST_MODIFIED_DATE);
 field.ReadOnly = true
@@ -320,19 +320,19 @@ field.ReadOnly = true
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_LAST_MODIFIED_BY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_LAST_MODIFIED_BY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_LAST_MODIFIED_BY);
 field.ReadOnly = true
 ;
     field.UseGuidToNameService = true
 ;
-    field.GuidSubtype = global::lanravan.FieldUIDescriptor.Types.GuidSubtype.USER
+    field.GuidSubtype = global::lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID
 ;
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_LOCATION.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_LOCATION.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_LOCATION);
 field.ReadOnly = false
@@ -340,7 +340,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_SPATIAL_HIERARCHY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_SPATIAL_HIERARCHY.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_SPATIAL_HIERARCHY);
 field.ReadOnly = false
@@ -348,7 +348,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_SPATIAL_NODE_LOCATION.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_SPATIAL_NODE_LOCATION.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_SPATIAL_NODE_LOCATION);
 field.ReadOnly = false
@@ -356,7 +356,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_PERMIT_NUM.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_PERMIT_NUM.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_PERMIT_NUM);
 field.ReadOnly = false
@@ -364,7 +364,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_TIME_IN.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_TIME_IN.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_TIME_IN);
 field.ReadOnly = false
@@ -372,7 +372,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_TIME_OUT.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_TIME_OUT.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_TIME_OUT);
 field.ReadOnly = false
@@ -380,7 +380,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_WEATHER.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_WEATHER.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_WEATHER);
 field.ReadOnly = false
@@ -388,7 +388,7 @@ field.ReadOnly = false
     ruidBuilder.AddFieldUiDescriptor(field);
   }
   	if (
-FMD_LOG_TEXT.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.NOT_SUPPORTED
+FMD_LOG_TEXT.ValueStorageType != global::lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD
 ){
     field = setupFieldUIDescriptor(typeof(OLD_DailyInspectionReportRecord).Name, index++, FMD_LOG_TEXT);
 field.ReadOnly = false
@@ -398,11 +398,11 @@ field.ReadOnly = false
   	}
 
   protected static void initializeRecordTableInfo(global::lanravan.RecordTableInfo.Builder rti) {
-    rti.RecordTableTypeHint = global::lanravan.RecordTableInfo.Types.RecordTableTypeHint.CHILD_RECORD_TABLE;
+    rti.RecordTableTypeHint = global::lanravan.RecordTableInfo.Types.RecordTableTypeHint.DAILY_INSPECTION_REPORT;
     rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
     global::lanravan.ResultOrder.Builder ro = global::lanravan.ResultOrder.CreateBuilder();
     ro.Column = FMD_TIME_IN;
-    ro.Order = global::lanravan.ResultOrder.Types.Order.ASCENDING;
+    ro.Order = global::lanravan.ResultOrder.Types.Order.ASC;
     rti.AddDefaultResultOrder(ro);
     rti.AddGroupName("Issues");
   }

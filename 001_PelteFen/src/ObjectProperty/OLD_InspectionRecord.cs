@@ -526,73 +526,73 @@ namespace PelteFen.ObjectProperty
 
 		    int builderIndex = rmdBuilder.FieldMetadataCount;
 
-		    FMD_INSTANCE_ID = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+		    FMD_INSTANCE_ID = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 
-            FMD_SPIID = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPIID", "Id", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_SPIID = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPIID", "Id", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_SPIID);
 
-            FMD_SUBCONTRACTOR = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SUBCONTRACTOR", "Subcontractor", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_SUBCONTRACTOR = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SUBCONTRACTOR", "Subcontractor", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR);
 
-            FMD_SUBCONTRACTOR_CONTACT = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SUBCONTRACTOR_CONTACT", "Subcontractor Contact", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_SUBCONTRACTOR_CONTACT = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SUBCONTRACTOR_CONTACT", "Subcontractor Contact", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR_CONTACT);
 
-            FMD_INSPECTION_TYPE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INSPECTION_TYPE", "Inspection Type", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_INSPECTION_TYPE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INSPECTION_TYPE", "Inspection Type", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_INSPECTION_TYPE);
 
-            FMD_STATUS = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_STATUS", "Status", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_STATUS = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_STATUS", "Status", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_STATUS);
 
-            FMD_LOCATION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_LOCATION", "Location", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_LOCATION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_LOCATION", "Location", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_LOCATION);
 
-            FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
 
-            FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPATIAL_NODE_LOCATION", "Location", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SPATIAL_NODE_LOCATION", "Location", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
 
-            FMD_PERMIT_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_PERMIT_NUM", "Permit #", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_PERMIT_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_PERMIT_NUM", "Permit #", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_PERMIT_NUM);
 
-            FMD_INCREMENT = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INCREMENT", "Increment", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_INCREMENT = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_INCREMENT", "Increment", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_INCREMENT);
 
-            FMD_CREATED_BY = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CREATED_BY", "Created By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_CREATED_BY = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CREATED_BY", "Created By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
 
-            FMD_CREATED_DATE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CREATED_DATE", "Created", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_STORAGE);
+            FMD_CREATED_DATE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CREATED_DATE", "Created", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
 
-            FMD_LAST_MODIFIED_DATE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_LAST_MODIFIED_DATE", "Last Modified", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_STORAGE);
+            FMD_LAST_MODIFIED_DATE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_LAST_MODIFIED_DATE", "Last Modified", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
 
-            FMD_RESPONSIBLE_TEAM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_RESPONSIBLE_TEAM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
 
-            FMD_RESPONSIBLE_PERSON = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_STORAGE);
+            FMD_RESPONSIBLE_PERSON = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
 
-            FMD_SCHEDULED_TIME = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SCHEDULED_TIME", "Scheduled Time", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_STORAGE);
+            FMD_SCHEDULED_TIME = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_SCHEDULED_TIME", "Scheduled Time", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_SCHEDULED_TIME);
 
-            FMD_NOTE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_NOTE", "Note", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_STORAGE);
+            FMD_NOTE = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_NOTE", "Note", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
             rmdBuilder.AddFieldMetadata(FMD_NOTE);
 
-            FMD_DRAWING_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_DRAWING_NUM", "Drawing #", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_DRAWING_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_DRAWING_NUM", "Drawing #", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_DRAWING_NUM);
 
-            FMD_CSI_SPEC_SECTION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CSI_SPEC_SECTION", "CSI Spec Section", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_CSI_SPEC_SECTION = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CSI_SPEC_SECTION", "CSI Spec Section", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CSI_SPEC_SECTION);
 
-            FMD_TIO_REF_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_TIO_REF_NUM", "TIO Ref #", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_STORAGE);
+            FMD_TIO_REF_NUM = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_TIO_REF_NUM", "TIO Ref #", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
             rmdBuilder.AddFieldMetadata(FMD_TIO_REF_NUM);
 
-            FMD_CHANGE_ORDER = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CHANGE_ORDER", "Change Order", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_CHANGE_ORDER = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_CHANGE_ORDER", "Change Order", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CHANGE_ORDER);
 
-            FMD_RFI = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RFI", "RFI", lanravan.FieldMetadata.Types.FieldValueStorageType.TEXT_STORAGE);
+            FMD_RFI = setupField(typeof(OLD_InspectionRecord).Name, builderIndex++, "FMD_RFI", "RFI", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_RFI);
 
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -607,171 +607,171 @@ namespace PelteFen.ObjectProperty
 
 		    lanravan.FieldUIDescriptor.Builder fieldUIDBuilder = null;
 
-		    if (FMD_INSTANCE_ID.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_INSTANCE_ID.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_INSTANCE_ID);
 			    fieldUIDBuilder.ReadOnly = true;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SPIID.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SPIID.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SPIID);
 			    fieldUIDBuilder.ReadOnly = true;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SUBCONTRACTOR.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SUBCONTRACTOR.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SUBCONTRACTOR);
 			    fieldUIDBuilder.ReadOnly = false;
 			    fieldUIDBuilder.UseGuidToNameService = true;
-			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_RECORD_CUSTOM_UI;
+			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SUBCONTRACTOR_CONTACT);
 			    fieldUIDBuilder.ReadOnly = false;
 			    fieldUIDBuilder.UseGuidToNameService = true;
-			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_USER_NAME;
+			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_SUBTYPE_USER_ID;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_INSPECTION_TYPE.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_INSPECTION_TYPE.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_INSPECTION_TYPE);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_STATUS.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_STATUS.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_STATUS);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_LOCATION.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_LOCATION.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_LOCATION);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SPATIAL_HIERARCHY);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SPATIAL_NODE_LOCATION);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_PERMIT_NUM.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_PERMIT_NUM.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_PERMIT_NUM);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_INCREMENT.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_INCREMENT.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_INCREMENT);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_CREATED_BY.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_CREATED_BY.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_CREATED_BY);
 			    fieldUIDBuilder.ReadOnly = true;
 			    fieldUIDBuilder.UseGuidToNameService = true;
-			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_USER_NAME;
+			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_SUBTYPE_USER_ID;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_CREATED_DATE.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_CREATED_DATE.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_CREATED_DATE);
 			    fieldUIDBuilder.ReadOnly = true;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_LAST_MODIFIED_DATE);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_RESPONSIBLE_TEAM);
 			    fieldUIDBuilder.ReadOnly = false;
 			    fieldUIDBuilder.UseGuidToNameService = true;
-			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_RECORD_CUSTOM_UI;
+			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_RESPONSIBLE_PERSON);
 			    fieldUIDBuilder.ReadOnly = false;
 			    fieldUIDBuilder.UseGuidToNameService = true;
-			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_USER_NAME;
+			    fieldUIDBuilder.GuidSubtype = GuidSubtype.GUID_SUBTYPE_USER_ID;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_SCHEDULED_TIME.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_SCHEDULED_TIME.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_SCHEDULED_TIME);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_NOTE.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_NOTE.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_NOTE);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_DRAWING_NUM.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_DRAWING_NUM.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_DRAWING_NUM);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_CSI_SPEC_SECTION.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_CSI_SPEC_SECTION.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_CSI_SPEC_SECTION);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_TIO_REF_NUM.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_TIO_REF_NUM.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_TIO_REF_NUM);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_CHANGE_ORDER.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_CHANGE_ORDER.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_CHANGE_ORDER);
 			    fieldUIDBuilder.ReadOnly = false;
 			    ruidBuilder.AddFieldUiDescriptor(fieldUIDBuilder);
 		    }
 
-		    if (FMD_RFI.ValueStorageType != FieldValueStorageType.NO_STORAGE)
+		    if (FMD_RFI.ValueStorageType != FieldValueStorageType.RECORD)
             {
                 fieldUIDBuilder = setupFieldUIDescriptor(typeof(OLD_InspectionRecord).Name, builderIndex++, FMD_RFI);
 			    fieldUIDBuilder.ReadOnly = false;
@@ -781,11 +781,11 @@ namespace PelteFen.ObjectProperty
 	    }
 
 	    protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-		    rti.RecordTableTypeHint = RecordTableTypeHint.INSPECTION;
+		    rti.RecordTableTypeHint = RecordTableTypeHint.INSPECTION_LIST;
 		    rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             lanravan.ResultOrder.Builder ro = ResultOrder.CreateBuilder();
             ro.Column = FMD_CREATED_DATE;
-            ro.Order = ResultOrder.Types.Order.DATE_DESCENDING;
+            ro.Order = ResultOrder.Types.Order.DESC;
             rti.AddDefaultResultOrder(ro);
 		    rti.AddGroupName("Inspections");
 	    }

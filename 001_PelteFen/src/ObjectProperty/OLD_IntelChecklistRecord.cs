@@ -265,100 +265,100 @@ namespace PelteFen.ObjectProperty{
         protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder) {
 
             int index = rmdBuilder.FieldMetadataList.Count;
-            FMD_TEMPLATE_ID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_TEMPLATE_ID", "Template Id", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_TEMPLATE_ID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_TEMPLATE_ID", "Template Id", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_TEMPLATE_ID);
 
-            FMD_CHECKLIST_ID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CHECKLIST_ID", "Checklist Id", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_CHECKLIST_ID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CHECKLIST_ID", "Checklist Id", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_CHECKLIST_ID);
 
-            FMD_DESCRIPTION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_DESCRIPTION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
 
-            FMD_PRIORITY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_PRIORITY", "Priority", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_PRIORITY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_PRIORITY", "Priority", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_PRIORITY);
 
-            FMD_STATUS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_STATUS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_STATUS);
 
-            FMD_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
 
-            FMD_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
 
-            FMD_READ_ACCESS_GROUP = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_READ_ACCESS_GROUP", "Read Access Group", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_READ_ACCESS_GROUP = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_READ_ACCESS_GROUP", "Read Access Group", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_READ_ACCESS_GROUP);
 
-            FMD_WRITE_ACCESS_GROUP = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WRITE_ACCESS_GROUP", "Write Access Group", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_WRITE_ACCESS_GROUP = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WRITE_ACCESS_GROUP", "Write Access Group", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_WRITE_ACCESS_GROUP);
 
-            FMD_SPIID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_SPIID = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_SPIID);
 
-            FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
 
-            FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPATIAL_NODE_LOCATION", "Spatial Node Location", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SPATIAL_NODE_LOCATION", "Spatial Node Location", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
 
-            FMD_CATEGORY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CATEGORY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CATEGORY);
 
-            FMD_WORKSPACE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WORKSPACE", "Workspace", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_WORKSPACE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WORKSPACE", "Workspace", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_WORKSPACE);
 
-            FMD_MAJOR_DISCIPLINE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MAJOR_DISCIPLINE", "Major Discipline", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_MAJOR_DISCIPLINE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MAJOR_DISCIPLINE", "Major Discipline", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_MAJOR_DISCIPLINE);
 
-            FMD_CORE_UPN = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CORE_UPN", "Core UPN", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CORE_UPN = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CORE_UPN", "Core UPN", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CORE_UPN);
 
-            FMD_DISCIPLINE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_DISCIPLINE", "Discipline", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_DISCIPLINE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_DISCIPLINE", "Discipline", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_DISCIPLINE);
 
-            FMD_SUB_UPN = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SUB_UPN", "Sub UPN", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_SUB_UPN = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_SUB_UPN", "Sub UPN", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_SUB_UPN);
 
-            FMD_CX_ITEM_NUMBER = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_ITEM_NUMBER", "Cx Item Number", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CX_ITEM_NUMBER = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_ITEM_NUMBER", "Cx Item Number", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CX_ITEM_NUMBER);
 
-            FMD_CX_ITEM_DESCRIPTION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_ITEM_DESCRIPTION", "Cx Item Description", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CX_ITEM_DESCRIPTION = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_ITEM_DESCRIPTION", "Cx Item Description", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CX_ITEM_DESCRIPTION);
 
-            FMD_CAMPUS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CAMPUS", "Campus", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CAMPUS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CAMPUS", "Campus", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CAMPUS);
 
-            FMD_BUILDING = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_BUILDING", "Building", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_BUILDING = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_BUILDING", "Building", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_BUILDING);
 
-            FMD_LEVEL = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_LEVEL", "Level", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_LEVEL = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_LEVEL", "Level", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_LEVEL);
 
-            FMD_ROOM = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_ROOM", "Room", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_ROOM = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_ROOM", "Room", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_ROOM);
 
-            FMD_MILESTONE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MILESTONE", "Milestone", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_MILESTONE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MILESTONE", "Milestone", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_MILESTONE);
 
-            FMD_PACKAGE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_PACKAGE", "Package", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_PACKAGE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_PACKAGE", "Package", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_PACKAGE);
 
-            FMD_WBS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WBS", "WBS", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_WBS = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_WBS", "WBS", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_WBS);
 
-            FMD_CX_PHASE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_PHASE", "Cx Phase", FieldMetadata.Types.FieldValueStorageType.MEMO);
+            FMD_CX_PHASE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CX_PHASE", "Cx Phase", FieldMetadata.Types.FieldValueStorageType.STRING);
             rmdBuilder.AddFieldMetadata(FMD_CX_PHASE);
 
-            FMD_MODIFIED_BY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_MODIFIED_BY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 
-            FMD_MODIFIED_DATE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.DATETIME);
+            FMD_MODIFIED_DATE = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 
-            FMD_CREATED_AT = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CREATED_AT", "Created At", FieldMetadata.Types.FieldValueStorageType.DATETIME);
+            FMD_CREATED_AT = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CREATED_AT", "Created At", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_AT);
 
-            FMD_CREATED_BY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.STRING);
+            FMD_CREATED_BY = setupField(typeof(OLD_IntelChecklistRecord).Name, index++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.GUID);
             rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
 
             // set indexes for the default indexes
@@ -372,203 +372,203 @@ namespace PelteFen.ObjectProperty{
             int index = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fuid;
 
-			if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_TEMPLATE_ID);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CHECKLIST_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CHECKLIST_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CHECKLIST_ID);
 				fuid.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_DESCRIPTION);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_PRIORITY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_PRIORITY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_PRIORITY);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_STATUS);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_RESPONSIBLE_TEAM);
 				fuid.ReadOnly = false;
 				fuid.UseGuidToNameService = true;
-				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_GROUP_ID;
+				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_RESPONSIBLE_PERSON);
 				fuid.ReadOnly = false;
 				fuid.UseGuidToNameService = true;
-				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_ID;
+				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_READ_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_READ_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_READ_ACCESS_GROUP);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_WRITE_ACCESS_GROUP.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_WRITE_ACCESS_GROUP);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_SPIID);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_SPATIAL_HIERARCHY);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_SPATIAL_NODE_LOCATION);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CATEGORY);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_WORKSPACE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_MAJOR_DISCIPLINE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CORE_UPN);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_DISCIPLINE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_SUB_UPN);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CX_ITEM_NUMBER);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CX_ITEM_DESCRIPTION);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CAMPUS);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_BUILDING);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_LEVEL);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_ROOM);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_MILESTONE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_PACKAGE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_WBS);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CX_PHASE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_MODIFIED_BY);
 				fuid.ReadOnly = false;
 				fuid.UseGuidToNameService = true;
-				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_ID;
+				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_MODIFIED_DATE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CREATED_AT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CREATED_AT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CREATED_AT);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 
-			if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FORMULA_ONLY) {
+			if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fuid = setupFieldUIDescriptor(typeof(OLD_IntelChecklistRecord).Name, index++, FMD_CREATED_BY);
 				fuid.ReadOnly = false;
 				fuid.UseGuidToNameService = true;
-				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER_ID;
+				fuid.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 		}
@@ -576,7 +576,7 @@ namespace PelteFen.ObjectProperty{
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
 			// Set up the Record Table Info
             // first set up the type hint
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.UI_DEFINES_PRIMARY_KEY;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.INTEL_CHECKLIST;
 
             // set up the primary keys
             rti.AddPrimaryKey(FMD_TEMPLATE_ID.Index);

@@ -358,56 +358,56 @@ namespace PelteFen.ObjectProperty
             FMD_USES_CHECKLISTS = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_USES_CHECKLISTS", 
                 "Uses Checklists", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_USES_CHECKLISTS);
 
             FMD_USES_NCR = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_USES_NCR", 
                 "Uses NCR", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_USES_NCR);
 
             FMD_USES_COR = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_USES_COR", 
                 "Uses COR", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_USES_COR);
 
             FMD_USES_DWN = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_USES_DWN", 
                 "Uses DWN", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_USES_DWN);
 
             FMD_IS_MINOR_CHECKPOINT = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_IS_MINOR_CHECKPOINT", 
                 "Is Minor Checkpoint", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_IS_MINOR_CHECKPOINT);
 
             FMD_IS_MAJOR_CHECKPOINT = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_IS_MAJOR_CHECKPOINT", 
                 "Is Major Checkpoint", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_IS_MAJOR_CHECKPOINT);
 
             FMD_IS_PARALLEL = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_IS_PARALLEL", 
                 "Is Parallel", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_IS_PARALLEL);
 
             FMD_ORDINAL = setupField(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fmd++,
                 "FMD_ORDINAL", 
                 "Ordinal", 
-                lanravan.FieldMetadata.Types.FieldValueStorageType.INT32,
+                lanravan.FieldMetadata.Types.FieldValueStorageType.INT,
                 null);
             rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
 
@@ -451,7 +451,7 @@ namespace PelteFen.ObjectProperty
 
             lanravan.FieldUIDescriptor.Builder fuidBuilder = null;
 
-            if (FMD_PHASE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_PHASE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_PHASE_NAME);
 
@@ -460,7 +460,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_USES_CHECKLISTS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_USES_CHECKLISTS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_USES_CHECKLISTS);
 
@@ -469,7 +469,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_USES_NCR.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_USES_NCR.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_USES_NCR);
 
@@ -478,7 +478,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_USES_COR.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_USES_COR.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_USES_COR);
 
@@ -487,7 +487,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_USES_DWN.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_USES_DWN.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_USES_DWN);
 
@@ -496,7 +496,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_IS_MINOR_CHECKPOINT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_IS_MINOR_CHECKPOINT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_IS_MINOR_CHECKPOINT);
 
@@ -505,7 +505,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_IS_MAJOR_CHECKPOINT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_IS_MAJOR_CHECKPOINT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_IS_MAJOR_CHECKPOINT);
 
@@ -514,7 +514,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_IS_PARALLEL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_IS_PARALLEL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_IS_PARALLEL);
 
@@ -523,7 +523,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_ORDINAL);
 
@@ -532,7 +532,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_RESPONSIBLE_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_RESPONSIBLE_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_RESPONSIBLE_GROUP);
 
@@ -541,7 +541,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_INSTANCE_ID);
 
@@ -550,18 +550,18 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_MODIFIED_BY);
 
                 fuidBuilder.ReadOnly = true;
                 fuidBuilder.UseGuidToNameService = true;
-                fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.USER;
+                fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 
                 ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
             }
 
-            if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.MESSAGE)
+            if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseConfigurationRecord).Name, fuid++, FMD_MODIFIED_DATE);
 
@@ -573,13 +573,13 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(lanravan.RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.INTEL_CX_ITEM_PHASE_CONFIGURATION;
+            rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_PHASE_CONFIGURATION_LIST;
 
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             var ordering = lanravan.ResultOrder.CreateBuilder();
             ordering.Column = FMD_ORDINAL;
-            ordering.Order = lanravan.ResultOrder.Types.Order.ASCENDING;
+            ordering.Order = lanravan.ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(ordering);
 
             rti.AddGroupName("Intel");

@@ -650,13 +650,13 @@ public class OLD_IntelCxItemPhaseRecord : Record
         "FMD_PERCENT_COMPLETE", "% Complete", lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
     rmdBuilder.AddFieldMetadata( FMD_PERCENT_COMPLETE);
     FMD_NOTE = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_NOTE", "Note", lanravan.FieldMetadata.Types.FieldValueStorageType.BIG_DECIMAL, null);
+        "FMD_NOTE", "Note", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
     rmdBuilder.AddFieldMetadata( FMD_NOTE);
     FMD_RESPONSIBLE_TEAM = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_RESPONSIBLE_TEAM", "Responsible Team", lanravan.FieldMetadata.Types.FieldValueStorageType.UUID, null);
+        "FMD_RESPONSIBLE_TEAM", "Responsible Team", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
     rmdBuilder.AddFieldMetadata( FMD_RESPONSIBLE_TEAM);
     FMD_RESPONSIBLE_PERSON = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_RESPONSIBLE_PERSON", "Responsible Person", lanravan.FieldMetadata.Types.FieldValueStorageType.UUID, null);
+        "FMD_RESPONSIBLE_PERSON", "Responsible Person", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
     rmdBuilder.AddFieldMetadata( FMD_RESPONSIBLE_PERSON);
     FMD_SIGNEE_TEAM_NAME = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
         "FMD_SIGNEE_TEAM_NAME", "Signee Team Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
@@ -668,13 +668,13 @@ public class OLD_IntelCxItemPhaseRecord : Record
         "FMD_ORDINAL", "Ordinal", lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
     rmdBuilder.AddFieldMetadata( FMD_ORDINAL);
     FMD_INSTANCE_ID = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.UUID, null);
+        "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
     rmdBuilder.AddFieldMetadata( FMD_INSTANCE_ID);
     FMD_PARENT_INSTANCE_ID = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.UUID, null);
+        "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
     rmdBuilder.AddFieldMetadata( FMD_PARENT_INSTANCE_ID);
     FMD_MODIFIED_BY = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
-        "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.UUID, null);
+        "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
     rmdBuilder.AddFieldMetadata( FMD_MODIFIED_BY);
     FMD_MODIFIED_DATE = setupField( typeof( OLD_IntelCxItemPhaseRecord).Name, fmdStartIndex++,
         "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
@@ -705,145 +705,145 @@ public class OLD_IntelCxItemPhaseRecord : Record
     int fudStartIndex = ruidBuilder.FieldUiDescriptorCount;
 
     FieldUIDescriptor.Builder fudb = null;
-    if( FMD_PHASE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_PHASE_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_PHASE_NAME);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_DESCRIPTION);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_STATUS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_STATUS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_STATUS);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_SCHEDULED_DATE_BASELINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_SCHEDULED_DATE_BASELINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_SCHEDULED_DATE_BASELINE);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_SCHEDULED_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_SCHEDULED_DATE_FORECAST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_SCHEDULED_DATE_FORECAST);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_DATE_COMPLETED.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_DATE_COMPLETED.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_DATE_COMPLETED);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_DURATION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_DURATION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_DURATION);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_DEADLINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_DEADLINE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_DEADLINE);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_PERCENT_COMPLETE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_PERCENT_COMPLETE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_PERCENT_COMPLETE);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_NOTE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_NOTE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_NOTE);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_RESPONSIBLE_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_RESPONSIBLE_TEAM.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_RESPONSIBLE_TEAM);
       fudb.ReadOnly = false;
       fudb.UseGuidToNameService = true;
-      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GuidSubtype_TRUST_GROUP;
+      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_RESPONSIBLE_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_RESPONSIBLE_PERSON.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_RESPONSIBLE_PERSON);
       fudb.ReadOnly = false;
       fudb.UseGuidToNameService = true;
-      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GuidSubtype_USER;
+      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_SIGNEE_TEAM_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_SIGNEE_TEAM_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_SIGNEE_TEAM_NAME);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_SIGNEE_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_SIGNEE_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_SIGNEE_USER_NAME);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_ORDINAL);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_INSTANCE_ID);
       fudb.ReadOnly = true;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_PARENT_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_PARENT_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_PARENT_INSTANCE_ID);
       fudb.ReadOnly = true;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_MODIFIED_BY);
       fudb.ReadOnly = true;
       fudb.UseGuidToNameService = true;
-      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GuidSubtype_USER;
+      fudb.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_MODIFIED_DATE);
       fudb.ReadOnly = true;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_EXT_ID_1.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_EXT_ID_1.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_EXT_ID_1);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_EXT_ID_2.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_EXT_ID_2.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_EXT_ID_2);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_EXT_PREDECESSOR_IDS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_EXT_PREDECESSOR_IDS.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_EXT_PREDECESSOR_IDS);
       fudb.ReadOnly = false;
       ruidBuilder.AddFieldUiDescriptor( fudb);
     }
-    if( FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.GUID)
+    if( FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
     {
       fudb = setupFieldUIDescriptor( typeof( OLD_IntelCxItemPhaseRecord).Name, fudStartIndex++, FMD_INACTIVE);
       fudb.ReadOnly = false;
@@ -857,18 +857,18 @@ public class OLD_IntelCxItemPhaseRecord : Record
    */
   protected static void initializeRecordTableInfo( lanravan.RecordTableInfo.Builder rti)
   {
-    rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.RECORD_TABLE_TYPE_HINT_TABLE;
+    rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_PHASE_LIST;
 
     rti.AddPrimaryKey( FMD_INSTANCE_ID.Index);
 
     lanravan.ResultOrder.Builder resOrderProject1 = lanravan.ResultOrder.CreateBuilder();
     resOrderProject1.Column = FMD_PARENT_INSTANCE_ID;
-    resOrderProject1.Order = lanravan.ResultOrder.Types.Order.ASCENDING; // 1
+    resOrderProject1.Order = lanravan.ResultOrder.Types.Order.ASC; // 1
     rti.AddDefaultResultOrder( resOrderProject1);
       
     lanravan.ResultOrder.Builder resOrderProject2 = lanravan.ResultOrder.CreateBuilder();
     resOrderProject2.Column = FMD_ORDINAL;
-    resOrderProject2.Order = lanravan.ResultOrder.Types.Order.ASCENDING; // 1
+    resOrderProject2.Order = lanravan.ResultOrder.Types.Order.ASC; // 1
     rti.AddDefaultResultOrder( resOrderProject2);
     
     rti.AddGroupName( "Intel");

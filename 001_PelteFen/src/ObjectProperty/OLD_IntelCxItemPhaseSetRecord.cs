@@ -144,17 +144,17 @@ namespace PelteFen.ObjectProperty
     protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
     {
       int fieldIndex = (rmdBuilder.FieldMetadataList.Count + 0);
-      FMD_WORKSPACE_NAME = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_WORKSPACE_NAME", "Workspace Name", FieldMetadata.Types.FieldValueStorageType.String);
+      FMD_WORKSPACE_NAME = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_WORKSPACE_NAME", "Workspace Name", FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(FMD_WORKSPACE_NAME);
-      FMD_PHASE_NAME = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_PHASE_NAME", "Phase", FieldMetadata.Types.FieldValueStorageType.String);
+      FMD_PHASE_NAME = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_PHASE_NAME", "Phase", FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(FMD_PHASE_NAME);
-      FMD_ORDINAL = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.Integer);
+      FMD_ORDINAL = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT);
       rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
-      FMD_INSTANCE_ID = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid);
+      FMD_INSTANCE_ID = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-      FMD_MODIFIED_BY = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.Guid);
+      FMD_MODIFIED_BY = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
-      FMD_MODIFIED_DATE = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.Timestamp);
+      FMD_MODIFIED_DATE = setupField(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fieldIndex++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
       rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
       rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);    // Specifies use as instance ID
       rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);    // Specifies value for auto set
@@ -165,34 +165,34 @@ namespace PelteFen.ObjectProperty
     {
       int fuidIndex = (ruidBuilder.FieldUiDescriptorList.Count + 0);
       FieldUIDescriptor.Builder fuidBuilder = null;
-      if ((FMD_WORKSPACE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_WORKSPACE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_WORKSPACE_NAME);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if ((FMD_PHASE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_PHASE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_PHASE_NAME);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if ((FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_ORDINAL);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if ((FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_INSTANCE_ID);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if ((FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_MODIFIED_BY);
         fuidBuilder.ReadOnly = true;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
-      if ((FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MultiValue)) {
+      if ((FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)) {
         fuidBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemPhaseSetRecord).Name, fuidIndex++, FMD_MODIFIED_DATE);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
@@ -201,15 +201,15 @@ namespace PelteFen.ObjectProperty
     
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SharedDocument;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_PHASE_SET;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
       ResultOrder.Builder ro0 = ResultOrder.CreateBuilder();
       ro0.Column = FMD_WORKSPACE_NAME;
-      ro0.Order = ResultOrder.Types.Order.Asc;
+      ro0.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro0);
       ResultOrder.Builder ro1 = ResultOrder.CreateBuilder();
       ro1.Column = FMD_ORDINAL;
-      ro1.Order = ResultOrder.Types.Order.Asc;
+      ro1.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro1);
       rti.AddGroupName("Intel");
       rti.AddGroupName("Commissioning");

@@ -312,11 +312,11 @@ namespace PelteFen.ObjectProperty
 			rmdBuilder.AddFieldMetadata(FMD_WORKSPACE);
 			FMD_MAJOR_DISCIPLINE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_MAJOR_DISCIPLINE",  "Major Discipline",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_MAJOR_DISCIPLINE);
-			FMD_CORE_UPN = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_CORE_UPN",  "Core UPN",  FieldMetadata.Types.FieldValueStorageType.INT64);
+			FMD_CORE_UPN = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_CORE_UPN",  "Core UPN",  FieldMetadata.Types.FieldValueStorageType.INT);
 			rmdBuilder.AddFieldMetadata(FMD_CORE_UPN);
 			FMD_DISCIPLINE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_DISCIPLINE",  "Discipline",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_DISCIPLINE);
-			FMD_SUB_UPN = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_UPN",  "Sub UPN",  FieldMetadata.Types.FieldValueStorageType.INT64);
+			FMD_SUB_UPN = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_UPN",  "Sub UPN",  FieldMetadata.Types.FieldValueStorageType.INT);
 			rmdBuilder.AddFieldMetadata(FMD_SUB_UPN);
 			FMD_UPI = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_UPI",  "UPI",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_UPI);
@@ -344,9 +344,9 @@ namespace PelteFen.ObjectProperty
 			rmdBuilder.AddFieldMetadata(FMD_LEVEL);
 			FMD_ROOM = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_ROOM",  "Room",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_ROOM);
-			FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SPATIAL_HIERARCHY",  "Spatial Hierarchy",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_SPATIAL_HIERARCHY = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SPATIAL_HIERARCHY",  "Spatial Hierarchy",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
-			FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SPATIAL_NODE_LOCATION",  "Spatial Node Location",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_SPATIAL_NODE_LOCATION = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SPATIAL_NODE_LOCATION",  "Spatial Node Location",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
 			FMD_EQUIPMENT_ID = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_EQUIPMENT_ID",  "Equipment Id",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_EQUIPMENT_ID);
@@ -356,19 +356,19 @@ namespace PelteFen.ObjectProperty
 			rmdBuilder.AddFieldMetadata(FMD_PACKAGE);
 			FMD_WBS = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_WBS",  "WBS",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_WBS);
-			FMD_DB_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_DB_RESPONSIBLE_TEAM",  "DB Responsible Team",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_DB_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_DB_RESPONSIBLE_TEAM",  "DB Responsible Team",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_DB_RESPONSIBLE_TEAM);
-			FMD_DB_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_DB_RESPONSIBLE_PERSON",  "DB Responsible Person",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_DB_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_DB_RESPONSIBLE_PERSON",  "DB Responsible Person",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_DB_RESPONSIBLE_PERSON);
-			FMD_SUB_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_RESPONSIBLE_TEAM",  "Sub Responsible Team",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_SUB_RESPONSIBLE_TEAM = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_RESPONSIBLE_TEAM",  "Sub Responsible Team",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SUB_RESPONSIBLE_TEAM);
-			FMD_SUB_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_RESPONSIBLE_PERSON",  "Sub Responsible Person",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_SUB_RESPONSIBLE_PERSON = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_SUB_RESPONSIBLE_PERSON",  "Sub Responsible Person",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_SUB_RESPONSIBLE_PERSON);
-			FMD_INTEL_OWNER = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INTEL_OWNER",  "Intel Owner",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_INTEL_OWNER = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INTEL_OWNER",  "Intel Owner",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INTEL_OWNER);
-			FMD_INSTANCE_ID = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INSTANCE_ID",  "Instance Id",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_INSTANCE_ID = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INSTANCE_ID",  "Instance Id",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_MODIFIED_BY = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_MODIFIED_BY",  "Modified By",  FieldMetadata.Types.FieldValueStorageType.UUID);
+			FMD_MODIFIED_BY = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_MODIFIED_BY",  "Modified By",  FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 			FMD_MODIFIED_DATE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_MODIFIED_DATE",  "Modified Date",  FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
@@ -378,7 +378,7 @@ namespace PelteFen.ObjectProperty
 			rmdBuilder.AddFieldMetadata(FMD_EXT_ID_2);
 			FMD_EXT_PREDECESSOR_IDS = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_EXT_PREDECESSOR_IDS",  "Ext Predecessor Ids",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_EXT_PREDECESSOR_IDS);
-			FMD_INACTIVE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INACTIVE",  "Inactive",  FieldMetadata.Types.FieldValueStorageType.INT64);
+			FMD_INACTIVE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_INACTIVE",  "Inactive",  FieldMetadata.Types.FieldValueStorageType.INT);
 			rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
 			FMD_NEW_REUSED_FUTURE = setupField(typeof(OLD_IntelCxItemRecord).Name, nFieldIndex++, "FMD_NEW_REUSED_FUTURE",  "New, Reused, Future",  FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_NEW_REUSED_FUTURE);
@@ -397,7 +397,7 @@ namespace PelteFen.ObjectProperty
 		{
 			int nFieldUIIndex =  ruidBuilder.FieldUiDescriptorCount;
 			FieldUIDescriptor.Builder fieldUIBuilder = null;
-			if (OLD_IntelCxItemRecord.FMD_WORKSPACE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_WORKSPACE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -407,7 +407,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_MAJOR_DISCIPLINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_MAJOR_DISCIPLINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -417,7 +417,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CORE_UPN.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CORE_UPN.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -427,7 +427,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_DISCIPLINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_DISCIPLINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -437,7 +437,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SUB_UPN.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SUB_UPN.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -447,7 +447,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_UPI.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_UPI.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -457,7 +457,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_TYPE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_TYPE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -467,7 +467,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_EQUIPMENT_TYPE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_EQUIPMENT_TYPE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -477,7 +477,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -487,7 +487,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_STATUS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_STATUS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -497,7 +497,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_DESCRIPTION.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CX_ITEM_DESCRIPTION.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -507,7 +507,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SCHEDULED_DATE_BASELINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SCHEDULED_DATE_BASELINE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -517,7 +517,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SCHEDULED_DATE_FORECAST.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SCHEDULED_DATE_FORECAST.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -527,7 +527,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_DATE_COMPLETED.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_DATE_COMPLETED.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -537,7 +537,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_CAMPUS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_CAMPUS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -547,7 +547,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_BUILDING.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_BUILDING.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -557,7 +557,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_LEVEL.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_LEVEL.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -567,7 +567,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_ROOM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_ROOM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -577,7 +577,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SPATIAL_HIERARCHY.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SPATIAL_HIERARCHY.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -587,7 +587,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SPATIAL_NODE_LOCATION.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SPATIAL_NODE_LOCATION.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -597,7 +597,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_EQUIPMENT_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_EQUIPMENT_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -607,7 +607,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_MILESTONE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_MILESTONE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -617,7 +617,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_PACKAGE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_PACKAGE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -627,7 +627,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_WBS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_WBS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -637,7 +637,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_TEAM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_TEAM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -646,10 +646,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_TEAM);
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_ORGANIZATION;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_PERSON.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_PERSON.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -658,10 +658,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_DB_RESPONSIBLE_PERSON);
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_USER;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_TEAM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_TEAM.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -670,10 +670,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_TEAM);
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_ORGANIZATION;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_PERSON.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_PERSON.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -682,10 +682,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_SUB_RESPONSIBLE_PERSON);
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_USER;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_INTEL_OWNER.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_INTEL_OWNER.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -694,10 +694,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_INTEL_OWNER);
 				fieldUIBuilder.ReadOnly = false;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_USER;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_INSTANCE_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_INSTANCE_ID.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -707,7 +707,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_MODIFIED_BY.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_MODIFIED_BY.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -716,10 +716,10 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder = setupFieldUIDescriptor(typeof(OLD_IntelCxItemRecord).Name, nFieldUIIndex++, OLD_IntelCxItemRecord.FMD_MODIFIED_BY);
 				fieldUIBuilder.ReadOnly = true;
 				fieldUIBuilder.UseGuidToNameService = true;
-				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GS_USER;
+				fieldUIBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_MODIFIED_DATE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_MODIFIED_DATE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -729,7 +729,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_EXT_ID_1.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_EXT_ID_1.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -739,7 +739,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_EXT_ID_2.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_EXT_ID_2.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -749,7 +749,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_EXT_PREDECESSOR_IDS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_EXT_PREDECESSOR_IDS.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -759,7 +759,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_INACTIVE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_INACTIVE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -769,7 +769,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_NEW_REUSED_FUTURE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_NEW_REUSED_FUTURE.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -779,7 +779,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_AUX_1.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_AUX_1.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -789,7 +789,7 @@ namespace PelteFen.ObjectProperty
 				fieldUIBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUIBuilder);
 			 }
-			if (OLD_IntelCxItemRecord.FMD_AUX_2.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.ANY)
+			if (OLD_IntelCxItemRecord.FMD_AUX_2.ValueStorageType == FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				//Skip this field since it is the any type
 			}
@@ -806,29 +806,29 @@ namespace PelteFen.ObjectProperty
 		#region Record Table Info
 		protected static void initializeRecordTableInfo(lanravan.RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.RTT_INTEL; 
+			rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.CX_ITEM_LIST; 
 			//Primary key fields
 			rti.AddPrimaryKey(OLD_IntelCxItemRecord.FMD_INSTANCE_ID.Index);
 
 			var roWorkspace = ResultOrder.CreateBuilder();
 			roWorkspace.Column = FMD_WORKSPACE;
-			roWorkspace.Order = ResultOrder.Types.Order.ORDER_BY_ASC;
+			roWorkspace.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roWorkspace);
 			var roMajorDiscipline = ResultOrder.CreateBuilder();
 			roMajorDiscipline.Column = FMD_MAJOR_DISCIPLINE;
-			roMajorDiscipline.Order = ResultOrder.Types.Order.ORDER_BY_ASC;
+			roMajorDiscipline.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roMajorDiscipline);
 			var roCoreUPN = ResultOrder.CreateBuilder();
 			roCoreUPN.Column = FMD_CORE_UPN;
-			roCoreUPN.Order = ResultOrder.Types.Order.ORDER_BY_ASC;
+			roCoreUPN.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roCoreUPN);
 			var roSubUPN = ResultOrder.CreateBuilder();
 			roSubUPN.Column = FMD_SUB_UPN;
-			roSubUPN.Order = ResultOrder.Types.Order.ORDER_BY_ASC;
+			roSubUPN.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roSubUPN);
 			var roCxItemID = ResultOrder.CreateBuilder();
 			roCxItemID.Column = FMD_CX_ITEM_ID;
-			roCxItemID.Order = ResultOrder.Types.Order.ORDER_BY_ASC;
+			roCxItemID.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roCxItemID);
 
 		    rti.AddGroupName("Intel");

@@ -4,6 +4,7 @@ using Google.ProtocolBuffers;
 using Google.ProtocolBuffers.Descriptors;
 
 using lanravan;
+using Guid = System.Guid;
 
 // Leave the namespace alone, the next non-import line is for sourcecontrol purposes only.
 
@@ -602,79 +603,79 @@ public class OLD_TrackedIssueRecord  : Record {
 	*/
 	protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder) {
 		int ix = rmdBuilder.FieldMetadataCount;
-		FMD_INSTANCE_ID = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_INSTANCE_ID = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-		FMD_SPIID = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_SPIID = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPIID", "Id", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_SPIID);
-		FMD_CREATED_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.Timestamp, null);
+		FMD_CREATED_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 		rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
-		FMD_CREATED_BY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_CREATED_BY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
-		FMD_LAST_MODIFIED_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.Timestamp, null);
+		FMD_LAST_MODIFIED_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LAST_MODIFIED_DATE", "Last Modified", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 		rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_DATE);
-		FMD_LAST_MODIFIED_BY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LAST_MODIFIED_BY", "Last Modified By", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_LAST_MODIFIED_BY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LAST_MODIFIED_BY", "Last Modified By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_LAST_MODIFIED_BY);
-		FMD_WORKSPACE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_WORKSPACE", "Workspace", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_WORKSPACE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_WORKSPACE", "Workspace", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_WORKSPACE);
-		FMD_MAJOR_DISCIPLINE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_MAJOR_DISCIPLINE", "Major Discipline", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_MAJOR_DISCIPLINE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_MAJOR_DISCIPLINE", "Major Discipline", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_MAJOR_DISCIPLINE);
-		FMD_CORE_UPN = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CORE_UPN", "Core UPN", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CORE_UPN = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CORE_UPN", "Core UPN", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CORE_UPN);
-		FMD_DISCIPLINE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DISCIPLINE", "Discipline", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_DISCIPLINE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DISCIPLINE", "Discipline", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_DISCIPLINE);
-		FMD_SUB_UPN = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUB_UPN", "Sub UPN", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_SUB_UPN = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUB_UPN", "Sub UPN", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_SUB_UPN);
-		FMD_SUBTYPE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBTYPE", "Subtype", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_SUBTYPE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBTYPE", "Subtype", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_SUBTYPE);
-		FMD_CATEGORY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CATEGORY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CATEGORY);
-		FMD_SUMMARY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.LongString, null);
+		FMD_SUMMARY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
 		rmdBuilder.AddFieldMetadata(FMD_SUMMARY);
-		FMD_CX_ITEM_NUMBER = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_ITEM_NUMBER", "Cx Item Number", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CX_ITEM_NUMBER = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_ITEM_NUMBER", "Cx Item Number", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CX_ITEM_NUMBER);
-		FMD_CX_ITEM_DESCRIPTION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_ITEM_DESCRIPTION", "Cx Item Description", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CX_ITEM_DESCRIPTION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_ITEM_DESCRIPTION", "Cx Item Description", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CX_ITEM_DESCRIPTION);
-		FMD_CAMPUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CAMPUS", "Campus", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CAMPUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CAMPUS", "Campus", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CAMPUS);
-		FMD_BUILDING = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_BUILDING", "Building", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_BUILDING = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_BUILDING", "Building", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_BUILDING);
-		FMD_LEVEL = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LEVEL", "Level", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_LEVEL = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_LEVEL", "Level", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_LEVEL);
-		FMD_ROOM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_ROOM", "Room", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_ROOM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_ROOM", "Room", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_ROOM);
-		FMD_MILESTONE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_MILESTONE", "Milestone", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_MILESTONE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_MILESTONE", "Milestone", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_MILESTONE);
-		FMD_PACKAGE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_PACKAGE", "Package", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_PACKAGE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_PACKAGE", "Package", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_PACKAGE);
-		FMD_WBS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_WBS", "WBS", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_WBS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_WBS", "WBS", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_WBS);
-		FMD_SUBCONTRACTOR = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBCONTRACTOR", "Subcontractor", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_SUBCONTRACTOR = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBCONTRACTOR", "Subcontractor", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR);
-		FMD_SUBCONTRACTOR_CONTACT = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBCONTRACTOR_CONTACT", "Subcontractor Contact", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_SUBCONTRACTOR_CONTACT = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SUBCONTRACTOR_CONTACT", "Subcontractor Contact", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_SUBCONTRACTOR_CONTACT);
-		FMD_STATUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_STATUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_STATUS", "Status", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_STATUS);
-		FMD_OPEN_STATUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_OPEN_STATUS", "Open Status", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_OPEN_STATUS = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_OPEN_STATUS", "Open Status", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_OPEN_STATUS);
-		FMD_CX_PHASE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_PHASE", "Cx Phase", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_CX_PHASE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_CX_PHASE", "Cx Phase", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_CX_PHASE);
-		FMD_DESCRIPTION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.LongString, null);
+		FMD_DESCRIPTION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
 		rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
-		FMD_RESPONSIBLE_TEAM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_RESPONSIBLE_TEAM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
-		FMD_RESPONSIBLE_PERSON = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_RESPONSIBLE_PERSON = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESPONSIBLE_PERSON", "Responsible Person", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_PERSON);
-		FMD_DUE_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DUE_DATE", "Due Date", FieldMetadata.Types.FieldValueStorageType.Timestamp, null);
+		FMD_DUE_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_DUE_DATE", "Due Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 		rmdBuilder.AddFieldMetadata(FMD_DUE_DATE);
-		FMD_SPATIAL_HIERARCHY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_SPATIAL_HIERARCHY = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY);
-		FMD_SPATIAL_NODE_LOCATION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPATIAL_NODE_LOCATION", "Location", FieldMetadata.Types.FieldValueStorageType.Guid, null);
+		FMD_SPATIAL_NODE_LOCATION = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_SPATIAL_NODE_LOCATION", "Location", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 		rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_LOCATION);
-		FMD_PERMIT_NUM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_PERMIT_NUM", "Permit #", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_PERMIT_NUM = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_PERMIT_NUM", "Permit #", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_PERMIT_NUM);
-		FMD_RESOLUTION_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESOLUTION_DATE", "Resolution Date", FieldMetadata.Types.FieldValueStorageType.Timestamp, null);
+		FMD_RESOLUTION_DATE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESOLUTION_DATE", "Resolution Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
 		rmdBuilder.AddFieldMetadata(FMD_RESOLUTION_DATE);
-		FMD_RESOLUTION_NOTE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESOLUTION_NOTE", "Resolution Note", FieldMetadata.Types.FieldValueStorageType.String, null);
+		FMD_RESOLUTION_NOTE = Record.setupField(typeof(OLD_TrackedIssueRecord).Name, ix++, "FMD_RESOLUTION_NOTE", "Resolution Note", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 		rmdBuilder.AddFieldMetadata(FMD_RESOLUTION_NOTE);
 		// Set the instance Id field index.
 		rmdBuilder.FieldIndexInstanceId = FMD_INSTANCE_ID.Index;
@@ -692,199 +693,199 @@ public class OLD_TrackedIssueRecord  : Record {
 	protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder) {
 		int ix = ruidBuilder.FieldUiDescriptorCount;
 		FieldUIDescriptor.Builder ffd = null;
-		if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_INSTANCE_ID);
 			ffd.ReadOnly = true;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SPIID);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CREATED_DATE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CREATED_BY);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_LAST_MODIFIED_DATE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_LAST_MODIFIED_BY);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_WORKSPACE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_MAJOR_DISCIPLINE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CORE_UPN);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_DISCIPLINE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SUB_UPN);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SUBTYPE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CATEGORY);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SUMMARY);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CX_ITEM_NUMBER);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CX_ITEM_DESCRIPTION);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CAMPUS);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_BUILDING);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_LEVEL);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_ROOM);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_MILESTONE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_PACKAGE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_WBS);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SUBCONTRACTOR);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.Organization;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SUBCONTRACTOR_CONTACT);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_STATUS);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_OPEN_STATUS);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_CX_PHASE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_DESCRIPTION);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_RESPONSIBLE_TEAM);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.Organization;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_RESPONSIBLE_PERSON);
 			ffd.ReadOnly = false;
 			ffd.UseGuidToNameService = true;
-			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.User;
+			ffd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_DUE_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_DUE_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_DUE_DATE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SPATIAL_HIERARCHY);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_SPATIAL_NODE_LOCATION);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_PERMIT_NUM);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_RESOLUTION_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_RESOLUTION_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_RESOLUTION_DATE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
 		}
-		if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.Attachment) {
+		if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 			ffd = Record.setupFieldUIDescriptor(typeof(OLD_TrackedIssueRecord).Name, ix++, FMD_RESOLUTION_NOTE);
 			ffd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(ffd);
@@ -897,13 +898,13 @@ public class OLD_TrackedIssueRecord  : Record {
 	* 
 	*/
 	protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-		rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.IssueMetadata;
+		rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TRACKED_ISSUE_LIST;
 		// Object instance level fields
 		rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
 			ResultOrder.Builder defaultResultOrder = ResultOrder.CreateBuilder();
 			defaultResultOrder.Column = FMD_DUE_DATE;
-			defaultResultOrder.Order = ResultOrder.Types.Order.Descending;
+			defaultResultOrder.Order = ResultOrder.Types.Order.DESC;
 			rti.AddDefaultResultOrder(defaultResultOrder);
 
 			rti.AddGroupName("Tracked Issues");

@@ -167,10 +167,10 @@ namespace PelteFen.ObjectProperty {
       FMD_NAME = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_NAME", "Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING,  null);
       rmdBuilder.AddFieldMetadata(FMD_NAME);
       // add new fields
-      FMD_DESCRIPTION = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.LONG_STRING,  null);
+      FMD_DESCRIPTION = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT,  null);
       rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
       // add new fields
-      FMD_DEFINITION = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_DEFINITION", "Definition", lanravan.FieldMetadata.Types.FieldValueStorageType.LONG_STRING,  null);
+      FMD_DEFINITION = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_DEFINITION", "Definition", lanravan.FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT,  null);
       rmdBuilder.AddFieldMetadata(FMD_DEFINITION);
       // add new fields
       FMD_ENABLED = setupField(typeof(NotificationDefinitionRecord).Name, cnt++, "FMD_ENABLED", "Enabled", lanravan.FieldMetadata.Types.FieldValueStorageType.INT,  null);
@@ -216,7 +216,7 @@ namespace PelteFen.ObjectProperty {
         fuid = setupFieldUIDescriptor(typeof(NotificationDefinitionRecord).Name, pos++, FMD_OWNER_USER);
         fuid.ReadOnly = false;
         fuid.UseGuidToNameService = true;
-        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.USER;
+        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuid);
       }
 
@@ -224,7 +224,7 @@ namespace PelteFen.ObjectProperty {
         fuid = setupFieldUIDescriptor(typeof(NotificationDefinitionRecord).Name, pos++, FMD_OWNER_GROUP);
         fuid.ReadOnly = false;
         fuid.UseGuidToNameService = true;
-        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GROUP;
+        fuid.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fuid);
       }
     }

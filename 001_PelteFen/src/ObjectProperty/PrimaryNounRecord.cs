@@ -116,7 +116,7 @@ namespace PelteFen.ObjectProperty
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_HIERARCHY_ID);
             FMD_SPATIAL_NODE_ID = setupField(typeof(PrimaryNounRecord).Name, i++, "FMD_SPATIAL_NODE_ID", "Spatial Node Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_SPATIAL_NODE_ID);
-            FMD_INACTIVE = setupField(typeof(PrimaryNounRecord).Name, i++, "FMD_INACTIVE", "Inactive", lanravan.FieldMetadata.Types.FieldValueStorageType.INT32, null);
+            FMD_INACTIVE = setupField(typeof(PrimaryNounRecord).Name, i++, "FMD_INACTIVE", "Inactive", lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
         }
 
@@ -125,31 +125,31 @@ namespace PelteFen.ObjectProperty
             EntityRecord.initializeDefaultRuid(ruidBuilder);
             int a = ruidBuilder.FieldUiDescriptorList.Count;
             lanravan.FieldUIDescriptor.Builder fldUidBuilder = null;
-            if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryNounRecord).Name, a++, FMD_CREATING_INSTANCE_TYPE);
                 fldUidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_CREATING_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_CREATING_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryNounRecord).Name, a++, FMD_CREATING_INSTANCE_ID);
                 fldUidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_SPATIAL_HIERARCHY_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SPATIAL_HIERARCHY_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryNounRecord).Name, a++, FMD_SPATIAL_HIERARCHY_ID);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_SPATIAL_NODE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SPATIAL_NODE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryNounRecord).Name, a++, FMD_SPATIAL_NODE_ID);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryNounRecord).Name, a++, FMD_INACTIVE);
                 fldUidBuilder.ReadOnly = false;

@@ -39,7 +39,7 @@ namespace PelteFen.ObjectProperty
         {
             TemplateRecord.initializeRecordMetadata(rmdBuilder);
             int i = rmdBuilder.FieldMetadataList.Count;
-            FMD_INACTIVE = setupField(typeof(PrimaryTemplateRecord).Name, i++, "FMD_INACTIVE", "Inactive", lanravan.FieldMetadata.Types.FieldValueStorageType.INT32, null);
+            FMD_INACTIVE = setupField(typeof(PrimaryTemplateRecord).Name, i++, "FMD_INACTIVE", "Inactive", lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
         }
 
@@ -48,7 +48,7 @@ namespace PelteFen.ObjectProperty
             TemplateRecord.initializeDefaultRuid(ruidBuilder);
             int a = ruidBuilder.FieldUiDescriptorList.Count;
             lanravan.FieldUIDescriptor.Builder fldUidBuilder = null;
-            if (FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_INACTIVE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(PrimaryTemplateRecord).Name, a++, FMD_INACTIVE);
                 fldUidBuilder.ReadOnly = false;

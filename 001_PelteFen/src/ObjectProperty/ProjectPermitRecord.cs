@@ -171,7 +171,7 @@ namespace PelteFen.ObjectProperty {
             rmdBuilder.AddFieldMetadata(FMD_PROJECT_NUMBER);
             FMD_DISPLAY_NAME = setupField(typeof(ProjectPermitRecord).Name, i++, "FMD_DISPLAY_NAME", "Display Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_DISPLAY_NAME);
-            FMD_ORDINAL = setupField(typeof(ProjectPermitRecord).Name, i++, "FMD_ORDINAL", "Ordinal", lanravan.FieldMetadata.Types.FieldValueStorageType.INT32, null);
+            FMD_ORDINAL = setupField(typeof(ProjectPermitRecord).Name, i++, "FMD_ORDINAL", "Ordinal", lanravan.FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
             FMD_LAST_UPDATED_BY = setupField(typeof(ProjectPermitRecord).Name, i++, "FMD_LAST_UPDATED_BY", "Updated By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_LAST_UPDATED_BY);
@@ -186,49 +186,49 @@ namespace PelteFen.ObjectProperty {
         protected static void initializeDefaultRuid(lanravan.RecordUIDescriptor.Builder ruidBuilder) {
             int a = ruidBuilder.FieldUiDescriptorList.Count;
             lanravan.FieldUIDescriptor.Builder fldUidBuilder = null;
-            if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_INSTANCE_ID);
                 fldUidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_GROUP.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_GROUP);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_INCREMENT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_INCREMENT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_INCREMENT);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_PERMIT_NUMBER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_PERMIT_NUMBER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_PERMIT_NUMBER);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_PROJECT_NUMBER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_PROJECT_NUMBER.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_PROJECT_NUMBER);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_DISPLAY_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_DISPLAY_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_DISPLAY_NAME);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_ORDINAL.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_ORDINAL);
                 fldUidBuilder.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_LAST_UPDATED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_LAST_UPDATED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_LAST_UPDATED_BY);
                 fldUidBuilder.ReadOnly = true;
                 fldUidBuilder.UseGuidToNameService = true;
-                fldUidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.AspNetUsers;
+                fldUidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
             }
-            if (FMD_LAST_UPDATED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BINARY) {
+            if (FMD_LAST_UPDATED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD) {
                 fldUidBuilder = setupFieldUIDescriptor(typeof(ProjectPermitRecord).Name, a++, FMD_LAST_UPDATED_DATE);
                 fldUidBuilder.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fldUidBuilder);
@@ -237,7 +237,7 @@ namespace PelteFen.ObjectProperty {
         }
 
         protected static void initializeRecordTableInfo(lanravan.RecordTableInfo.Builder rti) {
-            rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.GROUP;
+            rti.RecordTableTypeHint = lanravan.RecordTableInfo.Types.RecordTableTypeHint.PROJECT_PERMIT_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             lanravan.ResultOrder.Builder ob = lanravan.ResultOrder.CreateBuilder();
             ob.Column = FMD_ORDINAL;

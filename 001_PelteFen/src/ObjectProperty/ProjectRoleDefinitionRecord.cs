@@ -105,15 +105,15 @@ namespace PelteFen.ObjectProperty
         {
             int iField = rmdBuilder.FieldMetadataList.Count;
             const String className = "ProjectRoleDefinitionRecord";
-            FMD_INSTANCE_ID = setupField(className, iField++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.VST_GUID, null);      // 0x0
+            FMD_INSTANCE_ID = setupField(className, iField++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);      // 0x0
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-            FMD_ROLE_NAME = setupField(className, iField++, "FMD_ROLE_NAME", "Role Name", FieldMetadata.Types.FieldValueStorageType.VST_STRING, null);      // 0x1
+            FMD_ROLE_NAME = setupField(className, iField++, "FMD_ROLE_NAME", "Role Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);      // 0x1
             rmdBuilder.AddFieldMetadata(FMD_ROLE_NAME);
-            FMD_ROLE_TYPE = setupField(className, iField++, "FMD_ROLE_TYPE", "Role Type", FieldMetadata.Types.FieldValueStorageType.VST_STRING, null);      // 0x2
+            FMD_ROLE_TYPE = setupField(className, iField++, "FMD_ROLE_TYPE", "Role Type", FieldMetadata.Types.FieldValueStorageType.STRING, null);      // 0x2
             rmdBuilder.AddFieldMetadata(FMD_ROLE_TYPE);
-            FMD_MODIFIED_BY = setupField(className, iField++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.VST_GUID, null);      // 0x3
+            FMD_MODIFIED_BY = setupField(className, iField++, "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID, null);      // 0x3
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
-            FMD_MODIFIED_DATE = setupField(className, iField++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.VST_TIMESTAMP, null);      // 0x4
+            FMD_MODIFIED_DATE = setupField(className, iField++, "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);      // 0x4
             rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
             rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
@@ -125,33 +125,33 @@ namespace PelteFen.ObjectProperty
             int iField = ruidBuilder.FieldUiDescriptorList.Count;
             const String className = "ProjectRoleDefinitionRecord";
             FieldUIDescriptor.Builder fduidb = null;
-            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VST_GUID_ARRAY)
+            if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fduidb = setupFieldUIDescriptor(className, iField++, FMD_INSTANCE_ID);
                 fduidb.ReadOnly = true;
                 ruidBuilder.AddFieldUiDescriptor(fduidb);
             }
-            if (FMD_ROLE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VST_GUID_ARRAY)
+            if (FMD_ROLE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fduidb = setupFieldUIDescriptor(className, iField++, FMD_ROLE_NAME);
                 fduidb.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fduidb);
             }
-            if (FMD_ROLE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VST_GUID_ARRAY)
+            if (FMD_ROLE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fduidb = setupFieldUIDescriptor(className, iField++, FMD_ROLE_TYPE);
                 fduidb.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fduidb);
             }
-            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VST_GUID_ARRAY)
+            if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fduidb = setupFieldUIDescriptor(className, iField++, FMD_MODIFIED_BY);
                 fduidb.ReadOnly = true;
                 fduidb.UseGuidToNameService = true;
-                fduidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+                fduidb.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 ruidBuilder.AddFieldUiDescriptor(fduidb);
             }
-            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VST_GUID_ARRAY)
+            if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fduidb = setupFieldUIDescriptor(className, iField++, FMD_MODIFIED_DATE);
                 fduidb.ReadOnly = true;
@@ -161,7 +161,7 @@ namespace PelteFen.ObjectProperty
 
         protected new static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RTTH_DB_ADMIN;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROJECT_ROLE_DEFINITION_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             ResultOrder.Builder rob = ResultOrder.CreateBuilder();
             rob.Column = FMD_ROLE_NAME;

@@ -3,7 +3,7 @@ namespace PelteFen.ObjectProperty
     using System;
     using lanravan;
 
-    public class ProjectSettingRecord : M6.Msg.Record
+    public class ProjectSettingRecord : PelteFen.ObjectProperty.Record
     {
         public static readonly System.Guid RecordMetadataId = new System.Guid("{148433e7-dfd2-470e-84b6-309b80de5414}");
         public static readonly lanravan.RecordMetadata RecordMetadata;
@@ -176,7 +176,7 @@ namespace PelteFen.ObjectProperty
             this.SetField(FMD_INSTANCE_ID, fb);
         }
 
-        internal override M6.Msg.Record NewInstance(lanravan.RecordMetadata rmd)
+        internal override PelteFen.ObjectProperty.Record NewInstance(lanravan.RecordMetadata rmd)
         {
             return new ProjectSettingRecord(rmd);
         }
@@ -187,17 +187,17 @@ namespace PelteFen.ObjectProperty
         {
             int index = rmdBuilder.FieldMetadataList.Count;
             
-            FMD_INSTANCE_ID = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
+            FMD_INSTANCE_ID = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-            FMD_SETTING_CATEGORY = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_SETTING_CATEGORY = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_SETTING_CATEGORY);
-            FMD_SETTING_NAME = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_NAME", "Setting Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_SETTING_NAME = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_NAME", "Setting Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_SETTING_NAME);
-            FMD_SETTING_VALUE = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_VALUE", "Setting Value", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_SETTING_VALUE = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_SETTING_VALUE", "Setting Value", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_SETTING_VALUE);
-            FMD_LAST_UPDATED_BY = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_LAST_UPDATED_BY", "Updated By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
+            FMD_LAST_UPDATED_BY = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_LAST_UPDATED_BY", "Updated By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_LAST_UPDATED_BY);
-            FMD_LAST_UPDATED_DATE = M6.Msg.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_LAST_UPDATED_DATE", "Updated Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
+            FMD_LAST_UPDATED_DATE = PelteFen.ObjectProperty.Record.setupField(typeof(ProjectSettingRecord).Name, index++, "FMD_LAST_UPDATED_DATE", "Updated Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
             rmdBuilder.AddFieldMetadata(FMD_LAST_UPDATED_DATE);
 
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);            
@@ -216,44 +216,44 @@ namespace PelteFen.ObjectProperty
             
             if(FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_INSTANCE_ID);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_INSTANCE_ID);
                 ruidFieldBuilder.ReadOnly = true;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_SETTING_CATEGORY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_CATEGORY);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_CATEGORY);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_SETTING_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_NAME);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_NAME);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_SETTING_VALUE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_VALUE);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_SETTING_VALUE);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_LAST_UPDATED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_LAST_UPDATED_BY);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_LAST_UPDATED_BY);
                 ruidFieldBuilder.ReadOnly = true;
                 ruidFieldBuilder.UseGuidToNameService = true;
-                ruidFieldBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.ACCOUNT_OR_ACTIVITY_GUID;
+                ruidFieldBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_LAST_UPDATED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_LAST_UPDATED_DATE);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(ProjectSettingRecord).Name, index++, FMD_LAST_UPDATED_DATE);
                 ruidFieldBuilder.ReadOnly = true;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
@@ -265,17 +265,17 @@ namespace PelteFen.ObjectProperty
 
         protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SETTING_DATA;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROJECT_SETTING_LIST;
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
             
             ResultOrder.Builder ro;
             ro = ResultOrder.CreateBuilder();
             ro.Column = FMD_SETTING_CATEGORY;
-            ro.Order = ResultOrder.Types.Order.ASCENDING;
+            ro.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(ro);
             ro = ResultOrder.CreateBuilder();
             ro.Column = FMD_SETTING_NAME;
-            ro.Order = ResultOrder.Types.Order.ASCENDING;
+            ro.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(ro);            
             
         }
@@ -301,7 +301,7 @@ namespace PelteFen.ObjectProperty
                         
             // Initialize
             RecordMetadata = rmdBuilder.Build();                        
-            M6.Msg.RecordFactory.RegisterStatic(RecordMetadataId, RecordMetadata, new ProjectSettingRecord(RecordMetadata));
+            RecordFactory.RegisterStatic(RecordMetadataId, RecordMetadata, new ProjectSettingRecord(RecordMetadata));
         }
 
         #region Debugging Helper functions

@@ -3,7 +3,7 @@ namespace PelteFen.ObjectProperty
     using System;
     using lanravan;
 
-    public class PrologContextRecord : M6.Msg.Record
+    public class PrologContextRecord : PelteFen.ObjectProperty.Record
     {
         public static readonly System.Guid RecordMetadataId = new System.Guid("{c0e728a7-bc44-4340-b74d-0c2d8bc4c6cb}");
         public static readonly lanravan.RecordMetadata RecordMetadata;
@@ -128,7 +128,7 @@ namespace PelteFen.ObjectProperty
             this.SetField(FMD_INSTANCE_ID, fb);
         }
 
-        internal override M6.Msg.Record NewInstance(lanravan.RecordMetadata rmd)
+        internal override PelteFen.ObjectProperty.Record NewInstance(lanravan.RecordMetadata rmd)
         {
             return new PrologContextRecord(rmd);
         }
@@ -139,17 +139,17 @@ namespace PelteFen.ObjectProperty
         {
             int index = rmdBuilder.FieldMetadataList.Count;
             
-            FMD_INSTANCE_ID = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
+            FMD_INSTANCE_ID = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
             rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-            FMD_HOST = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_HOST", "Host", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_HOST = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_HOST", "Host", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_HOST);
-            FMD_USER_NAME = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_USER_NAME", "User Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_USER_NAME = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_USER_NAME", "User Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_USER_NAME);
-            FMD_PORTFOLIO = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PORTFOLIO", "Portfolio", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_PORTFOLIO = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PORTFOLIO", "Portfolio", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_PORTFOLIO);
-            FMD_PROJECT = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PROJECT", "Project", FieldMetadata.Types.FieldValueStorageType.STRING, null);
+            FMD_PROJECT = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PROJECT", "Project", FieldMetadata.Types.FieldValueStorageType.STRING, null);
             rmdBuilder.AddFieldMetadata(FMD_PROJECT);
-            FMD_PASSWORD = M6.Msg.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PASSWORD", "Password", FieldMetadata.Types.FieldValueStorageType.BYTES, null);
+            FMD_PASSWORD = PelteFen.ObjectProperty.Record.setupField(typeof(PrologContextRecord).Name, index++, "FMD_PASSWORD", "Password", FieldMetadata.Types.FieldValueStorageType.BYTES, null);
             rmdBuilder.AddFieldMetadata(FMD_PASSWORD);
 
             rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -166,42 +166,42 @@ namespace PelteFen.ObjectProperty
             
             if(FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_INSTANCE_ID);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_INSTANCE_ID);
                 ruidFieldBuilder.ReadOnly = true;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_HOST.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_HOST);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_HOST);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_USER_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_USER_NAME);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_USER_NAME);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_PORTFOLIO.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PORTFOLIO);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PORTFOLIO);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_PROJECT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PROJECT);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PROJECT);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
             }
             if(FMD_PASSWORD.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
-                ruidFieldBuilder = M6.Msg.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PASSWORD);
+                ruidFieldBuilder = PelteFen.ObjectProperty.Record.setupFieldUIDescriptor(typeof(PrologContextRecord).Name, index++, FMD_PASSWORD);
                 ruidFieldBuilder.ReadOnly = false;
                 
                 ruidBuilder.AddFieldUiDescriptor(ruidFieldBuilder);
@@ -238,7 +238,7 @@ namespace PelteFen.ObjectProperty
                         
             // Initialize
             RecordMetadata = rmdBuilder.Build();                        
-            M6.Msg.RecordFactory.RegisterStatic(RecordMetadataId, RecordMetadata, new PrologContextRecord(RecordMetadata));
+            RecordFactory.RegisterStatic(RecordMetadataId, RecordMetadata, new PrologContextRecord(RecordMetadata));
         }
 
         #region Debugging Helper functions

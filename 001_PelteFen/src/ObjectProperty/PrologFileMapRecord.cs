@@ -105,17 +105,17 @@ namespace PelteFen.ObjectProperty
 		
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder) {
 			var i = rmdBuilder.FieldMetadataList.Count; 
-			FMD_INSTANCE_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID );
+			FMD_INSTANCE_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID );
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_FILE_NAME = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_FILE_NAME", "File Name", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING );
+			FMD_FILE_NAME = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_FILE_NAME", "File Name", FieldMetadata.Types.FieldValueStorageType.STRING );
 			rmdBuilder.AddFieldMetadata(FMD_FILE_NAME);
-			FMD_PROLOG_FILE_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_PROLOG_FILE_ID", "Prolog File Id", FieldMetadata.Types.FieldValueStorageType.VALUE_INT );
+			FMD_PROLOG_FILE_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_PROLOG_FILE_ID", "Prolog File Id", FieldMetadata.Types.FieldValueStorageType.INT );
 			rmdBuilder.AddFieldMetadata(FMD_PROLOG_FILE_ID);
-			FMD_PROLOG_DATE = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_PROLOG_DATE", "Prolog Date", FieldMetadata.Types.FieldValueStorageType.VALUE_LONG );
+			FMD_PROLOG_DATE = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_PROLOG_DATE", "Prolog Date", FieldMetadata.Types.FieldValueStorageType.LONG );
 			rmdBuilder.AddFieldMetadata(FMD_PROLOG_DATE);
-			FMD_DOC_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_DOC_ID", "Doc Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID );
+			FMD_DOC_ID = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_DOC_ID", "Doc Id", FieldMetadata.Types.FieldValueStorageType.GUID );
 			rmdBuilder.AddFieldMetadata(FMD_DOC_ID);
-			FMD_DOC_VERSION = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_DOC_VERSION", "Doc Version", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID );
+			FMD_DOC_VERSION = setupField(typeof(PrologFileMapRecord).Name, i++, "FMD_DOC_VERSION", "Doc Version", FieldMetadata.Types.FieldValueStorageType.GUID );
 			rmdBuilder.AddFieldMetadata(FMD_DOC_VERSION);
 
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -127,37 +127,37 @@ namespace PelteFen.ObjectProperty
 		
 			FieldUIDescriptor.Builder fuid = null;
 			
-			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_INSTANCE_ID);
 				fuid.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_FILE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_FILE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_FILE_NAME);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_PROLOG_FILE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_PROLOG_FILE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_PROLOG_FILE_ID);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_PROLOG_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_PROLOG_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_PROLOG_DATE);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_DOC_ID);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_DOC_VERSION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_DOC_VERSION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD){
 				fuid = setupFieldUIDescriptor(typeof(PrologFileMapRecord).Name, i++, FMD_DOC_VERSION);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);

@@ -27,6 +27,10 @@ namespace PelteFen.ObjectProperty {
       // nothing to do here - static ctor gets called when this gets called
     }
 
+    internal override Record NewInstance(RecordMetadata rmd) {
+      return new PulseSensorLinkObjectProperty(rmd);
+    }
+
     static PulseSensorLinkObjectProperty() {
       RecordMetadata.Builder recordMetadataBuilder = RecordMetadata.CreateBuilder();
       recordMetadataBuilder.Id = lanravan.Guid.Convert(RecordMetadataId);
@@ -35,11 +39,11 @@ namespace PelteFen.ObjectProperty {
       int field_ctr = initCommonFieldMetadata(recordMetadataBuilder);
 
       FMD_TAG_NAME = setupField(typeof(PulseSensorLinkObjectProperty).Name, field_ctr++, "FMD_TAG_NAME",
-                              "Tag Name");
+                              "Tag Name", FieldMetadata.Types.FieldValueStorageType.STRING);
       recordMetadataBuilder.AddFieldMetadata(FMD_TAG_NAME);
 
       FMD_TAG_VALUE = setupField(typeof(PulseSensorLinkObjectProperty).Name, field_ctr++, "FMD_TAG_VALUE",
-                              "Tag Value");
+                              "Tag Value", FieldMetadata.Types.FieldValueStorageType.STRING);
       recordMetadataBuilder.AddFieldMetadata(FMD_TAG_VALUE);
 
       FMD_SENSOR_ID = setupField(typeof(PulseSensorLinkObjectProperty).Name, field_ctr++, "FMD_SENSOR_ID",
@@ -47,7 +51,7 @@ namespace PelteFen.ObjectProperty {
       recordMetadataBuilder.AddFieldMetadata(FMD_SENSOR_ID);
 
       FMD_NOTE = setupField(typeof(PulseSensorLinkObjectProperty).Name, field_ctr++, "FMD_NOTE",
-                              "Note");
+                              "Note", FieldMetadata.Types.FieldValueStorageType.STRING);
       recordMetadataBuilder.AddFieldMetadata(FMD_NOTE);
 
       RecordUIDescriptor.Builder ruiDescriptorbldr = RecordUIDescriptor.CreateBuilder();
@@ -83,7 +87,7 @@ namespace PelteFen.ObjectProperty {
       if (recordMetadataBuilder.HasRecordTableInfo) {
         recordTableInfoBldr.MergeFrom(recordMetadataBuilder.RecordTableInfo);
       }
-      recordTableInfoBldr.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.APP_SETTING_TABLE;
+      recordTableInfoBldr.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PULSE_SENSOR_LINK;
       recordTableInfoBldr.AddDefaultResultOrder(ResultOrder.CreateBuilder().SetColumn(FMD_TAG_NAME).Build());
       recordTableInfoBldr.AddDefaultResultOrder(ResultOrder.CreateBuilder().SetColumn(FMD_TAG_VALUE).Build());
       recordMetadataBuilder.SetRecordTableInfo(recordTableInfoBldr);

@@ -447,13 +447,13 @@ namespace PelteFen.ObjectProperty
                 {
                     switch (fuid.GuidSubtype)
                     {
-                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID:
                             return _nameServiceProvider.GetUserNameForUserId((Guid)theValueObject);
 
-                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID:
                             return _nameServiceProvider.GetGroupNameForGroupId((Guid)theValueObject);
 
-                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID:
                             return _nameServiceProvider.GetRoleNameForRoleId((Guid)theValueObject);
                     }
                 }
@@ -518,8 +518,8 @@ namespace PelteFen.ObjectProperty
 
             switch (storageType)
             {
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TEXT:
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_NTEXT:
+                case FieldMetadata.Types.FieldValueStorageType.STRING:
+                case FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT:
                     string s = valueObject.ToString().Trim();
                     int n = fmd.StringColumnCapacity;
                     if (n > 0 && s.Length > n)
@@ -533,7 +533,7 @@ namespace PelteFen.ObjectProperty
                     result.ValueString = s;
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.INT:
                     try
                     {
                         result.ValueInt = Convert.ToInt32(valueObject);
@@ -546,7 +546,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNSIGNED_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     try
                     {
                         result.ValueUnsignedInt = Convert.ToUInt32(valueObject);
@@ -559,7 +559,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_LONG:
+                case FieldMetadata.Types.FieldValueStorageType.LONG:
                     try
                     {
                         result.ValueLong = Convert.ToInt64(valueObject);
@@ -572,7 +572,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_FLOAT:
+                case FieldMetadata.Types.FieldValueStorageType.FLOAT:
                     try
                     {
                         result.ValueFloat = Convert.ToSingle(valueObject);
@@ -585,7 +585,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_DOUBLE:
+                case FieldMetadata.Types.FieldValueStorageType.DOUBLE:
                     try
                     {
                         result.ValueDouble = Convert.ToDouble(valueObject);
@@ -598,7 +598,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNIQUE_ID:
+                case FieldMetadata.Types.FieldValueStorageType.GUID:
                     try
                     {
                         try
@@ -640,21 +640,21 @@ namespace PelteFen.ObjectProperty
                                 var subtype = fuid.GuidSubtype;
                                 switch (subtype)
                                 {
-                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER:
+                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID:
                                         Guid id = _nameServiceProvider.GetUserIdForUserName(valueObject.ToString());
                                         if (Guid.Empty.Equals(id))
                                             throw new FormatException("User name not found: " + valueObject.ToString() + "\nField: " + GetFuid(ruid, fmd).FieldDisplayName);
                                         result.ValueGuid = lanravan.Guid.Convert(id);
                                         break;
 
-                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM:
+                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID:
                                         Guid id2 = _nameServiceProvider.GetGroupIdForGroupName(valueObject.ToString());
                                         if (Guid.Empty.Equals(id2))
                                             throw new FormatException("Team name not found: " + valueObject.ToString() + "\nField: " + GetFuid(ruid, fmd).FieldDisplayName);
                                         result.ValueGuid = lanravan.Guid.Convert(id2);
                                         break;
 
-                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE:
+                                    case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID:
                                         Guid? id3 = _nameServiceProvider.GetRoleIdForRoleName(valueObject.ToString());
                                         if (id3 == null)
                                             throw fe;
@@ -675,7 +675,7 @@ namespace PelteFen.ObjectProperty
                     }
                     break;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TIMESTAMP:
+                case FieldMetadata.Types.FieldValueStorageType.TIMESTAMP:
                     try
                     {
                         if (valueObject is string && (valueObject.ToString()).Length == 0)
@@ -742,26 +742,26 @@ namespace PelteFen.ObjectProperty
 
             switch (valType)
             {
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TEXT:
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_NTEXT:
+                case FieldMetadata.Types.FieldValueStorageType.STRING:
+                case FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT:
                     return fieldA.ValueString.Equals(fieldB.ValueString);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNIQUE_ID:
+                case FieldMetadata.Types.FieldValueStorageType.GUID:
                     Guid guidA = lanravan.Guid.Convert(fieldA.ValueGuid);
                     Guid guidB = lanravan.Guid.Convert(fieldB.ValueGuid);
                     return guidA.Equals(guidB);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.INT:
                     return fieldA.ValueInt.Equals(fieldB.ValueInt);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNSIGNED_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     return fieldA.ValueUnsignedInt.Equals(fieldB.ValueUnsignedInt);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_LONG:
+                case FieldMetadata.Types.FieldValueStorageType.LONG:
                     return fieldA.ValueLong.Equals(fieldB.ValueLong);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_DOUBLE:
+                case FieldMetadata.Types.FieldValueStorageType.DOUBLE:
                     return fieldA.ValueDouble.Equals(fieldB.ValueDouble);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_FLOAT:
+                case FieldMetadata.Types.FieldValueStorageType.FLOAT:
                     return fieldA.ValueFloat.Equals(fieldB.ValueFloat);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TIMESTAMP:
+                case FieldMetadata.Types.FieldValueStorageType.TIMESTAMP:
                     return fieldA.ValueTimestamp.Equals(fieldB.ValueTimestamp);
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_BYTES:
+                case FieldMetadata.Types.FieldValueStorageType.BYTES:
                     return fieldA.ValueBytes.Equals(fieldB.ValueBytes);
             }
 
@@ -785,32 +785,32 @@ namespace PelteFen.ObjectProperty
 
             switch (fieldStorageType)
             {
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TEXT:
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_NTEXT:
+                case FieldMetadata.Types.FieldValueStorageType.STRING:
+                case FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT:
                     return false == fb.HasValueString;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNIQUE_ID:
+                case FieldMetadata.Types.FieldValueStorageType.GUID:
                     return false == fb.HasValueGuid;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.INT:
                     return false == fb.HasValueInt;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNSIGNED_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     return false == fb.HasValueUnsignedInt;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_LONG:
+                case FieldMetadata.Types.FieldValueStorageType.LONG:
                     return false == fb.HasValueLong;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_DOUBLE:
+                case FieldMetadata.Types.FieldValueStorageType.DOUBLE:
                     return false == fb.HasValueDouble;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_FLOAT:
+                case FieldMetadata.Types.FieldValueStorageType.FLOAT:
                     return false == fb.HasValueFloat;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TIMESTAMP:
+                case FieldMetadata.Types.FieldValueStorageType.TIMESTAMP:
                     return false == fb.HasValueTimestamp;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_BYTES:
+                case FieldMetadata.Types.FieldValueStorageType.BYTES:
                     return false == fb.HasValueBytes;
             }
 
@@ -843,32 +843,32 @@ namespace PelteFen.ObjectProperty
 
             switch (fieldStorageType)
             {
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TEXT:
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_NTEXT:
+                case FieldMetadata.Types.FieldValueStorageType.STRING:
+                case FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT:
                     return (fb.HasValueString && ((fb.ValueString).Length > 0));
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNIQUE_ID:
+                case FieldMetadata.Types.FieldValueStorageType.GUID:
                     return fb.HasValueGuid;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.INT:
                     return fb.HasValueInt;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_UNSIGNED_INTEGER:
+                case FieldMetadata.Types.FieldValueStorageType.UNSIGNED_INT:
                     return fb.HasValueUnsignedInt;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_LONG:
+                case FieldMetadata.Types.FieldValueStorageType.LONG:
                     return fb.HasValueLong;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_DOUBLE:
+                case FieldMetadata.Types.FieldValueStorageType.DOUBLE:
                     return fb.HasValueDouble;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_FLOAT:
+                case FieldMetadata.Types.FieldValueStorageType.FLOAT:
                     return fb.HasValueFloat;
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TIMESTAMP:
-                    return (fb.HasValueTimestamp && fb.ValueTimestamp.Year > 1900);
+                case FieldMetadata.Types.FieldValueStorageType.TIMESTAMP:
+                    return (fb.HasValueTimestamp && lanravan.DateTime.Convert(fb.ValueTimestamp).Year > 1900);
 
-                case FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_BYTES:
+                case FieldMetadata.Types.FieldValueStorageType.BYTES:
                     return (fb.HasValueBytes && ((fb.ValueBytes).Length > 0));
             }
 
@@ -994,7 +994,7 @@ namespace PelteFen.ObjectProperty
             fmdBuilder.Index = index;
             fmdBuilder.FieldName = fieldName;
             fmdBuilder.ValueStorageType = storageType;
-            if (storageType == FieldMetadata.Types.FieldValueStorageType.STORAGE_TYPE_TEXT && stringSize.HasValue)
+            if (storageType == FieldMetadata.Types.FieldValueStorageType.STRING && stringSize.HasValue)
                 fmdBuilder.StringColumnCapacity = (int)stringSize;
             FieldMetadata fmd = fmdBuilder.Build();
             SetDefaultFieldDisplayName(tableName, fmd, fieldDisplayName);
@@ -1230,7 +1230,7 @@ namespace PelteFen.ObjectProperty
                         string originalText = (GetFieldValueAsString(original, fuid, false));
                         string changeString;
 
-                        string title = GetDefaultFieldDisplayName(recordAfter.GetRecordMetadata().RecordTypeName, fmd);
+                        string title = GetDefaultFieldDisplayName(recordAfter.GetType().Name, fmd);
 
                         if (editingExisting)
                             changeString = String.Format("Changed {0} from '{1}' to '{2}'", title, originalText, changedText);
@@ -1314,10 +1314,10 @@ namespace PelteFen.ObjectProperty
                 {
                     switch (fuid.GuidSubtype)
                     {
-                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID:
                             return _nameServiceProvider.GetUserNameForUserId((Guid)obj);
 
-                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM:
+                        case FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID:
                             return _nameServiceProvider.GetGroupNameForGroupId((Guid)obj);
                     }
                 }

@@ -219,7 +219,7 @@ namespace PelteFen.ObjectProperty {
 
       Type type;
       if (_staticIdMap.TryGetValue(id, out type)) {
-        return _typeMap[type].Name;
+        return _staticNameMap.FirstOrDefault(kvp => kvp.Value == type).Key ?? String.Empty; // static names live only here
       }
 
       return String.Empty;

@@ -45,6 +45,11 @@ namespace PelteFen.ObjectProperty
 		public RevitParameter()
 		: this(RevitParameter.RecordMetadata) { }
 
+		internal override Record NewInstance(RecordMetadata rmd)
+		{
+			return new RevitParameter(rmd);
+		}
+
 		public RevitParameter( RecordMetadata	rmd )
 		: base(rmd)
 		{
@@ -65,7 +70,7 @@ namespace PelteFen.ObjectProperty
 
 			fb = Field.CreateBuilder();
 			fb.ValueGuid = lanravan.Guid.Convert(veoObjectId);
-			SetField(FMD_VEO_OBJECT_ID, fb);
+			SetField(FMD_RALDEVAN_OBJECT_ID, fb);
 
 			fb = Field.CreateBuilder();
 			fb.ValueInt = revitIntegerId;
@@ -275,7 +280,7 @@ namespace PelteFen.ObjectProperty
 			defaultRuidb.AddFieldUiDescriptor(defaultFuidb);
 
 			defaultFuidb = FieldUIDescriptor.CreateBuilder();
-			defaultFuidb.Fmd = FMD_VEO_OBJECT_ID;
+			defaultFuidb.Fmd = FMD_RALDEVAN_OBJECT_ID;
 			defaultFuidb.FieldDisplayName = Record.GetDefaultFieldDisplayName (rmdb.RecordTypeName, defaultFuidb.Fmd);
 			defaultFuidb.ColumnIndex = defaultColIndex++; //add one each time to compute default; but also explicitly set!
 			defaultFuidb.ColumnWidth = 38;

@@ -109,15 +109,15 @@ namespace PelteFen.ObjectProperty
 		
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder) {
 			var i = rmdBuilder.FieldMetadataList.Count; 
-			FMD_INSTANCE_ID = setupField(typeof(RuidRecord).Name, i++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID );
+			FMD_INSTANCE_ID = setupField(typeof(RuidRecord).Name, i++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID );
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
-			FMD_TABLE_ID = setupField(typeof(RuidRecord).Name, i++, "FMD_TABLE_ID", "Table Id", FieldMetadata.Types.FieldValueStorageType.VALUE_GUID );
+			FMD_TABLE_ID = setupField(typeof(RuidRecord).Name, i++, "FMD_TABLE_ID", "Table Id", FieldMetadata.Types.FieldValueStorageType.GUID );
 			rmdBuilder.AddFieldMetadata(FMD_TABLE_ID);
-			FMD_NAME = setupField(typeof(RuidRecord).Name, i++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING, 64 );
+			FMD_NAME = setupField(typeof(RuidRecord).Name, i++, "FMD_NAME", "Name", FieldMetadata.Types.FieldValueStorageType.STRING, 64 );
 			rmdBuilder.AddFieldMetadata(FMD_NAME);
-			FMD_DESCRIPTION = setupField(typeof(RuidRecord).Name, i++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.VALUE_STRING );
+			FMD_DESCRIPTION = setupField(typeof(RuidRecord).Name, i++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.STRING );
 			rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
-			FMD_BYTES = setupField(typeof(RuidRecord).Name, i++, "FMD_BYTES", "Ruid Protobuf Bytes", FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES );
+			FMD_BYTES = setupField(typeof(RuidRecord).Name, i++, "FMD_BYTES", "Ruid Protobuf Bytes", FieldMetadata.Types.FieldValueStorageType.BYTES );
 			rmdBuilder.AddFieldMetadata(FMD_BYTES);
 
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -129,31 +129,31 @@ namespace PelteFen.ObjectProperty
 		
 			FieldUIDescriptor.Builder fuid = null;
 			
-			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES){
 				fuid = setupFieldUIDescriptor(typeof(RuidRecord).Name, i++, FMD_INSTANCE_ID);
 				fuid.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_TABLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_TABLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES){
 				fuid = setupFieldUIDescriptor(typeof(RuidRecord).Name, i++, FMD_TABLE_ID);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES){
 				fuid = setupFieldUIDescriptor(typeof(RuidRecord).Name, i++, FMD_NAME);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES){
 				fuid = setupFieldUIDescriptor(typeof(RuidRecord).Name, i++, FMD_DESCRIPTION);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
 			}
 			
-			if(FMD_BYTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.VALUE_BYTES){
+			if(FMD_BYTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES){
 				fuid = setupFieldUIDescriptor(typeof(RuidRecord).Name, i++, FMD_BYTES);
 				fuid.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fuid);
@@ -162,7 +162,7 @@ namespace PelteFen.ObjectProperty
 		}
 		
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RT_MASTER_PROPERTY_CACHE;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RUID_LIST;
 		
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 		

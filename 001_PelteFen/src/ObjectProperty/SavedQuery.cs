@@ -1,5 +1,6 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
 using Google.ProtocolBuffers;
 
 namespace PelteFen.ObjectProperty
@@ -159,7 +160,7 @@ namespace PelteFen.ObjectProperty
 
             FMD_BYTES = 
                setupField(typeof(SavedQuery).Name, index++, "FMD_BYTES", "Query Protobuf Bytes", 
-               			  FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY, null);
+               			  FieldMetadata.Types.FieldValueStorageType.BYTES, null);
             rmdBuilder.AddFieldMetadata(FMD_BYTES);
 
 		    rmdBuilder.SetFieldIndexInstanceId(FMD_QUERY_ID.Index);
@@ -170,35 +171,35 @@ namespace PelteFen.ObjectProperty
             int index = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fieldUiDescriptor = null;
 
-            if (FMD_QUERY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if (FMD_QUERY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SavedQuery).Name, index++, FMD_QUERY_ID);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if (FMD_TABLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if (FMD_TABLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SavedQuery).Name, index++, FMD_TABLE_ID);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SavedQuery).Name, index++, FMD_NAME);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SavedQuery).Name, index++, FMD_DESCRIPTION);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if (FMD_BYTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if (FMD_BYTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTES)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SavedQuery).Name, index++, FMD_BYTES);
                 fieldUiDescriptor.ReadOnly = false;
@@ -208,7 +209,7 @@ namespace PelteFen.ObjectProperty
 
         static protected void initializeRecordTableInfo(RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.USER_RECORD_TYPE;
+            rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SAVED_QUERY;
 
             rti.AddPrimaryKey(FMD_QUERY_ID.Index);
 

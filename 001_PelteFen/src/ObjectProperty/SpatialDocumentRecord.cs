@@ -1,5 +1,6 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
 using Google.ProtocolBuffers;
 
 namespace PelteFen.ObjectProperty
@@ -227,27 +228,27 @@ namespace PelteFen.ObjectProperty
 
             FMD_PAGE_NUM = 
                setupField(typeof(SpatialDocumentRecord).Name, index++, "FMD_PAGE_NUM", "Page Num", 
-               			  FieldMetadata.Types.FieldValueStorageType.INT32, null);
+               			  FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_PAGE_NUM);
 
             FMD_ORIGIN_X = 
                setupField(typeof(SpatialDocumentRecord).Name, index++, "FMD_ORIGIN_X", "Origin X", 
-               			  FieldMetadata.Types.FieldValueStorageType.INT32, null);
+               			  FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_ORIGIN_X);
 
             FMD_ORIGIN_Y = 
                setupField(typeof(SpatialDocumentRecord).Name, index++, "FMD_ORIGIN_Y", "Origin Y", 
-               			  FieldMetadata.Types.FieldValueStorageType.INT32, null);
+               			  FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_ORIGIN_Y);
 
             FMD_WIDTH = 
                setupField(typeof(SpatialDocumentRecord).Name, index++, "FMD_WIDTH", "Width", 
-               			  FieldMetadata.Types.FieldValueStorageType.INT32, null);
+               			  FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_WIDTH);
 
             FMD_HEIGHT = 
                setupField(typeof(SpatialDocumentRecord).Name, index++, "FMD_HEIGHT", "Height", 
-               			  FieldMetadata.Types.FieldValueStorageType.INT32, null);
+               			  FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_HEIGHT);
 
             FMD_SPATIAL_HIERARCHY_ID = 
@@ -269,63 +270,63 @@ namespace PelteFen.ObjectProperty
             int index = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fieldUiDescriptor = null;
 
-            if ( FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_DOC_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_DOC_ID);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_DOC_VERSION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_DOC_VERSION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_DOC_VERSION);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_PAGE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_PAGE_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_PAGE_NUM);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_ORIGIN_X.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_ORIGIN_X.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_ORIGIN_X);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_ORIGIN_Y.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_ORIGIN_Y.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_ORIGIN_Y);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_WIDTH.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_WIDTH.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_WIDTH);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_HEIGHT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_HEIGHT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_HEIGHT);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_SPATIAL_HIERARCHY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_SPATIAL_HIERARCHY_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_SPATIAL_HIERARCHY_ID);
                 fieldUiDescriptor.ReadOnly = false;
                 ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptor);
             }
 
-            if ( FMD_SPATIAL_NODE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTE_ARRAY)
+            if ( FMD_SPATIAL_NODE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fieldUiDescriptor = setupFieldUIDescriptor(typeof(SpatialDocumentRecord).Name, index++, FMD_SPATIAL_NODE_ID);
                 fieldUiDescriptor.ReadOnly = false;

@@ -1,5 +1,7 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 using Google.ProtocolBuffers;
 
 namespace PelteFen.ObjectProperty
@@ -159,19 +161,19 @@ namespace PelteFen.ObjectProperty
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
 		{
 			int fieldCount = rmdBuilder.FieldMetadataList.Count;
-			FMD_NAME = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_NAME", "Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_NAME = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_NAME", "Name", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_NAME);
-			FMD_DESCRIPTION = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_DESCRIPTION = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_DESCRIPTION", "Description", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
-			FMD_PROTOBUF_BYTES = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_PROTOBUF_BYTES", "Protobuf Bytes", lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE);
+			FMD_PROTOBUF_BYTES = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_PROTOBUF_BYTES", "Protobuf Bytes", lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES);
 			rmdBuilder.AddFieldMetadata(FMD_PROTOBUF_BYTES);
-			FMD_INSTANCE_ID = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+			FMD_INSTANCE_ID = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-			FMD_MODIFIED_BY = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+			FMD_MODIFIED_BY = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
-			FMD_MODIFIED_DATE = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_VALUE);
+			FMD_MODIFIED_DATE = Record.setupField(typeof(SpatialHierarchyRecord).Name, fieldCount++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 			rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_MODIFIED_DATE.Index);
 		}
@@ -180,39 +182,39 @@ namespace PelteFen.ObjectProperty
 		{
 			int includedFieldCount = ruidBuilder.FieldUiDescriptorList.Count;
 			lanravan.FieldUIDescriptor.Builder fuidBuilder = null;
-			if (FMD_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_NAME.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_NAME);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_DESCRIPTION.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_DESCRIPTION);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_PROTOBUF_BYTES.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_PROTOBUF_BYTES.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_PROTOBUF_BYTES);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_INSTANCE_ID);
 				fuidBuilder.ReadOnly = true; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_MODIFIED_BY);
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.USER_TYPE;
+				fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				fuidBuilder.ReadOnly = true; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_MODIFIED_DATE);
 				fuidBuilder.ReadOnly = false; 
@@ -222,11 +224,11 @@ namespace PelteFen.ObjectProperty
 		
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SPATIAL_HIERARCHY_TABLE;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SPATIAL_HIERARCHY_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder roBuilder = ResultOrder.CreateBuilder();
 			roBuilder.Column = FMD_NAME;
-			roBuilder.Order = ResultOrder.Types.Order.ASCENDING;
+			roBuilder.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roBuilder);
 			//--- No gids specified in account.  Add a default
 			rti.AddGroupName("admin");

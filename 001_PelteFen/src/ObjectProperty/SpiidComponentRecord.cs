@@ -1,5 +1,7 @@
 using System;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 using Google.ProtocolBuffers;
 
 namespace PelteFen.ObjectProperty
@@ -206,21 +208,21 @@ namespace PelteFen.ObjectProperty
 		protected static void initializeRecordMetadata(RecordMetadata.Builder rmdBuilder)
 		{
 			int fieldCount = rmdBuilder.FieldMetadataList.Count;
-			FMD_OBJECT_TYPE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_OBJECT_TYPE", "Object Type", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_OBJECT_TYPE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_OBJECT_TYPE", "Object Type", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_OBJECT_TYPE);
-			FMD_OBJECT_VARIANT = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_OBJECT_VARIANT", "Object Variant", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_OBJECT_VARIANT = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_OBJECT_VARIANT", "Object Variant", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_OBJECT_VARIANT);
-			FMD_COMPONENT_TYPE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_COMPONENT_TYPE", "Component Type", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_COMPONENT_TYPE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_COMPONENT_TYPE", "Component Type", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_COMPONENT_TYPE);
-			FMD_COMPONENT_VALUE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_COMPONENT_VALUE", "Component Value", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+			FMD_COMPONENT_VALUE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_COMPONENT_VALUE", "Component Value", lanravan.FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata(FMD_COMPONENT_VALUE);
-			FMD_INSTANCE_ID = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+			FMD_INSTANCE_ID = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_INSTANCE_ID", "Instance Id", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_INSTANCE_ID);
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-			FMD_MODIFIED_BY = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+			FMD_MODIFIED_BY = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_MODIFIED_BY", "Modified By", lanravan.FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
-			FMD_MODIFIED_DATE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_VALUE);
+			FMD_MODIFIED_DATE = Record.setupField(typeof(SpiidComponentRecord).Name, fieldCount++, "FMD_MODIFIED_DATE", "Modified Date", lanravan.FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
 			rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_MODIFIED_DATE.Index);
 		}
@@ -229,45 +231,45 @@ namespace PelteFen.ObjectProperty
 		{
 			int includedFieldCount = ruidBuilder.FieldUiDescriptorList.Count;
 			lanravan.FieldUIDescriptor.Builder fuidBuilder = null;
-			if (FMD_OBJECT_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_OBJECT_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_OBJECT_TYPE);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_OBJECT_VARIANT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_OBJECT_VARIANT.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_OBJECT_VARIANT);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_COMPONENT_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_COMPONENT_TYPE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_COMPONENT_TYPE);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_COMPONENT_VALUE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_COMPONENT_VALUE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_COMPONENT_VALUE);
 				fuidBuilder.ReadOnly = false; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_INSTANCE_ID.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_INSTANCE_ID);
 				fuidBuilder.ReadOnly = true; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_MODIFIED_BY.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_MODIFIED_BY);
 				fuidBuilder.UseGuidToNameService = true;
-				fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.USER_TYPE;
+				fuidBuilder.GuidSubtype = lanravan.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				fuidBuilder.ReadOnly = true; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
-			if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES_VALUE)
+			if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpiidComponentRecord).Name, includedFieldCount++, FMD_MODIFIED_DATE);
 				fuidBuilder.ReadOnly = true; 
@@ -277,16 +279,16 @@ namespace PelteFen.ObjectProperty
 		
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SPIID_COMPONENT_TABLE;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SPIID_COMPONENT_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder roBuilder = ResultOrder.CreateBuilder();
 			roBuilder.Column = FMD_COMPONENT_TYPE;
-			roBuilder.Order = ResultOrder.Types.Order.ASCENDING;
+			roBuilder.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roBuilder);
 
 			roBuilder = ResultOrder.CreateBuilder();
 			roBuilder.Column = FMD_COMPONENT_VALUE;
-			roBuilder.Order = ResultOrder.Types.Order.ASCENDING;
+			roBuilder.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(roBuilder);
 			//--- No gids specified in account.  Add a default
 			rti.AddGroupName("admin");

@@ -8,6 +8,7 @@ namespace PelteFen.ObjectProperty
             AccessGroupMemberRecord.RegisterWithRecordFactory();
             AccessGroupRelationshipRecord.RegisterWithRecordFactory();
             AttachmentRecord.RegisterWithRecordFactory();
+            BasicObjectProperty.RegisterWithRecordFactory();
             C3AttachmentRecord.RegisterWithRecordFactory();
             C3WorkflowStateRecord.RegisterWithRecordFactory();
             C3WorkflowStepRecord.RegisterWithRecordFactory();
@@ -62,6 +63,7 @@ namespace PelteFen.ObjectProperty
             OLD_ChecklistQuestionResponseRecord.RegisterWithRecordFactory();
             OLD_ChecklistRecord.RegisterWithRecordFactory();
             OLD_ChecklistTemplateRecord.RegisterWithRecordFactory();
+            OLD_DailyInspectionReportRecord.RegisterWithRecordFactory();
             OLD_InspectionRecord.RegisterWithRecordFactory();
             OLD_IntelChecklistRecord.RegisterWithRecordFactory();
             OLD_IntelCxItemPhaseConfigurationRecord.RegisterWithRecordFactory();
@@ -77,6 +79,10 @@ namespace PelteFen.ObjectProperty
             ProjectRoleDefinitionRecord.RegisterWithRecordFactory();
             ProjectRoleRecord.RegisterWithRecordFactory();
             ProjectSettingRecord.RegisterWithRecordFactory();
+            PrologContextRecord.RegisterWithRecordFactory();
+            PrologFileMapRecord.RegisterWithRecordFactory();
+            PulseSensorLinkObjectProperty.RegisterWithRecordFactory();
+            RevitParameter.RegisterWithRecordFactory();
             RuidRecord.RegisterWithRecordFactory();
             SavedQuery.RegisterWithRecordFactory();
             SpatialDocumentRecord.RegisterWithRecordFactory();

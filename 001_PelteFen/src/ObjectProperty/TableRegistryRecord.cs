@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Google.ProtocolBuffers;
 using lanravan;
-using PelteFen.Model;
 namespace PelteFen.ObjectProperty
 {
   public class TableRegistryRecord: EntityRecord
@@ -160,28 +159,28 @@ namespace PelteFen.ObjectProperty
       int fieldIndex = ruidBuilder.FieldUiDescriptorCount;
       FieldUIDescriptor.Builder fUidB = null;
 
-      if (FMD_CANONICAL_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_CANONICAL_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TableRegistryRecord).Name, fieldIndex++,FMD_CANONICAL_NAME);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_RMD_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_RMD_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TableRegistryRecord).Name, fieldIndex++,FMD_RMD_ID);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_TEMPLATE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_TEMPLATE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TableRegistryRecord).Name, fieldIndex++,FMD_TEMPLATE_TYPE);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_PARENT_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_PARENT_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TableRegistryRecord).Name, fieldIndex++,FMD_PARENT_TYPE);
         fUidB.ReadOnly = false;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Google.ProtocolBuffers;
 using lanravan;
-using PelteFen.Model;
 namespace PelteFen.ObjectProperty
 {
   public class TaskDependencyRecord: Record
@@ -264,57 +263,57 @@ namespace PelteFen.ObjectProperty
       int fieldIndex = ruidBuilder.FieldUiDescriptorCount;
       FieldUIDescriptor.Builder fUidB = null;
 
-      if (FMD_TASK_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_TASK_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_TASK_TYPE);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_ID_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_ID_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_ID_A);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_GUID_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_GUID_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_GUID_A);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_ID_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_ID_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_ID_B);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_GUID_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_GUID_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_GUID_B);
         fUidB.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_INSTANCE_ID);
         fUidB.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
-      if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_MODIFIED_BY);
         fUidB.ReadOnly = true;
         fUidB.UseGuidToNameService = true;
-        fUidB.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+        fUidB.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
-      if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.INVALID)
+      if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_MODIFIED_DATE);
         fUidB.ReadOnly = false;
@@ -325,19 +324,19 @@ namespace PelteFen.ObjectProperty
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.DEPENDENCY;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TASK_DEPENDENCY_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
       ResultOrder.Builder ro = ResultOrder.CreateBuilder();
       ro.Column = FMD_TASK_TYPE;
-      ro.Order = ResultOrder.Types.Order.ASCENDING;
+      ro.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro);
       ro = ResultOrder.CreateBuilder();
       ro.Column = FMD_ID_A;
-      ro.Order = ResultOrder.Types.Order.ASCENDING;
+      ro.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro);
       ro = ResultOrder.CreateBuilder();
       ro.Column = FMD_ID_B;
-      ro.Order = ResultOrder.Types.Order.ASCENDING;
+      ro.Order = ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(ro);
       rti.AddGroupName("Commissioning");
     }

@@ -62,7 +62,7 @@ namespace PelteFen.ObjectProperty
 
             int UIfieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fudBuilder = null;
-            if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN)
+            if (FMD_TEMPLATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fudBuilder = setupFieldUIDescriptor(typeof(TemplatedPrimaryNounRecord).Name, UIfieldIndex++, FMD_TEMPLATE_ID);
                 fudBuilder.ReadOnly = true;

@@ -150,7 +150,7 @@ namespace PelteFen.ObjectProperty
             rmdBuilder.AddFieldMetadata(FMD_RECORD_ID);
 
             FMD_VALUE = setupField(typeof(TestRecord).Name, 
-                fieldIndex++, "FMD_VALUE", "Value", FieldMetadata.Types.FieldValueStorageType.INTEGER, null);
+                fieldIndex++, "FMD_VALUE", "Value", FieldMetadata.Types.FieldValueStorageType.INT, null);
             rmdBuilder.AddFieldMetadata(FMD_VALUE);
 
 			FMD_NAME = setupField(typeof(TestRecord).Name,
@@ -179,26 +179,26 @@ namespace PelteFen.ObjectProperty
         {
             int UIfieldIndex = ruidBuilder.FieldUiDescriptorList.Count;
             FieldUIDescriptor.Builder fudBuilder = null;
-            if (FMD_RECORD_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN) {
+            if (FMD_RECORD_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
               fudBuilder = setupFieldUIDescriptor(typeof(TestRecord).Name, UIfieldIndex++, FMD_RECORD_ID);
               fudBuilder.ReadOnly = false;
               ruidBuilder.AddFieldUiDescriptor(fudBuilder);
             }
 
-            if (FMD_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN) {
+            if (FMD_VALUE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
               fudBuilder = setupFieldUIDescriptor(typeof(TestRecord).Name, UIfieldIndex++, FMD_VALUE);
               fudBuilder.ReadOnly = false;
               ruidBuilder.AddFieldUiDescriptor(fudBuilder);
             }
 
-			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN)
+			if (FMD_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				fudBuilder = setupFieldUIDescriptor(typeof(TestRecord).Name, UIfieldIndex++, FMD_NAME);
 				fudBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fudBuilder);
 			}
 
-            if (FMD_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.UNKNOWN)
+            if (FMD_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fudBuilder = setupFieldUIDescriptor(typeof(TestRecord).Name, UIfieldIndex++, FMD_DATE);
                 fudBuilder.ReadOnly = false;
@@ -230,7 +230,7 @@ namespace PelteFen.ObjectProperty
             // an example of how to specify default result order in the record
             ResultOrder.Builder orderBuilder = ResultOrder.CreateBuilder();
             orderBuilder.Column = FMD_NAME;
-            orderBuilder.Order = ResultOrder.Types.Order.ASCENDING;
+            orderBuilder.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(orderBuilder);
 
             // setup the group names that the records can be retrieved by

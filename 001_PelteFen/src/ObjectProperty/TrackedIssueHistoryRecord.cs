@@ -130,7 +130,7 @@ namespace PelteFen.ObjectProperty
 
             M6Protobuf.FieldUIDescriptor.Builder fuid = null;
 
-            if (FMD_INSTANCE_ID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_INSTANCE_ID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_INSTANCE_ID);
                 fuid.ReadOnly = true;
@@ -138,7 +138,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_PARENT_INSTANCE_ID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_PARENT_INSTANCE_ID);
                 fuid.ReadOnly = true;
@@ -146,14 +146,14 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_SPIID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SPIID.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_SPIID);
                 fuid.ReadOnly = true;
 
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
-            if (FMD_SUMMARY.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SUMMARY.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_SUMMARY);
                 fuid.ReadOnly = false;
@@ -161,7 +161,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_STATUS.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_STATUS.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_STATUS);
                 fuid.ReadOnly = false;
@@ -169,18 +169,18 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_CREATED_BY.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_CREATED_BY.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_CREATED_BY);
                 fuid.ReadOnly = true;
 
                 fuid.UseGuidToNameService = true;
-                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.PERSON_ROLE;
+                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_CREATED_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_CREATED_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_CREATED_DATE);
                 fuid.ReadOnly = true;
@@ -188,7 +188,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_LAST_MODIFIED_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_LAST_MODIFIED_DATE);
                 fuid.ReadOnly = false;
@@ -197,29 +197,29 @@ namespace PelteFen.ObjectProperty
             }
 
 
-            if (FMD_RESPONSIBLE_TEAM.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_RESPONSIBLE_TEAM.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_RESPONSIBLE_TEAM);
                 fuid.ReadOnly = false;
 
                 fuid.UseGuidToNameService = true;
-                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.TEAM;
+                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_RESPONSIBLE_PERSON.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_RESPONSIBLE_PERSON.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_RESPONSIBLE_PERSON);
                 fuid.ReadOnly = false;
 
                 fuid.UseGuidToNameService = true;
-                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.PERSON_ROLE;
+                fuid.GuidSubtype = M6Protobuf.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_SCHEDULED_TIME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SCHEDULED_TIME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_SCHEDULED_TIME);
                 fuid.ReadOnly = false;
@@ -227,7 +227,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_NOTE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_NOTE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_NOTE);
                 fuid.ReadOnly = false;
@@ -235,7 +235,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SIGNEE_TEAM_NAME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_SIGNEE_TEAM_NAME);
                 fuid.ReadOnly = false;
@@ -243,7 +243,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_SIGNEE_USER_NAME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_SIGNEE_USER_NAME.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_SIGNEE_USER_NAME);
                 fuid.ReadOnly = false;
@@ -251,7 +251,7 @@ namespace PelteFen.ObjectProperty
                 ruidBuilder.AddFieldUiDescriptor(fuid);
             }
 
-            if (FMD_DUE_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.BINARY)
+            if (FMD_DUE_DATE.ValueStorageType != M6Protobuf.FieldMetadata.Types.FieldValueStorageType.RECORD)
             {
                 fuid = setupFieldUIDescriptor(typeof(TrackedIssueHistoryRecord).Name, fieldCount++, FMD_DUE_DATE);
                 fuid.ReadOnly = false;
@@ -262,13 +262,13 @@ namespace PelteFen.ObjectProperty
 
         static protected void initializeRecordTableInfo(M6Protobuf.RecordTableInfo.Builder rti)
         {
-            rti.RecordTableTypeHint = M6Protobuf.RecordTableInfo.Types.RecordTableTypeHint.INDEPENDENT_HIERARCHICAL;
+            rti.RecordTableTypeHint = M6Protobuf.RecordTableInfo.Types.RecordTableTypeHint.TRACKED_ISSUE_HISTORY_LIST;
 
             rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
             M6Protobuf.ResultOrder.Builder defaultResultOrder = M6Protobuf.ResultOrder.CreateBuilder();
             defaultResultOrder.Column = FMD_CREATED_DATE;
-            defaultResultOrder.Order = M6Protobuf.ResultOrder.Types.Order.ASCENDING;
+            defaultResultOrder.Order = M6Protobuf.ResultOrder.Types.Order.ASC;
 
             rti.AddDefaultResultOrder(defaultResultOrder);
 

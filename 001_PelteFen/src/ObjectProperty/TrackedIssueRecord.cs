@@ -948,7 +948,7 @@ namespace PelteFen.ObjectProperty {
       rmdBuilder.AddFieldMetadata(FMD_SUBTYPE);
       FMD_CATEGORY = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(FMD_CATEGORY);
-      FMD_SUMMARY = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.TEXT);
+      FMD_SUMMARY = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_SUMMARY", "Summary", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
       rmdBuilder.AddFieldMetadata(FMD_SUMMARY);
       FMD_CX_ITEM_NUMBER = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_CX_ITEM_NUMBER", "Cx Item Number", FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(FMD_CX_ITEM_NUMBER);
@@ -978,7 +978,7 @@ namespace PelteFen.ObjectProperty {
       rmdBuilder.AddFieldMetadata(FMD_OPEN_STATUS);
       FMD_CX_PHASE = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_CX_PHASE", "Cx Phase", FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(FMD_CX_PHASE);
-      FMD_DESCRIPTION = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.TEXT);
+      FMD_DESCRIPTION = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT);
       rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
       FMD_RESPONSIBLE_TEAM = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_RESPONSIBLE_TEAM", "Responsible Team", FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata(FMD_RESPONSIBLE_TEAM);
@@ -1000,7 +1000,7 @@ namespace PelteFen.ObjectProperty {
       rmdBuilder.AddFieldMetadata(FMD_CREATING_INSTANCE_TYPE);
       FMD_CREATING_INSTANCE_ID = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_CREATING_INSTANCE_ID", "Creating Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
       rmdBuilder.AddFieldMetadata(FMD_CREATING_INSTANCE_ID);
-      FMD_INACTIVE = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_INACTIVE", "Inactive", FieldMetadata.Types.FieldValueStorageType.BOOL);
+      FMD_INACTIVE = setupField(typeof(TrackedIssueRecord).Name, idx++, "FMD_INACTIVE", "Inactive", FieldMetadata.Types.FieldValueStorageType.INT);
       rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
 
       rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
@@ -1014,253 +1014,253 @@ namespace PelteFen.ObjectProperty {
       
       FieldUIDescriptor.Builder fuidBuilder = null;
 
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_INSTANCE_ID);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SPIID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SPIID);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CREATED_DATE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CREATED_BY);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USERS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_LAST_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_LAST_MODIFIED_DATE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_LAST_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_LAST_MODIFIED_BY);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USERS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_WORKSPACE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_WORKSPACE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_MAJOR_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_MAJOR_DISCIPLINE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CORE_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CORE_UPN);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_DISCIPLINE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_DISCIPLINE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SUB_UPN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SUB_UPN);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SUBTYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SUBTYPE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CATEGORY);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SUMMARY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SUMMARY);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CX_ITEM_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CX_ITEM_NUMBER);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CX_ITEM_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CX_ITEM_DESCRIPTION);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CAMPUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CAMPUS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_BUILDING);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_LEVEL);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_ROOM);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_MILESTONE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_MILESTONE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_PACKAGE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_PACKAGE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_WBS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_WBS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SUBCONTRACTOR.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SUBCONTRACTOR);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAMS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SUBCONTRACTOR_CONTACT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SUBCONTRACTOR_CONTACT);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USERS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_STATUS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_OPEN_STATUS.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_OPEN_STATUS);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CX_PHASE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CX_PHASE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_DESCRIPTION);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_RESPONSIBLE_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_RESPONSIBLE_TEAM);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAMS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_RESPONSIBLE_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_RESPONSIBLE_PERSON);
         fuidBuilder.ReadOnly = false;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USERS;
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_DUE_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_DUE_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_DUE_DATE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SPATIAL_HIERARCHY);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_SPATIAL_NODE_LOCATION);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_PERMIT_NUM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_PERMIT_NUM);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_RESOLUTION_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_RESOLUTION_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_RESOLUTION_DATE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_RESOLUTION_NOTE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_RESOLUTION_NOTE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CREATING_INSTANCE_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CREATING_INSTANCE_TYPE);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_CREATING_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_CREATING_INSTANCE_ID);
         fuidBuilder.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
-      if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.MINT) {
+      if (FMD_INACTIVE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
         fuidBuilder = setupFieldUIDescriptor(typeof(TrackedIssueRecord).Name, idx++, FMD_INACTIVE);
         fuidBuilder.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
@@ -1268,12 +1268,12 @@ namespace PelteFen.ObjectProperty {
     }
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RTTH_JOIN;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TRACKED_ISSUE_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       ResultOrder.Builder roBuilder = ResultOrder.CreateBuilder();
       roBuilder.Column = FMD_DUE_DATE;
-      roBuilder.Order = ResultOrder.Types.Order.ORDER_DESCEND_WITH_NULLS_ASCEND;
+      roBuilder.Order = ResultOrder.Types.Order.DESC;
       rti.AddDefaultResultOrder(roBuilder);
 
       rti.AddGroupName("Tracked Issues");

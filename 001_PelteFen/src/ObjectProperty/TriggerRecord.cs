@@ -243,7 +243,7 @@ public class TriggerRecord : Record
 
             fuiBuilder.ReadOnly = false;
             fuiBuilder.UseGuidToNameService = true;
-            fuiBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+            fuiBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
             ruidBuilder.AddFieldUiDescriptor (fuiBuilder); 
         }
 
@@ -272,7 +272,7 @@ public class TriggerRecord : Record
       rti.AddPrimaryKey (FMD_TRIGGER_ID.Index);
     ResultOrder.Builder resultOrder = ResultOrder.CreateBuilder();
     resultOrder.Column = FMD_NAME;
-    resultOrder.Order = ResultOrder.Types.Order.ASCENDING;
+    resultOrder.Order = ResultOrder.Types.Order.ASC;
     rti.AddDefaultResultOrder(resultOrder);
     }
 

@@ -229,7 +229,7 @@ public class UserInputValidatorApplicationRecord : Record
    /// <param name="rti">RecordTableInfo builder: Ultimately results in the built proto.</param>
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.UNTYPED;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
       rti.AddPrimaryKey (FMD_INSTANCE_ID.Index);
       rti.AddGroupName("admin");
       rti.AddGroupName("config");

@@ -190,7 +190,7 @@ public class UserInputValidatorDefinitionRecord : Record
         
         // FMD_VALIDATION_SPEC := (10, "Validation_Spec", "Validation Spec");
         FMD_VALIDATION_SPEC = Record.setupField (typeof(UserInputValidatorDefinitionRecord).Name, index++, "FMD_VALIDATION_SPEC",
-                                     "Validation Spec", FieldMetadata.Types.FieldValueStorageType.STREAM_STRING, null);
+                                     "Validation Spec", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
         rmdBuilder.AddFieldMetadata(FMD_VALIDATION_SPEC);
 
         rmdBuilder.SetFieldIndexInstanceId (FMD_INSTANCE_ID.Index);
@@ -257,7 +257,7 @@ public class UserInputValidatorDefinitionRecord : Record
    /// <param name="rti">RecordTableInfo builder: Ultimately results in the built proto.</param>
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.UNTYPED;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.OTHER;
       rti.AddPrimaryKey (FMD_INSTANCE_ID.Index);
       rti.AddGroupName("admin");
       rti.AddGroupName("config");

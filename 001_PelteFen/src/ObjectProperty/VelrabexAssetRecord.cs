@@ -270,7 +270,7 @@ namespace PelteFen.ObjectProperty
       FMD_SERIAL_NUMBER = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_SERIAL_NUMBER", "Serial Number", FieldMetadata.Types.FieldValueStorageType.STRING, null);
       rmdBuilder.AddFieldMetadata(FMD_SERIAL_NUMBER);
 
-      FMD_NOTES = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_NOTES", "Notes", FieldMetadata.Types.FieldValueStorageType.BULK, null);
+      FMD_NOTES = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_NOTES", "Notes", FieldMetadata.Types.FieldValueStorageType.LARGE_TEXT, null);
       rmdBuilder.AddFieldMetadata(FMD_NOTES);
 
       FMD_THUMBNAIL_ID = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_THUMBNAIL_ID", "Thumbnail Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
@@ -279,7 +279,7 @@ namespace PelteFen.ObjectProperty
       FMD_CREATED_BY = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_CREATED_BY", "Created By", FieldMetadata.Types.FieldValueStorageType.GUID, null);
       rmdBuilder.AddFieldMetadata(FMD_CREATED_BY);
 
-      FMD_CREATED_DATE = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.DATE_TIME, null);
+      FMD_CREATED_DATE = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_CREATED_DATE", "Created", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP, null);
       rmdBuilder.AddFieldMetadata(FMD_CREATED_DATE);
       
       FMD_SPATIAL_HIERARCHY = setupField(typeof(VelrabexAssetRecord).Name, fmdIndex++, "FMD_SPATIAL_HIERARCHY", "Spatial Hierarchy", FieldMetadata.Types.FieldValueStorageType.GUID, null);
@@ -298,99 +298,99 @@ namespace PelteFen.ObjectProperty
     {
       int fudIndex = ruidBuilder.FieldUiDescriptorList.Count;
       FieldUIDescriptor.Builder fud = null;
-      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_INSTANCE_ID);
         fud.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_UNIQUE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_UNIQUE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_UNIQUE_ID);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_BUILDING.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_BUILDING);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_LEVEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_LEVEL);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_ROOM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_ROOM);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_SYSTEM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_SYSTEM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_SYSTEM);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_COMPONENT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_COMPONENT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_COMPONENT);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_MANUFACTURER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_MANUFACTURER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_MANUFACTURER);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_MODEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_MODEL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_MODEL);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_SERIAL_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_SERIAL_NUMBER.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_SERIAL_NUMBER);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_NOTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_NOTES.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_NOTES);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_THUMBNAIL_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_THUMBNAIL_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_THUMBNAIL_ID);
         fud.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_CREATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_CREATED_BY);
         fud.ReadOnly = true;
         fud.UseGuidToNameService = true;
-        fud.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+        fud.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_CREATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_CREATED_DATE);
         fud.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_SPATIAL_HIERARCHY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_SPATIAL_HIERARCHY);
         fud.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fud);
       }
-      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.HIDDEN)
+      if (FMD_SPATIAL_NODE_LOCATION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fud = setupFieldUIDescriptor(typeof(VelrabexAssetRecord).Name, fudIndex++, FMD_SPATIAL_NODE_LOCATION);
         fud.ReadOnly = false;
@@ -400,7 +400,7 @@ namespace PelteFen.ObjectProperty
 
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.SPATIAL_CHECKLIST;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.ASSET_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 
       //

@@ -212,64 +212,64 @@ namespace PelteFen.ObjectProperty
 		protected static void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder) {
 			var fieldUiDescriptorIndex = ruidBuilder.FieldUiDescriptorList.Count;
 			FieldUIDescriptor.Builder fieldUiDescriptorBuilder = null;
-			if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CATEGORY);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CONTEXT);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_NOUN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_NOUN.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_NOUN);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_CRITERIA_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CRITERIA_A.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CRITERIA_A);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_CRITERIA_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CRITERIA_B.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CRITERIA_B);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_CRITERIA_C.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CRITERIA_C.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CRITERIA_C);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_CRITERIA_D.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_CRITERIA_D.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_CRITERIA_D);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_ORDINAL);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_DESCRIPTION);
 				fieldUiDescriptorBuilder.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_INSTANCE_ID);
 				fieldUiDescriptorBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_MODIFIED_BY);
 				fieldUiDescriptorBuilder.ReadOnly = true;
 				fieldUiDescriptorBuilder.UseGuidToNameService = true;
-				fieldUiDescriptorBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+				fieldUiDescriptorBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
 			}
-			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BLOB) {
+			if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
 				fieldUiDescriptorBuilder = setupFieldUIDescriptor(typeof(WorkflowStateRecord).Name, fieldUiDescriptorIndex++, FMD_MODIFIED_DATE);
 				fieldUiDescriptorBuilder.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(fieldUiDescriptorBuilder);
@@ -277,35 +277,35 @@ namespace PelteFen.ObjectProperty
 		}
 		
 		protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti) {
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STATE;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STATE_LIST;
 			rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 			var rfCATEGORY = ResultOrder.CreateBuilder();
 			rfCATEGORY.Column = FMD_CATEGORY;
-			rfCATEGORY.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCATEGORY.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCATEGORY);
 			var rfCONTEXT = ResultOrder.CreateBuilder();
 			rfCONTEXT.Column = FMD_CONTEXT;
-			rfCONTEXT.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCONTEXT.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCONTEXT);
 			var rfNOUN = ResultOrder.CreateBuilder();
 			rfNOUN.Column = FMD_NOUN;
-			rfNOUN.Order = ResultOrder.Types.Order.ASCENDING;
+			rfNOUN.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfNOUN);
 			var rfCRITERIA_A = ResultOrder.CreateBuilder();
 			rfCRITERIA_A.Column = FMD_CRITERIA_A;
-			rfCRITERIA_A.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCRITERIA_A.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCRITERIA_A);
 			var rfCRITERIA_B = ResultOrder.CreateBuilder();
 			rfCRITERIA_B.Column = FMD_CRITERIA_B;
-			rfCRITERIA_B.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCRITERIA_B.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCRITERIA_B);
 			var rfCRITERIA_C = ResultOrder.CreateBuilder();
 			rfCRITERIA_C.Column = FMD_CRITERIA_C;
-			rfCRITERIA_C.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCRITERIA_C.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCRITERIA_C);
 			var rfCRITERIA_D = ResultOrder.CreateBuilder();
 			rfCRITERIA_D.Column = FMD_CRITERIA_D;
-			rfCRITERIA_D.Order = ResultOrder.Types.Order.ASCENDING;
+			rfCRITERIA_D.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rfCRITERIA_D);
 
 		}

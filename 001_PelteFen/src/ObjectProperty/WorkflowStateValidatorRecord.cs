@@ -67,7 +67,7 @@ namespace PelteFen.ObjectProperty
       WorkflowStateValidatorRecord.FMD_VALIDATOR_NAME = Record.setupField(typeof(WorkflowStateValidatorRecord).Name, fieldIndex++, "FMD_VALIDATOR_NAME", "Validator Name", M6PB.FieldMetadata.Types.FieldValueStorageType.STRING);
       rmdBuilder.AddFieldMetadata(WorkflowStateValidatorRecord.FMD_VALIDATOR_NAME);
 
-      WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES = Record.setupField(typeof(WorkflowStateValidatorRecord).Name, fieldIndex++, "FMD_RECORD_QUERY_BYTES", "Record Query", M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY);
+      WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES = Record.setupField(typeof(WorkflowStateValidatorRecord).Name, fieldIndex++, "FMD_RECORD_QUERY_BYTES", "Record Query", M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES);
       rmdBuilder.AddFieldMetadata(WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES);
 
       WorkflowStateValidatorRecord.FMD_INSTANCE_ID = Record.setupField(typeof(WorkflowStateValidatorRecord).Name, fieldIndex++, "FMD_INSTANCE_ID", "Instance Id", M6PB.FieldMetadata.Types.FieldValueStorageType.GUID);
@@ -90,72 +90,72 @@ namespace PelteFen.ObjectProperty
       int uiIndex = ruidBuilder.FieldUiDescriptorList.Count;
       M6PB.FieldUIDescriptor.Builder fieldUI = null;
 
-      if (WorkflowStateValidatorRecord.FMD_CATEGORY.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_CATEGORY.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_CATEGORY);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_CONTEXT.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_CONTEXT.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_CONTEXT);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_STATE_ID.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_STATE_ID.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_STATE_ID);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_DESCRIPTION.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_DESCRIPTION.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_DESCRIPTION);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_VALIDATOR_TYPE.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_VALIDATOR_TYPE.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_VALIDATOR_TYPE);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_VALIDATOR_NAME.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_VALIDATOR_NAME.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_VALIDATOR_NAME);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_RECORD_QUERY_BYTES);
         fieldUI.ReadOnly = false;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_INSTANCE_ID.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_INSTANCE_ID.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_INSTANCE_ID);
         fieldUI.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_MODIFIED_BY.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_MODIFIED_BY.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_MODIFIED_BY);
         fieldUI.ReadOnly = true;
         fieldUI.UseGuidToNameService = true;
-        fieldUI.GuidSubtype = M6PB.FieldUIDescriptor.Types.GuidSubtype.USER;
+        fieldUI.GuidSubtype = M6PB.FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
         ruidBuilder.AddFieldUiDescriptor(fieldUI);
       }
 
-      if (WorkflowStateValidatorRecord.FMD_MODIFIED_DATE.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BINARY)
+      if (WorkflowStateValidatorRecord.FMD_MODIFIED_DATE.ValueStorageType != M6PB.FieldMetadata.Types.FieldValueStorageType.BYTES)
       {
         fieldUI = Record.setupFieldUIDescriptor(typeof(WorkflowStateValidatorRecord).Name, uiIndex++, WorkflowStateValidatorRecord.FMD_MODIFIED_DATE);
         fieldUI.ReadOnly = true;
@@ -166,29 +166,29 @@ namespace PelteFen.ObjectProperty
 
     protected static void initializeRecordTableInfo(M6PB.RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = M6PB.RecordTableInfo.Types.RecordTableTypeHint.BASIS_CONFIG;
+      rti.RecordTableTypeHint = M6PB.RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STATE_VALIDATOR_LIST;
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
       // describes the default sort field for query results
 
       M6PB.ResultOrder.Builder orderBy0 = M6PB.ResultOrder.CreateBuilder();
       orderBy0.Column = FMD_CATEGORY;
-      orderBy0.Order = M6PB.ResultOrder.Types.Order.ASCENDING;
+      orderBy0.Order = M6PB.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(orderBy0);
       M6PB.ResultOrder.Builder orderBy1 = M6PB.ResultOrder.CreateBuilder();
       orderBy1.Column = FMD_CONTEXT;
-      orderBy1.Order = M6PB.ResultOrder.Types.Order.ASCENDING;
+      orderBy1.Order = M6PB.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(orderBy1);
       M6PB.ResultOrder.Builder orderBy2 = M6PB.ResultOrder.CreateBuilder();
       orderBy2.Column = FMD_STATE_ID;
-      orderBy2.Order = M6PB.ResultOrder.Types.Order.ASCENDING;
+      orderBy2.Order = M6PB.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(orderBy2);
       M6PB.ResultOrder.Builder orderBy3 = M6PB.ResultOrder.CreateBuilder();
       orderBy3.Column = FMD_VALIDATOR_TYPE;
-      orderBy3.Order = M6PB.ResultOrder.Types.Order.ASCENDING;
+      orderBy3.Order = M6PB.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(orderBy3);
       M6PB.ResultOrder.Builder orderBy4 = M6PB.ResultOrder.CreateBuilder();
       orderBy4.Column = FMD_VALIDATOR_NAME;
-      orderBy4.Order = M6PB.ResultOrder.Types.Order.ASCENDING;
+      orderBy4.Order = M6PB.ResultOrder.Types.Order.ASC;
       rti.AddDefaultResultOrder(orderBy4);
     }
 

@@ -226,10 +226,10 @@ public  System.DateTime?  ModifiedDate
     {
         int fieldMetadataIndex = rmdBuilder.FieldMetadataList.Count;
 FMD_CATEGORY  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
-      "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.TEXT);
+      "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING);
         rmdBuilder.AddFieldMetadata(FMD_CATEGORY);
 FMD_CONTEXT  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
-      "FMD_CONTEXT", "Context", FieldMetadata.Types.FieldValueStorageType.TEXT);
+      "FMD_CONTEXT", "Context", FieldMetadata.Types.FieldValueStorageType.STRING);
         rmdBuilder.AddFieldMetadata(FMD_CONTEXT);
 FMD_CURRENT_STATE_ID  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
       "FMD_CURRENT_STATE_ID", "Current State Id", FieldMetadata.Types.FieldValueStorageType.GUID);
@@ -241,10 +241,10 @@ FMD_FUTURE_STATE_ID  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadata
       "FMD_FUTURE_STATE_ID", "Future State Id", FieldMetadata.Types.FieldValueStorageType.GUID);
         rmdBuilder.AddFieldMetadata(FMD_FUTURE_STATE_ID);
 FMD_ORDINAL  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
-      "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INTEGER);
+      "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT);
         rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
 FMD_DESCRIPTION  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
-      "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.TEXT);
+      "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.STRING);
         rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
 FMD_INSTANCE_ID  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
       "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID);
@@ -253,7 +253,7 @@ FMD_MODIFIED_BY  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataInde
       "FMD_MODIFIED_BY", "Modified By", FieldMetadata.Types.FieldValueStorageType.GUID);
         rmdBuilder.AddFieldMetadata(FMD_MODIFIED_BY);
 FMD_MODIFIED_DATE  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIndex++,
-      "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.DATE_TIME);
+      "FMD_MODIFIED_DATE", "Modified Date", FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
         rmdBuilder.AddFieldMetadata(FMD_MODIFIED_DATE);
         rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
         rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
@@ -264,56 +264,56 @@ FMD_MODIFIED_DATE  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIn
     {
         int viewDescIndex = ruidBuilder.FieldUiDescriptorList.Count;
         FieldUIDescriptor.Builder fuidBldr = null;
-        if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_CATEGORY);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_CONTEXT.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_CONTEXT);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_CURRENT_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_CURRENT_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_CURRENT_STATE_ID);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_PROJECT_ROLE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_PROJECT_ROLE_ID);
             fuidBldr.ReadOnly = false;
             fuidBldr.UseGuidToNameService = true;
-            fuidBldr.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.ROLE;
+            fuidBldr.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_FUTURE_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_FUTURE_STATE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_FUTURE_STATE_ID);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_ORDINAL.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_ORDINAL);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_DESCRIPTION.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_DESCRIPTION);
             fuidBldr.ReadOnly = false;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_INSTANCE_ID);
             fuidBldr.ReadOnly = true;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_MODIFIED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_MODIFIED_BY);
             fuidBldr.ReadOnly = true;
             fuidBldr.UseGuidToNameService = true;
-            fuidBldr.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+            fuidBldr.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
         }
-        if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.CALCULATED) {
+        if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD) {
             fuidBldr = setupFieldUIDescriptor(typeof(WorkflowStepRecord).Name, viewDescIndex++, FMD_MODIFIED_DATE);
             fuidBldr.ReadOnly = true;
             ruidBuilder.AddFieldUiDescriptor(fuidBldr);
@@ -323,32 +323,32 @@ FMD_MODIFIED_DATE  = setupField(typeof(WorkflowStepRecord).Name, fieldMetadataIn
     protected static void
     initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-        rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.RECORD_TABLE_VISIBLE;
+        rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.WORKFLOW_STEP_LIST;
         // Define Primary Key as InstanceId
         rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
         
         {
             ResultOrder.Builder        order = ResultOrder.CreateBuilder();
             order.Column = FMD_CATEGORY;
-            order.Order = ResultOrder.Types.Order.ASCENDING;
+            order.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(order);
         }
         {
             ResultOrder.Builder        order = ResultOrder.CreateBuilder();
             order.Column = FMD_CONTEXT;
-            order.Order = ResultOrder.Types.Order.ASCENDING;
+            order.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(order);
         }
         {
             ResultOrder.Builder        order = ResultOrder.CreateBuilder();
             order.Column = FMD_PROJECT_ROLE_ID;
-            order.Order = ResultOrder.Types.Order.ASCENDING;
+            order.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(order);
         }
         {
             ResultOrder.Builder        order = ResultOrder.CreateBuilder();
             order.Column = FMD_ORDINAL;
-            order.Order = ResultOrder.Types.Order.ASCENDING;
+            order.Order = ResultOrder.Types.Order.ASC;
             rti.AddDefaultResultOrder(order);
         }
     }

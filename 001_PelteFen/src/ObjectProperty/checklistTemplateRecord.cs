@@ -115,7 +115,7 @@ namespace PelteFen.ObjectProperty
     {
       PrimaryTemplateRecord.initializeRecordTableInfo(rti);
 
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.TEMPLATE;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CHECKLIST_TEMPLATE;
 
       rti.AddGroupName("Checklists");
     }

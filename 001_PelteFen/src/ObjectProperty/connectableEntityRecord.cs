@@ -129,7 +129,7 @@ namespace PelteFen.ObjectProperty
         fuidBuilder = setupFieldUIDescriptor(typeof(ConnectableEntityRecord).Name, fieldIndex++, FMD_MODIFIED_BY);
         fuidBuilder.ReadOnly = true;
         fuidBuilder.UseGuidToNameService = true;
-        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER; // users
+        fuidBuilder.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID; // users
         ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
       }
 
@@ -147,7 +147,7 @@ namespace PelteFen.ObjectProperty
     /// <param name="rti">The rti.</param>
     protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
     {
-      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.LINKED_RO_JOIN_VIEW;
+      rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CONNECTABLE_ENTITY_LIST;
 
       rti.AddPrimaryKey(FMD_INSTANCE_ID.Index);
 

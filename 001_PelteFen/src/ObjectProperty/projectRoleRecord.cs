@@ -188,35 +188,35 @@ namespace PelteFen.ObjectProperty
 			int fieldOffset = rmdBuilder.FieldMetadataList.Count;
 
 			FMD_INSTANCE_ID = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_INSTANCE_ID", "Instance Id",
-				FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata (FMD_INSTANCE_ID);
 
 			FMD_ROLE_CATEGORY = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_ROLE_CATEGORY", "Role Category",
-				FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata (FMD_ROLE_CATEGORY);
 
 			FMD_ROLE_NAME = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_ROLE_NAME", "Role Name",
-				FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata (FMD_ROLE_NAME);
 
 			FMD_ASSIGNMENT_TYPE = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_ASSIGNMENT_TYPE", "Assignment Type",
-				FieldMetadata.Types.FieldValueStorageType.STRING_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.STRING);
 			rmdBuilder.AddFieldMetadata (FMD_ASSIGNMENT_TYPE);
 
 			FMD_ASSIGNED_TEAM = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_ASSIGNED_TEAM", "Assigned Team",
-				FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata (FMD_ASSIGNED_TEAM);
 
 			FMD_ASSIGNED_PERSON = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_ASSIGNED_PERSON", "Assigned Person",
-				FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata (FMD_ASSIGNED_PERSON);
 
 			FMD_LAST_UPDATED_BY = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_LAST_UPDATED_BY", "Updated By",
-				FieldMetadata.Types.FieldValueStorageType.GUID_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.GUID);
 			rmdBuilder.AddFieldMetadata (FMD_LAST_UPDATED_BY);
 
 			FMD_LAST_UPDATED_DATE = setupField (typeof(ProjectRoleRecord).Name, fieldOffset++, "FMD_LAST_UPDATED_DATE", "Updated Date",
-				FieldMetadata.Types.FieldValueStorageType.TIMESTAMP_VALUE);
+				FieldMetadata.Types.FieldValueStorageType.TIMESTAMP);
 			rmdBuilder.AddFieldMetadata (FMD_LAST_UPDATED_DATE);
 
 			rmdBuilder.SetFieldIndexInstanceId (ProjectRoleRecord.FMD_INSTANCE_ID.Index);
@@ -230,60 +230,60 @@ namespace PelteFen.ObjectProperty
 
 			FieldUIDescriptor.Builder field = null;
 
-			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_INSTANCE_ID.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_INSTANCE_ID);
 				field.ReadOnly = true;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_ROLE_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_ROLE_CATEGORY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ROLE_CATEGORY);
 				field.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_ROLE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_ROLE_NAME.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ROLE_NAME);
 				field.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_ASSIGNMENT_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_ASSIGNMENT_TYPE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ASSIGNMENT_TYPE);
 				field.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_ASSIGNED_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_ASSIGNED_TEAM.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ASSIGNED_TEAM);
 				field.ReadOnly = false;
 				field.UseGuidToNameService = true;
-				field.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAM;
+				field.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_ASSIGNED_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_ASSIGNED_PERSON.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ASSIGNED_PERSON);
 				field.ReadOnly = false;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_LAST_UPDATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_LAST_UPDATED_BY.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_LAST_UPDATED_BY);
 				field.ReadOnly = true;
 				field.UseGuidToNameService = true;
-				field.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.USER;
+				field.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
-			if (FMD_LAST_UPDATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.FILE_VALUE)
+			if (FMD_LAST_UPDATED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_LAST_UPDATED_DATE);
 				field.ReadOnly = true;
@@ -293,15 +293,15 @@ namespace PelteFen.ObjectProperty
 
 		protected static void initializeRecordTableInfo (RecordTableInfo.Builder rti)
 		{
-			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.CONFIGURATION;
+			rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROJECT_ROLE_LIST;
 			rti.AddPrimaryKey(ProjectRoleRecord.FMD_INSTANCE_ID.Index);
 			ResultOrder.Builder rob = ResultOrder.CreateBuilder();
 			rob.Column = ProjectRoleRecord.FMD_ROLE_CATEGORY;
-			rob.Order = ResultOrder.Types.Order.ASCENDING;
+			rob.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rob);
 			ResultOrder.Builder rob0 = ResultOrder.CreateBuilder();
 			rob0.Column = ProjectRoleRecord.FMD_ROLE_NAME;
-			rob0.Order = ResultOrder.Types.Order.ASCENDING;
+			rob0.Order = ResultOrder.Types.Order.ASC;
 			rti.AddDefaultResultOrder(rob0);
 			rti.AddGroupName("admin");
 			rti.AddGroupName("config");

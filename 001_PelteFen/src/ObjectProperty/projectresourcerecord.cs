@@ -174,29 +174,29 @@ namespace PelteFen.ObjectProperty
 
 		FieldUIDescriptor.Builder fd = null;
 
-		if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_RESOURCE_TYPE.ValueStorageType) {
+		if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_RESOURCE_TYPE.ValueStorageType) {
 			fd = Record.setupFieldUIDescriptor(typeof(ProjectResourceRecord).Name, fieldIndex++, FMD_RESOURCE_TYPE);
 			fd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fd);
-		} // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_RESOURCE_TYPE.ValueStorageType
+		} // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_RESOURCE_TYPE.ValueStorageType
 
-		if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_RESOURCE_NAME.ValueStorageType) {
+		if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_RESOURCE_NAME.ValueStorageType) {
 			fd = Record.setupFieldUIDescriptor(typeof(ProjectResourceRecord).Name, fieldIndex++, FMD_RESOURCE_NAME);
 			fd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fd);
-		} // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_RESOURCE_NAME.ValueStorageType
+		} // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_RESOURCE_NAME.ValueStorageType
 
-		if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_DOC_ID.ValueStorageType) {
+		if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_DOC_ID.ValueStorageType) {
 			fd = Record.setupFieldUIDescriptor(typeof(ProjectResourceRecord).Name, fieldIndex++, FMD_DOC_ID);
 			fd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fd);
-		} // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_DOC_ID.ValueStorageType
+		} // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_DOC_ID.ValueStorageType
 
-		if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_DOC_VERSION.ValueStorageType) {
+		if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_DOC_VERSION.ValueStorageType) {
 			fd = Record.setupFieldUIDescriptor(typeof(ProjectResourceRecord).Name, fieldIndex++, FMD_DOC_VERSION);
 			fd.ReadOnly = false;
 			ruidBuilder.AddFieldUiDescriptor(fd);
-		} // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_DOC_VERSION.ValueStorageType
+		} // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_DOC_VERSION.ValueStorageType
 
 		return;
 	} // end method initializeDefaultRuid

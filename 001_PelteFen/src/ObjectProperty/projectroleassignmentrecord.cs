@@ -229,55 +229,55 @@ namespace PelteFen.ObjectProperty
 
 	  FieldUIDescriptor.Builder fd = null;
 
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_INSTANCE_ID.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_INSTANCE_ID.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_INSTANCE_ID);
 		  fd.ReadOnly = true;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_INSTANCE_ID.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_INSTANCE_ID.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_PROJECT_ROLE_ID.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_PROJECT_ROLE_ID.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_PROJECT_ROLE_ID);
 		  fd.ReadOnly = false;
 		  fd.UseGuidToNameService = true;
-		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.PROJECT_ROLE;
+		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_ROLE_ID;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_PROJECT_ROLE_ID.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_PROJECT_ROLE_ID.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_ASSIGNMENT_TYPE.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNMENT_TYPE.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_ASSIGNMENT_TYPE);
 		  fd.ReadOnly = false;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_ASSIGNMENT_TYPE.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNMENT_TYPE.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_ASSIGNED_TEAM.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNED_TEAM.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_ASSIGNED_TEAM);
 		  fd.ReadOnly = false;
 		  fd.UseGuidToNameService = true;
-		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.TEAM;
+		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_TEAM_ID;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_ASSIGNED_TEAM.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNED_TEAM.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_ASSIGNED_PERSON.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNED_PERSON.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_ASSIGNED_PERSON);
 		  fd.ReadOnly = false;
 		  fd.UseGuidToNameService = true;
-		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.PERSON;
+		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_ASSIGNED_PERSON.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_ASSIGNED_PERSON.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_MODIFIED_BY.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_MODIFIED_BY.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_MODIFIED_BY);
 		  fd.ReadOnly = true;
 		  fd.UseGuidToNameService = true;
-		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.PERSON;
+		  fd.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_MODIFIED_BY.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_MODIFIED_BY.ValueStorageType
   
-	  if (FieldMetadata.Types.FieldValueStorageType.RECORDS != FMD_MODIFIED_DATE.ValueStorageType) {
+	  if (FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_MODIFIED_DATE.ValueStorageType) {
 		  fd = Record.setupFieldUIDescriptor(typeof(ProjectRoleAssignmentRecord).Name, fieldIndex++, FMD_MODIFIED_DATE);
 		  fd.ReadOnly = true;
 		  ruidBuilder.AddFieldUiDescriptor(fd);
-	  } // end if FieldMetadata.Types.FieldValueStorageType.Records != FMD_MODIFIED_DATE.ValueStorageType
+	  } // end if FieldMetadata.Types.FieldValueStorageType.RECORD != FMD_MODIFIED_DATE.ValueStorageType
   
 	  return;
    } // end method initializeDefaultRuid
@@ -285,7 +285,7 @@ namespace PelteFen.ObjectProperty
 
    protected static void initializeRecordTableInfo(RecordTableInfo.Builder rti)
    {
-		 rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROJECT_ROLE_ASSIGNMENT;
+		 rti.RecordTableTypeHint = RecordTableInfo.Types.RecordTableTypeHint.PROJECT_ROLE_ASSIGNMENT_LIST;
 
 		 rti.AddPrimaryKey(ProjectRoleAssignmentRecord.FMD_INSTANCE_ID.Index);
 

@@ -48,7 +48,7 @@ namespace PelteFen.Query {
 
         internal override RALDEVAN.QueryExpression ToQueryExpressionProtobuf() {
             RALDEVAN.QueryExpression.Builder builder = new RALDEVAN.QueryExpression.Builder();
-            builder.Type = RALDEVAN.QueryExpression.Types.ExpressionType.BOOL;
+            builder.Type = RALDEVAN.QueryExpression.Types.ExpressionType.BOOLEAN;
 
             RALDEVAN.BoolExpression.Builder subExpressionBuilder = new RALDEVAN.BoolExpression.Builder();
             subExpressionBuilder.BooleanOperation = operatorToString(this.Op);

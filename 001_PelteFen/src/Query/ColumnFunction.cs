@@ -34,7 +34,7 @@ namespace PelteFen.Query
 
         internal override RALDEVAN.ColumnVar ToColumnVarProtobuf() {
             return new RALDEVAN.ColumnVar.Builder {
-                Type = RALDEVAN.ColumnVar.Types.VarType.FUNCTION,
+                Type = RALDEVAN.ColumnVar.Types.VarType.COLUMN_FUNCTION,
                 ColumnFunction = this.ToColumnFunctionProtobuf()
             }.Build();
         }

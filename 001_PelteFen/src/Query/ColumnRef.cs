@@ -23,14 +23,14 @@ namespace PelteFen.Query {
       
       internal override lanravan.ColumnVar ToColumnVarProtobuf() {
          return new lanravan.ColumnVar.Builder() { 
-            Type = lanravan.ColumnVar.Types.VarType.ColRef,
+            Type = lanravan.ColumnVar.Types.VarType.COLUMN_REF,
             ColumnRef = ToColumnRefProtobuf()
          }.Build();
       }
       
       public EvalTerm ToEvalTermProtobuf() {
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ColumnRef,
+            Type = EvalTerm.Types.TermType.COLUMN_REF,
             ColumnRef = ToColumnRefProtobuf()
          }.Build();
       }

@@ -78,7 +78,7 @@ namespace PelteFen.Query {
            
       internal override lanravan.QueryExpression ToQueryExpressionProtobuf() {
          lanravan.QueryExpression.Builder queryExpressionBuilder =  new lanravan.QueryExpression.Builder() { 
-            Type = lanravan.QueryExpression.Types.ExpressionType.Eval
+            Type = lanravan.QueryExpression.Types.ExpressionType.EVAL
          };
          lanravan.EvalExpression.Builder exprBuilder = new lanravan.EvalExpression.Builder();
          exprBuilder.LeftRef = LeftVar.ToColumnRefProtobuf();

@@ -7,7 +7,7 @@ namespace PelteFen.Query {
    public class GuidList : List<System.Guid>, IInRightExpression, IEvalTerm {
       public EvalTerm ToEvalTermProtobuf() { 
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ExclusiveInExpr,
+            Type = EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
             InRightExpression = ToInRightExpressionProtobuf()
          }.Build();
       }
@@ -20,7 +20,7 @@ namespace PelteFen.Query {
       }
       public InRightExpression ToInRightExpressionProtobuf() { 
          return new InRightExpression.Builder() { 
-            Type = InRightExpression.Types.RightExpressionType.ListExpGuids,
+            Type = InRightExpression.Types.RightExpressionType.GUID_LIST,
             Guids = ToGuidListProtobuf()
          }.Build();
       }

@@ -29,14 +29,14 @@ namespace PelteFen.Query {
       
       public lanravan.EvalTerm ToEvalTermProtobuf() { 
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ExclusiveInExpr,
+            Type = EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
             InRightExpression = ToInRightExpressionProtobuf()
          }.Build();
       }
       
       public lanravan.InRightExpression ToInRightExpressionProtobuf() { 
          return new InRightExpression.Builder() { 
-            Type = InRightExpression.Types.RightExpressionType.HierarchyQuery,
+            Type = InRightExpression.Types.RightExpressionType.HIERARCHY_QUERY,
             HierarchyQuery = ToHierarchyQueryProtobuf()
          }.Build();
       }

@@ -5,7 +5,7 @@ namespace PelteFen.Query {
    public class ListQuery : RaldevanQuery, IInRightExpression, IEvalTerm {
       public EvalTerm ToEvalTermProtobuf() { 
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ExclusiveInExpr,
+            Type = EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
             InRightExpression = ToInRightExpressionProtobuf()
          }.Build();
       }

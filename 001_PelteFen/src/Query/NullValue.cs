@@ -5,14 +5,14 @@ namespace PelteFen.Query {
    public class NullValue : IEvalTerm {
       public EvalTerm ToEvalTermProtobuf() {
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.Value,
+            Type = EvalTerm.Types.TermType.VALUE,
             Value = ToValueProtobuf()
          }.Build();
       }
       
       private Value ToValueProtobuf() { 
          return new Value.Builder() { 
-            Type = Value.Types.ValueType.NULL
+            Type = Value.Types.ValueType.NULL_VALUE
          }.Build();
       }
       

@@ -79,7 +79,7 @@ namespace PelteFen.Query {
 
         public RALDEVAN.EvalTerm ToEvalTermProtobuf() {
             return new RALDEVAN.EvalTerm.Builder {
-                Type = RALDEVAN.EvalTerm.Types.TermType.IN_EXPRESSION,
+                Type = RALDEVAN.EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
                 InRightExpression = this.ToInRightExpressionProtobuf()
             }.Build();
         }

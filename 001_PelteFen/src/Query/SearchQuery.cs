@@ -12,13 +12,13 @@ namespace PelteFen.Query {
       }
       public EvalTerm ToEvalTermProtobuf() { 
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ExclusiveInExpr,
+            Type = EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
             InRightExpression = ToInRightExpressionProtobuf()
          }.Build();
       }
       public InRightExpression ToInRightExpressionProtobuf() { 
          return new InRightExpression.Builder() { 
-            Type = InRightExpression.Types.RightExpressionType.SearchQuery,
+            Type = InRightExpression.Types.RightExpressionType.SEARCH_QUERY,
             SearchQuery = ToSearchQueryProtobuf()
          }.Build();
       }

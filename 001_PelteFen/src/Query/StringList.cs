@@ -7,7 +7,7 @@ namespace PelteFen.Query {
    public class StringList : List<string>, IInRightExpression, IEvalTerm {
       public EvalTerm ToEvalTermProtobuf() { 
          return new EvalTerm.Builder() { 
-            Type = EvalTerm.Types.TermType.ExclusiveInExpr,
+            Type = EvalTerm.Types.TermType.IN_RIGHT_EXPRESSION,
             InRightExpression = ToInRightExpressionProtobuf()
          }.Build();
       }
@@ -18,7 +18,7 @@ namespace PelteFen.Query {
       }
       public InRightExpression ToInRightExpressionProtobuf() { 
          return new InRightExpression.Builder() { 
-            Type = InRightExpression.Types.RightExpressionType.ListExpStrings,
+            Type = InRightExpression.Types.RightExpressionType.STRING_LIST,
             Strings = ToStringListProtobuf()
          }.Build();
       }

@@ -129,8 +129,13 @@ namespace PelteFen.Query
                 return ((DateTime)(object)_value).ToString("yyyy-MM-dd HH:mm:ss");
             }
 
-            // Other types use their own ToString, which is culture-dependent for float and double;
-            // a null string throws NullReferenceException here.
+            if (typeof(T) == typeof(string))
+            {
+                // quoted, so a string value is not read as a column name; a null string throws
+                // NullReferenceException here.
+                return "'" + ((string)(object)_value).Replace("'", "''") + "'";
+            }
+            // Other types use their own ToString, which is culture-dependent for float and double.
             return _value.ToString();
         }
     }
