@@ -26,6 +26,12 @@ namespace PelteFen
 
         public bool IsReadOnly { get; set; }
 
+        /// <summary>
+        /// The user's display settings from the cache (002 reads the display units); null when
+        /// none are stored.
+        /// </summary>
+        public lanravan.UserSettings settings;
+
         public lanravan.User ToProtoBuf()
         {
             lanravan.User.Builder builder = lanravan.User.CreateBuilder();

@@ -28,9 +28,9 @@ namespace ExportUI
 
       ExportUI.Base.ApplicationHostInfo appInfo = VEOExportUI.HostApp.GetAppHostInfo();
       string hostAppName = appInfo.HostApplication;
-      ExportUI.Base.EnumHostApplication hostAppType = appInfo.HostApplicationType;
+      ExportUI.Base.EnumApplicationHostType hostAppType = appInfo.HostApplicationType;
       string hostAppVersion = appInfo.HostApplicationVersion;
-      int hostAppVersionNumber = appInfo.HostApplicationVersionNumber;
+      string hostAppVersionNumber = appInfo.HostApplicationVersionNumber;
 
       logger.Info("Host app is detected as " + hostAppName + " " + hostAppVersion);
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using ExportUI.Interop;
-using M6.ProtocolBuffers;
 
 namespace ExportUI
 {

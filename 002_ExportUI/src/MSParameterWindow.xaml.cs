@@ -21,7 +21,7 @@ namespace ExportUI
     public partial class MSParameterWindow : Window
     {
 
-        public RALDEVANExportUI ExportUI { get; set; }
+        public VEOExportUI ExportUI { get; set; }
 
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -33,13 +33,13 @@ namespace ExportUI
         {
             InitializeComponent();
 
-            Exporter = RALDEVANExportUI.Exporter;
+            Exporter = VEOExportUI.Exporter;
             // Host details are read here only to log the host name and version.
-            ApplicationHostInfo appHostInfo = RALDEVANExportUI.HostApp.GetAppHostInfo();
+            ApplicationHostInfo appHostInfo = VEOExportUI.HostApp.GetAppHostInfo();
             string hostApp = appHostInfo.HostApplication;
             string hostType = appHostInfo.HostApplicationType.ToString();
             string hostVersion = appHostInfo.HostApplicationVersion;
-            int hostNum = appHostInfo.HostApplicationVersionNumber;
+            string hostNum = appHostInfo.HostApplicationVersionNumber;
             logger.Info("Host app is detected as " + hostApp + " " + hostVersion);
 
             Closing += msParameterWindowClosing;
@@ -78,12 +78,12 @@ namespace ExportUI
         {
             // The choice is read from the shared view model that the embedded control works on,
             // not from the control itself.
-            ExportParameterViewModel vm = RALDEVANExportUI.ExportParameterVM;
+            ExportParameterViewModel vm = VEOExportUI.ExportParameterVM;
             int key = vm.CurrentParameterExportOptionKey;
 
-            const int USE_CONFIG_FILE = (int) EnumExportParameters.CONFIG_FILE;
+            const int USE_CONFIG_FILE = (int) EnumExportParameters.Config;
             // Check that, basic values are set correctly
-            if (key == USE_CONFIG_FILE && String.IsNullOrEmpty(RALDEVANExportUI.OptionsTabVM.RaldevanConfigFilePath))
+            if (key == USE_CONFIG_FILE && String.IsNullOrEmpty(VEOExportUI.OptionsTabVM.VeoConfigFilePath))
             {
                 MessageBox.Show("You have selected to use a config file, but a config file was not found. Please set a valid config file or use the default export setting.");
                 _dialogResult = false;
@@ -92,7 +92,7 @@ namespace ExportUI
 
             // The stream is marked as set and then given the option key and the map returned by
             // CloneParamMap; UpdateParameterInfo runs last, after both are stored.
-            ModelStreamLinkTreeViewItem itemVM = RALDEVANExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream;
+            ModelStreamLinkTreeViewItem itemVM = VEOExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream;
             itemVM.IsParameterSet = true;
             itemVM.NewParameterOption = key;
             itemVM.NewParameterMap = vm.CloneParamMap(vm.ParameterMap);

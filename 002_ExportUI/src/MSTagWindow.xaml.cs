@@ -21,7 +21,7 @@ namespace ExportUI
     public partial class MSTagWindow : Window, IVEOExportWindowBase
     {
 
-        public RALDEVANExportUI ExportUI { get; set; }
+        public VEOExportUI ExportUI { get; set; }
        
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -33,26 +33,26 @@ namespace ExportUI
         {
             InitializeComponent();
 
-            ModelStreamTreeViewModel msTree = RALDEVANExportUI.ExportTabVM.ModelStreamTreeVM;
+            ModelStreamTreeViewModel msTree = VEOExportUI.ExportTabVM.ModelStreamTreeVM;
             // The stream is found as in the transform window: the current selection first, then
             // the tree's default.
             if (msTree.SelectedModelStream != null || msTree.SelectDefaultModelStream())
             {
-                itemVM = RALDEVANExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream;
+                itemVM = VEOExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream;
             }
             
             // Binding to itemVM exposes its properties to the markup; with no stream the context
             // is null.
             this.DataContext = itemVM;
 
-            Exporter = RALDEVANExportUI.Exporter;
+            Exporter = VEOExportUI.Exporter;
             // Host details are read from the host app object; only the name and version are
             // logged.
-            ApplicationHostInfo appHostInfo = RALDEVANExportUI.HostApp.GetAppHostInfo();
+            ApplicationHostInfo appHostInfo = VEOExportUI.HostApp.GetAppHostInfo();
             string hostApp = appHostInfo.HostApplication;
             string hostType = appHostInfo.HostApplicationType.ToString();
             string hostVersion = appHostInfo.HostApplicationVersion;
-            int hostNum = appHostInfo.HostApplicationVersionNumber;
+            string hostNum = appHostInfo.HostApplicationVersionNumber;
             logger.Info("Host app is detected as " + hostApp + " " + hostVersion);
 
             // Routes every close through MSTagWindowClosing so that DialogResult mirrors

@@ -16,6 +16,7 @@ using lanravan;
 using ExportUI.Base;
 using ExportUI.Interop;
 using PelteFen;
+using Vector3 = PelteFen.Vector3;
 using ExportUI.ViewModels;
 
 namespace ExportUI
@@ -25,7 +26,7 @@ namespace ExportUI
     /// </summary>
     public partial class MSTransformWindow : Window
     {
-        public RALDEVANExportUI ExportUI { get; set; }
+        public VEOExportUI ExportUI { get; set; }
 
         /// <summary>
         /// Meters in one foot; both unit helpers divide or multiply by it, so 10 ft becomes 3.048 m
@@ -66,15 +67,15 @@ namespace ExportUI
             InitializeComponent();
 
             // Check the UserSettings from the PM to determine the current display settings used for units.
-            if (Interop.RALDEVANInterop.Instance.RaldevanUser.settings != null)
+            if (Interop.VEOInterop.Instance.VeoUser.settings != null)
             {
                 // Any display setting other than metric switches the window to feet; with no
                 // settings the metric default stays.
-                _usingMetric = (Interop.RALDEVANInterop.Instance.RaldevanUser.settings.DisplayUnits == lanravan.UserSettings.Types.DisplayUnits.METRIC);
+                _usingMetric = (Interop.VEOInterop.Instance.VeoUser.settings.DisplayUnits == lanravan.UserSettings.Types.DisplayUnits.METRIC);
             }
 
             Translate t = new Translate();
-            ModelStreamTreeViewModel msTree = RALDEVANExportUI.ExportTabVM.ModelStreamTreeVM;
+            ModelStreamTreeViewModel msTree = VEOExportUI.ExportTabVM.ModelStreamTreeVM;
             // The current selection is used first; otherwise SelectDefaultModelStream is asked to
             // choose one, and its true result means SelectedModelStream can now be read.
             if (msTree.SelectedModelStream != null || msTree.SelectDefaultModelStream())              
@@ -363,7 +364,7 @@ namespace ExportUI
 
             // pop up a dialog for user to link a surface pool OR let user choose an existing surface pool
 
-            NewMSWindow nw = new NewMSWindow(RALDEVANExportUI.ExportTabVM.SelectedProject)
+            NewMSWindow nw = new NewMSWindow(VEOExportUI.ExportTabVM.SelectedProject)
             {
                 MSMode = true,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
@@ -385,7 +386,7 @@ namespace ExportUI
             logger.Debug("User clicked Rename button in Advanced window");
             // Renaming is done by the tree view model on its selected stream, and this window
             // stays open.
-            RALDEVANExportUI.ExportTabVM.ModelStreamTreeVM.RenameModelStream();
+            VEOExportUI.ExportTabVM.ModelStreamTreeVM.RenameModelStream();
         }
 
         private void buttonReset_Click(object sender, RoutedEventArgs e)

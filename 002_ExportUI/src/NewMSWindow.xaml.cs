@@ -91,20 +91,20 @@ namespace ExportUI
         {
             Project immediateProj = null;
             ProjectSGLinkSet setGroup = null;
-            if (selectedNode.Type == EnumStructureNodeType.PROJECT)
+            if (selectedNode.Type == EnumStructureNodeType.Project)
             {
                 immediateProj = selectedNode.ProjectProto;
             }
-           else if (selectedNode.Type == EnumStructureNodeType.SG_GROUP)
+           else if (selectedNode.Type == EnumStructureNodeType.ModelGroup)
             {
                 immediateProj = getImmediateProject(selectedNode);
                 setGroup = selectedNode.ModelStreamGroupProto;
             }
-            else if (selectedNode.Type == EnumStructureNodeType.SG)
+            else if (selectedNode.Type == EnumStructureNodeType.ModelStream)
             {
                 immediateProj = getImmediateProject(selectedNode);
                 // A stream whose parent is not a group keeps setGroup null.
-                if (selectedNode.Parent.Type == EnumStructureNodeType.SG_GROUP)
+                if (selectedNode.Parent.Type == EnumStructureNodeType.ModelGroup)
                 {
                     setGroup = selectedNode.Parent.ModelStreamGroupProto;
                 }
@@ -132,7 +132,7 @@ namespace ExportUI
          */
         private Project getImmediateProject(StructureNode node)
         {
-            if (node.Type == EnumStructureNodeType.PROJECT)
+            if (node.Type == EnumStructureNodeType.Project)
             {
                 return node.ProjectProto;
             }
@@ -140,7 +140,7 @@ namespace ExportUI
             // at the root, which disables OK.
             for(StructureNode ancestor = node.Parent; ancestor != null; ancestor = ancestor.Parent)
             {
-                if (ancestor.Type == EnumStructureNodeType.PROJECT)
+                if (ancestor.Type == EnumStructureNodeType.Project)
                 {
                     return ancestor.ProjectProto;
                 }

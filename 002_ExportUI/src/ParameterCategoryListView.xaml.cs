@@ -20,7 +20,7 @@ namespace ExportUI
 			this.ViewModel = VEOExportUI.ExportParameterVM;
 			this.DataContext = this.ViewModel;
 
-			if (VEOExportUI.HostApp.GetAppHostInfo().HostApplicationType == IApplicationInterop.HostApplicationFlags.REVIT)
+			if (VEOExportUI.HostApp.GetAppHostInfo().HostApplicationType == EnumApplicationHostType.Revit)
 			{
 				catColumn.Header = "Revit Category";
 			}

@@ -21,7 +21,7 @@ namespace ExportUI
 			this.ViewModel = VEOExportUI.ExportParameterVM;
 			this.DataContext = this.ViewModel;
 
-			if (VEOExportUI.HostApp.GetAppHostInfo().HostApplicationType == ExportUI.Interop.IApplicationInterop.HostApplicationFlags.REVIT)
+			if (VEOExportUI.HostApp.GetAppHostInfo().HostApplicationType == ExportUI.Base.EnumApplicationHostType.Revit)
 			{
 				paramKey.Header = "Revit Parameter";
 			}

@@ -1,13 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using Basis.Interop;
 using ExportUI.Base;
 using log4net;
 using ExportUI.UserControls;
 using ExportUI.Interop;
-using PersistenceManager.Interop;
 using ExportUI.ViewModels;
-using ExportUI.JobQueue;
 
 namespace ExportUI
 {

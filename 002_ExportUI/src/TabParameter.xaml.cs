@@ -54,7 +54,7 @@ namespace ExportUI
 
 		internal void SetParameterExportOption(EnumExportParameters _parameterExportOption)
 		{
-			if (_parameterExportOption == EnumExportParameters.Default)
+			if (_parameterExportOption == EnumExportParameters.None)
 			{
 				parameterOptionCombo.SelectedIndex = 0;
 			}
@@ -77,7 +77,7 @@ namespace ExportUI
 					case (int)EnumExportParameters.Config:
 						parameterOptionCombo.SelectedIndex = 2;
 						break;
-					case (int)EnumExportParameters.Default:
+					case (int)EnumExportParameters.None:
 						parameterOptionCombo.SelectedIndex = 0;
 						break;
 					case (int)EnumExportParameters.Custom:
@@ -90,7 +90,7 @@ namespace ExportUI
 				//User has extended parameters license
 				switch (key)
 				{
-					case (int)EnumExportParameters.Default:
+					case (int)EnumExportParameters.None:
 						parameterOptionCombo.SelectedIndex = 0;
 						break;
 					case (int)EnumExportParameters.Custom:
@@ -99,7 +99,7 @@ namespace ExportUI
 					case (int)EnumExportParameters.Config:
 						parameterOptionCombo.SelectedIndex = 3;
 						break;
-					case (int)EnumExportParameters.Extended:
+					case (int)EnumExportParameters.Previous:
 						parameterOptionCombo.SelectedIndex = 1;
 						break;
 				}
@@ -110,9 +110,9 @@ namespace ExportUI
 		{
 			var newSelectedKey = (((sender as ComboBox).SelectedItem) as ParameterExportOptionItem).Key;
 			if (ViewModel.CurrentParameterExportOptionKey == (int)EnumExportParameters.Custom ||
-				ViewModel.CurrentParameterExportOptionKey == (int)EnumExportParameters.Extended)
+				ViewModel.CurrentParameterExportOptionKey == (int)EnumExportParameters.Previous)
 			{
-				if (newSelectedKey == (int)EnumExportParameters.Default)
+				if (newSelectedKey == (int)EnumExportParameters.None)
 				{                    
 					if (!showParamResetWarning())
 					{
@@ -164,7 +164,7 @@ namespace ExportUI
 
 				paramMessage.Visibility = System.Windows.Visibility.Hidden;
 
-				if (ViewModel.CurrentParameterExportOptionKey == (int)EnumExportParameters.Default)
+				if (ViewModel.CurrentParameterExportOptionKey == (int)EnumExportParameters.None)
 				{
 					buttonConfig.Content = "Config Default Tags";
 				}
@@ -208,7 +208,7 @@ namespace ExportUI
 
 		private void buttonConfig_Click(object sender, RoutedEventArgs e)
 		{
-            if (ViewModel.ParameterExportOption == EnumExportParameters.Default)
+            if (ViewModel.ParameterExportOption == EnumExportParameters.None)
             {
                 var itemVM = VEOExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream ;
                 WindowTagConfig tagConfigWindow = new WindowTagConfig(itemVM.DefaultTags);

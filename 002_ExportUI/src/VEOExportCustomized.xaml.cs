@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using ExportUI.Interfaces;
 using MessageBox = System.Windows.MessageBox;
 
 namespace ExportUI
@@ -64,7 +63,7 @@ namespace ExportUI
 
             this.Closing += VEOExportCustomizedClosing;
             this.tabExport.MainWindow = this;
-            this.tabParameters.MainWindow = this;
+            VEOExportUI.ExportParameterVM.MainWindow = this;
 
             ResetControlStatus();
         }

@@ -1,5 +1,4 @@
 using ExportUI.Base;
-using ExportUI.Interfaces;
 using ExportUI.Interop;
 using ExportUI.ViewModels;
 using log4net;

@@ -2,7 +2,6 @@ using System.Windows;
 using ExportUI.Interop;
 using ExportUI.Base;
 using ExportUI.ViewModels;
-using M6.ProtocolBuffers;
 using ExportUI.Properties;
 
 namespace ExportUI

@@ -19,8 +19,8 @@ using ExportUI.Base;
 using ExportUI.ViewModels;
 using log4net;
 using lanravan;
+using ExportFile = ExportUI.Base.ExportFile;
 using Application = System.Windows.Application;
-using m6d_Basis_Cs;
 using System.Diagnostics;
 
 namespace ExportUI

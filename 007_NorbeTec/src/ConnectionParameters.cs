@@ -9,6 +9,18 @@ namespace NorbeTec
         public static readonly ConnectionParameters PRODUCTION = new ConnectionParameters(
             "production-db.example", "root", "<DB_PASSWORD>" );
 
+        /// <summary>
+        /// The server the environment names (VEO_MYSQL_HOST, VEO_MYSQL_USER, VEO_MYSQL_PASSWORD);
+        /// the host is the local one when none is named.
+        /// </summary>
+        public static ConnectionParameters FromEnvironment()
+        {
+            return new ConnectionParameters(
+                System.Environment.GetEnvironmentVariable("VEO_MYSQL_HOST") ?? "127.0.0.1",
+                System.Environment.GetEnvironmentVariable("VEO_MYSQL_USER") ?? "root",
+                System.Environment.GetEnvironmentVariable("VEO_MYSQL_PASSWORD") ?? "");
+        }
+
 		private string hostname;
 		private string username;
 		private string password;

@@ -41,7 +41,7 @@ namespace NorbeTec
 
             result.Type = type;
             result.Id = lanravan.Guid.Convert(id);
-            if (type == lanravan.PersistenceManagerItem.Types.ItemType.DIFF_STREAM)
+            if (type == lanravan.PersistenceManagerItem.Types.ItemType.SCENE_GRAPH_DIFF_LIST)
                 result.ApplyToVersion = lanravan.Guid.Convert(applyToVersion);
             if (version != Guid.Empty)
                 result.Version = lanravan.Guid.Convert(version);

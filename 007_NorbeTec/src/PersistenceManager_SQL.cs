@@ -23,7 +23,7 @@ namespace NorbeTec
     /// <summary>
     /// Persistence Manager using SQLite.
     /// </summary>
-    public class PersistenceManager_SQL : NorbeTec.Interfaces.IPersistenceManager, IDisposable
+    public partial class PersistenceManager_SQL : NorbeTec.Interfaces.IPersistenceManager, IDisposable
     {
         // logger
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
@@ -359,6 +359,9 @@ namespace NorbeTec
                     throw new SQLiteException(rc, db);
                 }
             }
+
+            // finalize the query
+            SQLiteNativeMethods.sqlite3_finalize(query_selectSceneGraphInfo);
 
             // sanity checks
             if (numRows != 1)
@@ -1452,7 +1455,7 @@ namespace NorbeTec
             return output;
         }
 
-        public Guid LookupRaldevanId(Guid sceneId, string revitId, User user)
+        public Guid LookupVeoId(Guid sceneId, string revitId, User user)
         {
             var db = this.openSceneGraphDatabase(sceneId, user);
 
@@ -1707,7 +1710,7 @@ namespace NorbeTec
             pmItem = new PersistenceManagerItem();
             // The item describes exactly what was written, table name included, so callers can
             // refer back to this row.
-            pmItem.type = lanravan.PersistenceManagerItem.Types.ItemType.SG_DIFF_STREAM;
+            pmItem.type = lanravan.PersistenceManagerItem.Types.ItemType.SCENE_GRAPH_DIFF_LIST;
             pmItem.projectId = projectId;
             pmItem.id = id;
             pmItem.version = version;
@@ -1725,7 +1728,7 @@ namespace NorbeTec
 
         #region AutoCAD
 
-        public int GetRALDEVANMasterDatabaseSchemaVersion()
+        public int GetVEOMasterDatabaseSchemaVersion()
         {
             // open database
             IntPtr db = this.openRALDEVANMasterDatabase();
@@ -2275,6 +2278,11 @@ namespace NorbeTec
             }
 
             if (!this.execQuery(FirmDirectoryDatabase.CreateTable_AccessGroupInfo(), db))
+            {
+                return false;
+            }
+
+            if (!this.execQuery(FirmDirectoryDatabase.CreateTable_AccessGroups(), db))
             {
                 return false;
             }
@@ -3062,6 +3070,7 @@ namespace NorbeTec
                     System.Guid accessGroupId = new System.Guid(accessGroupIdString);
                     if (!accessGroupId.Equals(System.Guid.Empty))
                     {
+                        SQLiteNativeMethods.sqlite3_finalize(query);
                         return true; // a value in the list indicates an exception was specified
                     }
                 }
@@ -3575,32 +3584,32 @@ namespace NorbeTec
 
             // Same pattern as the other schemas; the master database holds the directory mappings,
             // session info, users and the generic key/value lookup.
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_FirmDirectoryDatabases(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_FirmDirectoryDatabases(), db))
             {
                 return false;
             }
 
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_ProjectDatabases(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_ProjectDatabases(), db))
             {
                 return false;
             }
 
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_SceneGraphDatabases(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_SceneGraphDatabases(), db))
             {
                 return false;
             }
 
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_SessionInfo(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_SessionInfo(), db))
             {
                 return false;
             }
 
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_Users(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_Users(), db))
             {
                 return false;
             }
 
-            if (!this.execQuery(RALDEVANMasterDatabase.CreateTable_GenericLookup(), db))
+            if (!this.execQuery(VEOMasterDatabase.CreateTable_GenericLookup(), db))
             {
                 return false;
             }

@@ -44,7 +44,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.EQUALS;
 
             return newQueryParticle;
         }
@@ -73,7 +73,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_NOT_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.NOT_EQUALS;
 
             return newQueryParticle;
         }
@@ -97,7 +97,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.EQUALS;
 
             return newQueryParticle;
         }
@@ -122,7 +122,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_NOT_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.NOT_EQUALS;
 
             return newQueryParticle;
         }
@@ -146,7 +146,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.EQUALS;
 
             return newQueryParticle;
         }
@@ -167,7 +167,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.EQUALS;
 
             return newQueryParticle;
         }
@@ -188,7 +188,7 @@ namespace NorbeTec
 
             newQueryParticle.Field = field.Build();
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_NOT_EQUALS;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.NOT_EQUALS;
 
             return newQueryParticle;
         }
@@ -268,7 +268,7 @@ namespace NorbeTec
         /// <returns>The query particle</returns>
         public static lanravan.QueryParticle.Builder CreateQueryParticleAND(lanravan.QueryParticle.Builder qpbLeft, lanravan.QueryParticle.Builder qpbRight)
         {
-            return CreateQueryParticle(qpbLeft, qpbRight, lanravan.QueryParticle.Types.BoolType.BT_AND);
+            return CreateQueryParticle(qpbLeft, qpbRight, lanravan.QueryParticle.Types.BoolType.AND);
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace NorbeTec
         /// <returns>The query particle</returns>
         public static lanravan.QueryParticle.Builder CreateQueryParticleOR(lanravan.QueryParticle.Builder qpbLeft, lanravan.QueryParticle.Builder qpbRight)
         {
-            return CreateQueryParticle(qpbLeft, qpbRight, lanravan.QueryParticle.Types.BoolType.BT_OR);
+            return CreateQueryParticle(qpbLeft, qpbRight, lanravan.QueryParticle.Types.BoolType.OR);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace NorbeTec
 
             newQueryParticle.LeftParticle = qpbLeft.Build();
             newQueryParticle.RightParticle = qpbRight.Build();
-            newQueryParticle.ParticleType = lanravan.QueryParticle.Types.ParticleType.PT_BOOLEAN;
+            newQueryParticle.ParticleType = lanravan.QueryParticle.Types.ParticleType.BOOLEAN;
             newQueryParticle.BooleanOp = booleanOp;
 
             return newQueryParticle;
@@ -311,7 +311,7 @@ namespace NorbeTec
         /// <returns>The query particle</returns>
         public static lanravan.QueryParticle.Builder CreateQueryParticleOR(List<lanravan.QueryParticle.Builder> qpList)
         {
-            return CreateQueryParticle(qpList, lanravan.QueryParticle.Types.BoolType.BT_OR);
+            return CreateQueryParticle(qpList, lanravan.QueryParticle.Types.BoolType.OR);
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace NorbeTec
         /// <returns>The query particle</returns>
         public static lanravan.QueryParticle.Builder CreateQueryParticleAND(List<lanravan.QueryParticle.Builder> qpList)
         {
-            return CreateQueryParticle(qpList, lanravan.QueryParticle.Types.BoolType.BT_AND);
+            return CreateQueryParticle(qpList, lanravan.QueryParticle.Types.BoolType.AND);
         }
 
         /// <summary>
@@ -431,9 +431,9 @@ namespace NorbeTec
         public static lanravan.QueryParticle.Builder CreateFieldInListQueryParticle(lanravan.FieldValues inList, lanravan.FieldMetadata fmd)
         {
             lanravan.QueryParticle.Builder newQueryParticle = lanravan.QueryParticle.CreateBuilder();
-            newQueryParticle.ParticleType = lanravan.QueryParticle.Types.ParticleType.PT_LEFT_IN_RIGHT_LIST;
+            newQueryParticle.ParticleType = lanravan.QueryParticle.Types.ParticleType.EVAL;
             newQueryParticle.FieldType = fmd;
-            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.ET_ANY;
+            newQueryParticle.EvalType = lanravan.QueryParticle.Types.EvalType.IN_CLAUSE;
             newQueryParticle.RightInList = inList;
 
             return newQueryParticle;

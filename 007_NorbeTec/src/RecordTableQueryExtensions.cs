@@ -77,12 +77,12 @@ namespace NorbeTec
         
         public static PelteFen.Query.QueryExpression IsNull(this PelteFen.Query.ColumnRef columnRef)
         {
-            return new PelteFen.Query.EvalExpression(columnRef, PelteFen.Query.EvalExpression.Operator.IS_NULL, new PelteFen.Query.NullValue());
+            return new PelteFen.Query.EvalExpression(columnRef, PelteFen.Query.EvalExpression.Operator.IS, new PelteFen.Query.NullValue());
         }
 
         public static PelteFen.Query.QueryExpression IsNotNull(this PelteFen.Query.ColumnRef columnRef)
         {
-            return new PelteFen.Query.EvalExpression(columnRef, PelteFen.Query.EvalExpression.Operator.IS_NOT_NULL, new PelteFen.Query.NullValue());
+            return new PelteFen.Query.EvalExpression(columnRef, PelteFen.Query.EvalExpression.Operator.IS_NOT, new PelteFen.Query.NullValue());
         }
 
     }

@@ -1,11 +1,9 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
-using PelteFen.ProtoBufUtil;
 using lanravan;
 using Autodesk.Revit.DB.Architecture;
 using PelteFen;
-using PelteFen.MaterialData;
 
 namespace ZenleNia
 {
@@ -13,7 +11,7 @@ namespace ZenleNia
     {
         public static void Extract(Wall wall, MeshNode node)
         {
-            node.PhysicalType = lanravan.SceneGraphNode.Types.PhysicalType.WALL;
+            node.PhysicalType = lanravan.SceneGraphNode.Types.PhysicalType.Wall;
         }
     }
 }

@@ -7,6 +7,8 @@ using NorbeTec.Interfaces;
 using Autodesk.Revit.DB;
 using log4net;
 using Guid = System.Guid;
+using User = PelteFen.User;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 
 namespace ZenleNia
 {
@@ -83,13 +85,13 @@ namespace ZenleNia
             List<SceneGraphDiff> theList = null;
             switch (streamType)
             {
-                case SceneGraphStreamInfo.StreamType.MESHDATA:
+                case SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshData:
                     theList = meshDiffList;
                     break;
-                case SceneGraphStreamInfo.StreamType.NODE:
+                case SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshNode:
                     theList = nodeDiffList;
                     break;
-                case SceneGraphStreamInfo.StreamType.OBJECTPROPERTIES:
+                case SceneGraphStreamInfo.StreamType.STREAM_TYPE_ObjectProperty:
                     theList = propDiffList;
                     break;
                 default:
@@ -117,7 +119,7 @@ namespace ZenleNia
                 SceneGraphDiffList diffList = nodeDiffListBuilder.Build();
                 // Send it off to the database
                 NorbeTec.PersistenceManagerItem pmi = null;
-                persistenceManager.WriteDiffStream(diffList, diffStreamId, streamType, sgsi, projectId, user, ref pmi);
+                persistenceManager.WriteDiffStream(diffList, diffStreamId, streamType, sgsi, projectId, user, out pmi);
                 allSceneGraphDiffListItems.Add(pmi);
             }
         }
@@ -187,9 +189,9 @@ namespace ZenleNia
 
         internal void Flush()
         {
-            sendOff(SceneGraphStreamInfo.StreamType.MESHDATA);
-            sendOff(SceneGraphStreamInfo.StreamType.NODE);
-            sendOff(SceneGraphStreamInfo.StreamType.OBJECTPROPERTIES);
+            sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshData);
+            sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshNode);
+            sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_ObjectProperty);
         }
 
         internal bool AddFromList(List<SceneGraphDiff> list)
@@ -223,11 +225,11 @@ namespace ZenleNia
                     // This is an update diff, so change it to either a new or update diff to contain its complete info
                     switch (dif.DiffType)
                     {
-                        case SceneGraphDiff.Types.DiffType.UPDATENODE:
+                        case SceneGraphDiff.Types.DiffType.UPDATE_NODE:
                             dif = DiffHelper.UpdateNode(affectedGuid, currentPMroot.ToProtoBuf(false), Guid.Empty);
                             restDone = true;
                             break;
-                        case SceneGraphDiff.Types.DiffType.NEWSCENE:
+                        case SceneGraphDiff.Types.DiffType.NEW_SCENE:
                             dif = DiffHelper.NewScene(affectedGuid, currentPMroot);
                             restDone = true;
                             break;
@@ -239,30 +241,30 @@ namespace ZenleNia
 
             switch (dif.DiffType)
             {
-                case SceneGraphDiff.Types.DiffType.SET_MESHDATA:
+                case SceneGraphDiff.Types.DiffType.ADD_MESH_DATA:
                     int serializedSize = dif.SerializedSize;
                     if (meshDiffList.Count >= MAX_NUM_MESHDATA_DIFFS_PER_LIST || 
                         ((currentByteSizeOfMeshDataList + serializedSize) > MAX_BYTESIZE_PER_LIST))
                     {
-                        sendOff(SceneGraphStreamInfo.StreamType.MESHDATA);
+                        sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshData);
                         currentByteSizeOfMeshDataList = 0;
                     }
                     currentByteSizeOfMeshDataList += serializedSize;
                     meshDiffList.Add(dif);
                     break;
-                case SceneGraphDiff.Types.DiffType.UPDATE_MESHDATA:
+                case SceneGraphDiff.Types.DiffType.REMOVE_MESH_DATA:
                     meshDiffList.Add(dif);
                     if (meshDiffList.Count >= MAX_NUM_MESHDATA_DIFFS_PER_LIST)
-                        sendOff(SceneGraphStreamInfo.StreamType.MESHDATA);
+                        sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshData);
                     break;
-                case SceneGraphDiff.Types.DiffType.SET_PROPERTIES:
-                case SceneGraphDiff.Types.DiffType.UPDATE_PROPERTIES:
-                case SceneGraphDiff.Types.DiffType.SET_PROP_SET:
+                case SceneGraphDiff.Types.DiffType.ADD_OBJECT_PROPERTY:
+                case SceneGraphDiff.Types.DiffType.UPDATE_OBJECT_PROPERTY:
+                case SceneGraphDiff.Types.DiffType.REMOVE_OBJECT_PROPERTY:
                     int serializedSize2 = dif.SerializedSize;
                     if (propDiffList.Count >= MAX_NUM_PROP_DIFFS_PER_LIST ||
                         ((currentByteSizeOfObjectPropertyList + serializedSize2) > MAX_BYTESIZE_PER_LIST))
                     {
-                        sendOff(SceneGraphStreamInfo.StreamType.OBJECTPROPERTIES);
+                        sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_ObjectProperty);
                         currentByteSizeOfObjectPropertyList = 0;
                     }
                     currentByteSizeOfObjectPropertyList += serializedSize2;
@@ -272,7 +274,7 @@ namespace ZenleNia
                     int size = dif.SerializedSize;
                     switch (dif.DiffType)
                     {
-                        case SceneGraphDiff.Types.DiffType.NEW:
+                        case SceneGraphDiff.Types.DiffType.ADD_NODE:
                             Guid nodeGuid = lanravan.Guid.Convert(dif.Node.Guid);
                             if(ExportRevitToM6.objectsWithDuplicateIds.ContainsKey(nodeGuid))
                             {
@@ -288,7 +290,7 @@ namespace ZenleNia
                             }
                             nodesAdded++;
                             break;
-                        case SceneGraphDiff.Types.DiffType.UPDATENODE:
+                        case SceneGraphDiff.Types.DiffType.UPDATE_NODE:
                             Guid b = lanravan.Guid.Convert(dif.AffectedGuid); 
                             if(ExportRevitToM6.objectsWithDuplicateIds.ContainsKey(b))
                             {
@@ -303,7 +305,7 @@ namespace ZenleNia
                                 }
 
                                 SceneGraphDiff.Builder diff = SceneGraphDiff.CreateBuilder();
-                                diff.DiffType = SceneGraphDiff.Types.DiffType.NEW;
+                                diff.DiffType = SceneGraphDiff.Types.DiffType.ADD_NODE;
                                 diff.AffectedGuid = dif.Guid;
                                 diff.Node = dif.Node;
                                 dif = diff.Build();
@@ -311,14 +313,14 @@ namespace ZenleNia
                             }
                             nodesUpdated++;
                             break;
-                        case SceneGraphDiff.Types.DiffType.REMOVE:
+                        case SceneGraphDiff.Types.DiffType.REMOVE_NODE:
                             nodesRemoved++;
                             break;
                     }
                     if (nodeDiffList.Count >= MAX_NUM_NODE_DIFFS_PER_LIST ||
                         ((currentByteSizeOfNodeList + size) > MAX_BYTESIZE_PER_LIST))
                     {
-                        sendOff(SceneGraphStreamInfo.StreamType.NODE);
+                        sendOff(SceneGraphStreamInfo.StreamType.STREAM_TYPE_MeshNode);
                         currentByteSizeOfNodeList = 0;
                     }
                     if ((currentByteSizeOfNodeList + size) > MAX_BYTESIZE_PER_LIST)

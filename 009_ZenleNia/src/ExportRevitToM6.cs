@@ -21,6 +21,12 @@ using Application = Autodesk.Revit.ApplicationServices.Application;
 using Guid = System.Guid;
 using DateTime = System.DateTime;
 using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
+using ExportParameter = ZenleNia.Export.ExportParameter;
+using User = PelteFen.User;
+using Vector3 = PelteFen.Vector3;
+using Matrix = PelteFen.Matrix;
+using Record = PelteFen.ObjectProperty.Record;
+using Label = System.Windows.Forms.Label;
 
 namespace ZenleNia
 {
@@ -430,7 +436,7 @@ namespace ZenleNia
                     string sourceFilename = System.IO.Path.GetFileName(exportFile.SourceFile);
                     pmSQL.SetModelStreamRevisionInfo(sceneId, sceneResultingVersion, user, user.UserName, sourceFilename, links, lanravan.Guid.Convert(exportFile.SourceFingerprint));
                     PersistenceManagerItem modelItem = new PersistenceManagerItem();
-                    modelItem.type = lanravan.PersistenceManagerItem.Types.ItemType.ModelStreamRevision;
+                    modelItem.type = lanravan.PersistenceManagerItem.Types.ItemType.SCENE_GRAPH_INFO;
                     modelItem.projectId = VEOprojectId;
                     modelItem.id = modelStreamInfo.id;
                     modelItem.version = modelStreamInfo.version;
@@ -543,7 +549,7 @@ namespace ZenleNia
             }
             else
             {
-                PersistenceManagerResult pmResult = pmSQL.GetObjectPropertyIdMap(sceneId, compareVersion, ref objectPropertyIdMap, user);
+                PersistenceManagerResult pmResult = pmSQL.GetObjectPropertyIdMap(sceneId, compareVersion, out objectPropertyIdMap, user);
                 if (!pmResult.Success)
                     throw new Exception("GetObjectPropertyIdMap: " + pmResult.Message);
                 logger.Debug("Not a new export, diffing");
@@ -1353,7 +1359,7 @@ namespace ZenleNia
                 {
                     foreach (ISceneGraphNode child in node.Children)
                     {
-                        if (SceneGraphNode.Types.NodeType.Mesh == child.NodeType)
+                        if (SceneGraphNode.Types.NodeType.POLY_MESH == child.NodeType)
                         {
                             MeshNode mesh = child as MeshNode;
                             if (SceneGraphNode.Types.PhysicalType.Unknown == mesh.PhysicalType)
@@ -1370,7 +1376,7 @@ namespace ZenleNia
         private static bool assignMetaData(SceneGraphRootNode rootNode, Autodesk.Revit.DB.Element elem, MeshNode node)
         {
             SceneGraphNode.Types.PhysicalType categoryType = CategoryHelper.GetPhysicalType(elem);
-            if (categoryType != SceneGraphNode.Types.PhysicalType.Undefined)
+            if (categoryType != SceneGraphNode.Types.PhysicalType.Unknown)
             {
                 node.PhysicalType = categoryType;
                 return false;
@@ -1405,7 +1411,7 @@ namespace ZenleNia
                         return false; // we have meta data
 
                     case "Curtain Wall Mullions":
-                        node.PhysicalType = SceneGraphNode.Types.PhysicalType.Curtain_Wall_Mullion;
+                        node.PhysicalType = SceneGraphNode.Types.PhysicalType.CurtainMullion;
                         // Add mullions to the host wall group node.
                         MeshNode mullParent = CurtainWallHelper.LookupHostWallGroup(((Autodesk.Revit.DB.Mullion)(elem)).Host.Id.IntegerValue);
                         if (mullParent != null)
@@ -1783,13 +1789,13 @@ namespace ZenleNia
             // OP_CREATED_BY
             Field.Builder fieldBuilder = Field.CreateBuilder();
             fieldBuilder.ValueGuid = lanravan.Guid.Convert(user.UserId);
-            fieldBuilder.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.String128;
+            fieldBuilder.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.GUID;
             prop.SetField(PelteFen.ObjectProperty.ObjectProperty.FMD_CREATED_BY_ID, fieldBuilder);
 
             // OP_CREATED_ON
             fieldBuilder = Field.CreateBuilder();
             fieldBuilder.ValueTimestamp = lanravan.DateTime.Convert(System.DateTime.Now);
-            fieldBuilder.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.UInt64;
+            fieldBuilder.ValueStorageType = FieldMetadata.Types.FieldValueStorageType.TIMESTAMP;
             prop.SetField(PelteFen.ObjectProperty.ObjectProperty.FMD_CREATED_ON, fieldBuilder);
 
             // set the property value

@@ -139,11 +139,4 @@ namespace ZenleNia
             return rebars;
         }
     }
-
-    public class LevelInfo
-    {
-        public string Name { set; get; }
-        public double Elevation { set; get; }
-        public string RevitUniqueId { set; get; }
-    }
 }

@@ -12,7 +12,6 @@ using lanravan;
 using System.IO;
 
 using Google.ProtocolBuffers;
-using PersistenceManagerCs;
 
 using NorbeTec;
 
@@ -29,6 +28,9 @@ using log4net;
 using log4net.Config;
 using ZenleNia;
 using ZenleNia.Interop;
+using Guid = System.Guid;
+using FileInfo = System.IO.FileInfo;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 
 namespace ZenleNia
 {
@@ -106,7 +108,7 @@ namespace ZenleNia
                     string cachePath = exporterUI.GetCachePath();
                     string logPath = cachePath + "logs/VEO_RevitPlugin";
                     log4net.GlobalContext.Properties["LogFilePath"] = logPath;
-                    var fileInfo = new FileInfo(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\logconfig");
+                    var fileInfo = new FileInfo(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "logconfig"));
 
                     XmlConfigurator.Configure(fileInfo);
 
@@ -252,7 +254,18 @@ namespace ZenleNia
                                                     string defGroupName,
                                                     string[] defNames)
         {
-            throw new NotImplementedException("Not implemented for 2016 and newer");
+            DefinitionGroup defGroup = defFile.Groups.get_Item(defGroupName);
+            if (defGroup == null)
+                defGroup = defFile.Groups.Create(defGroupName);
+
+            Definition[] definitions = new Definition[defNames.Length];
+            for (int i = 0; i < defNames.Length; i++)
+            {
+                definitions[i] = defGroup.Definitions.get_Item(defNames[i]);
+                if (definitions[i] == null)
+                    definitions[i] = defGroup.Definitions.Create(new ExternalDefinitionCreationOptions(defNames[i], ParameterType.Text));
+            }
+            return definitions;
         }
     }
 }

@@ -16,7 +16,8 @@
  *   settings file (VEO_EXPORTER_SETTINGS, else ModelExporterUI_Interop.settings beside this
  *   library; key=value lines) or the environment (VEO_USER_NAME, VEO_USER_ID, VEO_FIRM_ID,
  *   VEO_FIRM_NAME, VEO_PROJECT_ID, VEO_CACHE_PATH). Progress, completion, failure and the item
- *   catalog's count print one line each on standard output.
+ *   catalog's count print one line each on standard output. The parameters the user ticks for
+ *   export come from export_parameters (VEO_EXPORT_PARAMETERS): names separated by commas, or *.
  *
  * Built with gcc against libsqlite3 (Makefile beside this file) and mapped for Mono by a dllmap.
  */
@@ -1259,6 +1260,7 @@ typedef struct
     char hostApp[64], pluginVersion[64];
     char userName[256], firmName[256], cachePath[4096];
     guid_t userId, firmId, projectId;
+    char exportParameters[1024];
     pb_buf user;
     pb_buf files;           /* the ExportFiles the user accepted */
 } dialog;
@@ -1290,6 +1292,7 @@ static void setting(const char *key, const char *value)
     else if (!strcmp(key, "firm_id")) guid_parse(value, &ui.firmId);
     else if (!strcmp(key, "project_id")) guid_parse(value, &ui.projectId);
     else if (!strcmp(key, "project_name")) guid_from_name("project:", value, &ui.projectId);
+    else if (!strcmp(key, "export_parameters")) snprintf(ui.exportParameters, sizeof ui.exportParameters, "%s", value);
 }
 
 static void read_settings_file(const char *path)
@@ -1317,7 +1320,8 @@ static void read_settings_file(const char *path)
 static void load_settings(void)
 {
     static const char *env[][2] = { { "VEO_USER_NAME", "user_name" }, { "VEO_USER_ID", "user_id" }, { "VEO_FIRM_NAME", "firm_name" },
-        { "VEO_FIRM_ID", "firm_id" }, { "VEO_PROJECT_ID", "project_id" }, { "VEO_PROJECT_NAME", "project_name" }, { "VEO_CACHE_PATH", "cache_path" } };
+        { "VEO_FIRM_ID", "firm_id" }, { "VEO_PROJECT_ID", "project_id" }, { "VEO_PROJECT_NAME", "project_name" }, { "VEO_CACHE_PATH", "cache_path" },
+        { "VEO_EXPORT_PARAMETERS", "export_parameters" } };
     const char *file = getenv("VEO_EXPORTER_SETTINGS");
     Dl_info info;
     size_t i;
@@ -1444,6 +1448,64 @@ static void new_guid(guid_t *g)
     g->b[8] = (uint8_t)((g->b[8] & 0x3f) | 0x80);
 }
 
+/* ---- The parameters the user ticks: their ParameterSets (in each file's export settings) get
+ * export_val, so the plug-in exports their values as object properties. ---- */
+#define EF_EXPORT_SETTINGS 6          /* ExportFile */
+#define SES_PARAMETER_MAP 8           /* SceneGraphExportSettings */
+#define PMAP_PARAM_SET 2              /* ParameterMap */
+#define PSET_PARAM_KEY 1              /* ParameterSet */
+#define PSET_EXPORT_VAL 2
+
+static int parameter_ticked(const char *key)
+{
+    const char *p = ui.exportParameters;
+    size_t n = strlen(key);
+    if (!strcmp(p, "*")) return 1;
+    while (*p)
+    {
+        const char *comma = strchr(p, ',');
+        size_t len = comma ? (size_t)(comma - p) : strlen(p);
+        if (len == n && !strncmp(p, key, n)) return 1;
+        if (!comma) break;
+        p = comma + 1;
+    }
+    return 0;
+}
+
+/* Copies m with each occurrence of the sub-message field f rewritten by fn. */
+typedef void (*rewrite_fn)(pb_buf *out, pb_slice sub);
+static void rewrite_field(pb_buf *out, pb_slice m, uint32_t f, rewrite_fn fn)
+{
+    size_t pos = 0, start = 0; uint32_t fld; int wt; uint64_t v; pb_slice s;
+    while (start = pos, pb_next(m, &pos, &fld, &wt, &v, &s))
+    {
+        if (fld == f && wt == PB_LEN)
+        {
+            pb_buf sub = { 0 };
+            fn(&sub, s);
+            pb_put_bytes(out, f, sub.p, sub.n);
+            pb_free(&sub);
+        }
+        else pb_raw(out, m.p + start, pos - start);
+    }
+}
+
+static void tick_parameter_set(pb_buf *out, pb_slice set)
+{
+    char *key = pb_get_str(set, PSET_PARAM_KEY);
+    if (parameter_ticked(key))
+    {
+        pb_copy_except(out, set, PSET_EXPORT_VAL);
+        pb_put_varint(out, PSET_EXPORT_VAL, 1);
+    }
+    else pb_raw(out, set.p, set.n);
+    free(key);
+}
+
+static void tick_parameter_map(pb_buf *out, pb_slice map) { rewrite_field(out, map, PMAP_PARAM_SET, tick_parameter_set); }
+
+static void tick_export_settings(pb_buf *out, pb_slice settings) { rewrite_field(out, settings, SES_PARAMETER_MAP, tick_parameter_map); }
+
 /* The user accepts every proposed file; each goes to the model stream the cache holds for it
  * (diffed against its newest version), or to a new one. */
 EXPORT void *setupExportFiles(const uint8_t *data, int size, int *sizeret)
@@ -1472,6 +1534,13 @@ EXPORT void *setupExportFiles(const uint8_t *data, int size, int *sizeret)
             pb_put_guid(&ef, EF_MODEL_PREVIOUS_VERSION, &version);
         }
         else pb_raw(&ef, f.p, f.n);
+        if (ui.exportParameters[0])
+        {
+            pb_buf t = { 0 };
+            rewrite_field(&t, pb_sl(ef.p, ef.n), EF_EXPORT_SETTINGS, tick_export_settings);
+            pb_free(&ef);
+            ef = t;
+        }
         pb_put_bytes(&ui.files, EXPORTFILES_EXPORT_FILE, ef.p, ef.n);
         pb_free(&ef);
         free(source);

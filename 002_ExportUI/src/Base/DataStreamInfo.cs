@@ -8,6 +8,8 @@
 using System;
 using System.Collections.Generic;
 using lanravan;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
 
 namespace ExportUI.Base
 {

@@ -1,5 +1,6 @@
 /*
- * Parameter export modes: defaults only (None), a custom choice, or a config file.
+ * Parameter export modes: defaults only (None), a custom choice, a config file, or the parameters
+ * of the stream's previous export (Previous).
  */
 using System.ComponentModel;
 
@@ -14,6 +15,9 @@ namespace ExportUI.Base
         Custom,
 
         [Description("Use Config File")]
-        Config
+        Config,
+
+        [Description("Previous Parameters")]
+        Previous
     }
 }

@@ -11,6 +11,9 @@ namespace ExportUI.Interop
     using NorbeTec;
     using log4net;
     using lanravan;
+    using ExportFile = ExportUI.Base.ExportFile;
+    using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
+    using DateTime = System.DateTime;
     using System.Windows.Forms;
     using Guid = System.Guid;
 

@@ -5,6 +5,8 @@
 using System.Collections.Generic;
 using ExportUI.Base;
 using lanravan;
+using ExportFile = ExportUI.Base.ExportFile;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 using NorbeTec;
 
 namespace ExportUI.Interop

@@ -9,6 +9,8 @@ using System.Reflection;
 using log4net;
 using lanravan;
 using Guid = System.Guid;
+using User = PelteFen.User;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 
 namespace ExportUI.Interop
 {
@@ -26,7 +28,7 @@ namespace ExportUI.Interop
         {
             int viewerMessengerPort = 8081;
             ExeConfigurationFileMap configMap = new ExeConfigurationFileMap();
-            configMap.ExeConfigFilename = RALDEVANExportUI.ExecutingAssemblyPath + ".config";
+            configMap.ExeConfigFilename = Assembly.GetExecutingAssembly().Location + ".config";
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(configMap, ConfigurationUserLevel.None);
             foreach (KeyValueConfigurationElement key in config.AppSettings.Settings)
             {
@@ -230,7 +232,7 @@ namespace ExportUI.Interop
             try
             {
                 Message.Builder messageBuilder = Message.CreateBuilder();
-                messageBuilder.Type = Message.Types.MessageType.MSG_PERSISTENCE_MANAGER_ITEM_CATALOG;
+                messageBuilder.Type = Message.Types.MessageType.MSG_PM_ITEM_CATALOG;
                 messageBuilder.MessageId = lanravan.Guid.Convert(System.Guid.Empty);
 
                 // create the PersistenceManagerItemCatalog message and add a new project item catalog to it

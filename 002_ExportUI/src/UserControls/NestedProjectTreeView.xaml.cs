@@ -8,7 +8,6 @@ using ExportUI.Windows;
 using PelteFen;
 using ExportUI.ViewModels;
 
-using VEOExportUI;
 using ExportUI.Interop;
 
 namespace ExportUI.UserControls

@@ -7,7 +7,6 @@ using ExportUI.Extensions;
 using ExportUI.Base;
 
 using PelteFen;
-using VEOExportUI;
 
 namespace ExportUI.UserControls
 {
@@ -47,8 +46,8 @@ namespace ExportUI.UserControls
                 /// for example, regular model stream in the case of multi-stream
                 /// export, or multi-stream in the case of regular stream
                 ///
-                if ((!MSMode && ((sn.Type == EnumStructureNodeType.SG) && (lanravan.Guid.Convert(sn.ModelStreamProto.SceneGraphVersion) != Guid.Empty)))
-                || (MSMode && (sn.Type != EnumStructureNodeType.SG)))
+                if ((!MSMode && ((sn.Type == EnumStructureNodeType.ModelStream) && (lanravan.Guid.Convert(sn.ModelStreamProto.SceneGraphVersion) != Guid.Empty)))
+                || (MSMode && (sn.Type != EnumStructureNodeType.ModelStream)))
                 {
                     ParentWindow.DisableOkBtn();
                     return;

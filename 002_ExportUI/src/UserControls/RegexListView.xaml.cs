@@ -5,7 +5,6 @@ using ExportUI.Base;
 using ExportUI.Extensions;
 using ExportUI.ViewModels;
 
-using VEOExportUI;
 
 namespace ExportUI.UserControls
 {

@@ -4,7 +4,6 @@ using ExportUI.Base;
 using ExportUI.ViewModels;
 using ExportUI.Windows;
 
-using VEOExportUI;
 
 namespace ExportUI.UserControls
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using ExportUI.Base;
 using log4net;
 using lanravan;
+using ExportFile = ExportUI.Base.ExportFile;
 using PelteFen;
 
 namespace ExportUI.ViewModels
@@ -54,7 +55,7 @@ namespace ExportUI.ViewModels
             set
             {
                 _isChosenForExport = value;
-                RALDEVANExportUI.ExportTabVM.RefreshDocToStreamMap();
+                VEOExportUI.ExportTabVM.RefreshDocToStreamMap();
                 MainWindow.ResetControlStatus();
             }
         }
@@ -95,9 +96,9 @@ namespace ExportUI.ViewModels
             get
             {
                 if (_modelStreamLink == null)
-                    return RALDEVANExportUI.OptionsTabVM.UserName;
+                    return VEOExportUI.OptionsTabVM.UserName;
                 else if (_modelStreamLink.IsNew && !_modelStreamLink.IsUpdated)//this is to make the new link with the new link instead of the old model stream - currently it is the same - but you never know may be need to be changed later
-                    return RALDEVANExportUI.OptionsTabVM.UserName;
+                    return VEOExportUI.OptionsTabVM.UserName;
 
                 return _modelStreamLink.LastUpdateUser;
             }
@@ -197,7 +198,7 @@ namespace ExportUI.ViewModels
         internal bool ShowLocationWindow()
         {
             //Create the window
-            NewMSWindow nmsWindow = new NewMSWindow(RALDEVANExportUI.ExportTabVM.SelectedProject);
+            NewMSWindow nmsWindow = new NewMSWindow(VEOExportUI.ExportTabVM.SelectedProject);
             nmsWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             nmsWindow.Topmost = true;//Note this is important otherwise our main window takes precedence and blocks new window
 
@@ -210,15 +211,15 @@ namespace ExportUI.ViewModels
             }
             logger.Info("Location selected");
             StructureNode selectedNode = nmsWindow.SelectedNode;
-            if (selectedNode.Type != EnumStructureNodeType.MODEL_STREAM)
+            if (selectedNode.Type != EnumStructureNodeType.ModelStream)
             {
                 //this model stream has not been linked to an existing scene graph or scene graph node, for this we need to add a new link
-                RALDEVANExportUI.ExportTabVM.CreateNewMS();
+                VEOExportUI.ExportTabVM.CreateNewMS();
             }
             else
             {
                 //This is when we need to link the exported model stream to an existing scene graph
-                RALDEVANExportUI.ExportTabVM.LinkModelStream(this, selectedNode.ModelStreamProto);
+                VEOExportUI.ExportTabVM.LinkModelStream(this, selectedNode.ModelStreamProto);
             }
 
             _modelStreamLink.SelectedGroup = nmsWindow.Group;

@@ -25,10 +25,12 @@ using Ext = ExportUI.Extensions;
 using VEOI = ExportUI.Interop.VEOInterop;
 using VEOPM = NorbeTec;
 using Guid = System.Guid;
+using DateTime = System.DateTime;
 
 using log4net;
 
 using lanravan;
+using ExportFile = ExportUI.Base.ExportFile;
 
 using ExportUI.Base;
 

@@ -11,10 +11,11 @@ using ExportUI.Extensions;
 using ExportUI.Interop;
 using log4net;
 using lanravan;
-using M6ProtocolBuffers_Cs;
 using PelteFen;
+using Guid = lanravan.Guid;
+using User = PelteFen.User;
+using DateTime = System.DateTime;
 using TreeNode = System.Collections.Generic.KeyValuePair<PelteFen.StructureNode, ExportUI.ViewModels.GenericTreeViewItem<PelteFen.StructureNode>>;
-using ExportUI.Events;
 
 namespace ExportUI.ViewModels
 {
@@ -66,7 +67,7 @@ namespace ExportUI.ViewModels
             ResetRevisionList();
 
             OriginalUIExpSet = GetExportSettingsFromSceneGraphRootNode();  //(original ui) 
-            if(RALDEVANExportUI.ExportParameterVM.ParameterExportOption==EnumExportParameters.Config)
+            if(VEOExportUI.ExportParameterVM.ParameterExportOption==EnumExportParameters.Config)
                 this._isParametersCountFromExportSettings = false;
 
         }
@@ -220,7 +221,7 @@ namespace ExportUI.ViewModels
                 {
                     if (_parametersCountFromUI == -1)
                     {
-                        _parametersCountFromUI = ExportParameterViewModel.CountParametersInMap(RALDEVANExportUI.ExportParameterVM.ParameterMap);
+                        _parametersCountFromUI = ExportParameterViewModel.CountParametersInMap(VEOExportUI.ExportParameterVM.ParameterMap);
                     }
                     return _parametersCountFromUI;
                 }
@@ -233,13 +234,13 @@ namespace ExportUI.ViewModels
             {
                 switch ((EnumExportParameters)NewParameterOption)
                 {
-                    case EnumExportParameters.DictionaryPreviousSetting:
+                    case EnumExportParameters.None:
                         return "Default";
                     case EnumExportParameters.Custom:
                         return "Custom";
                     case EnumExportParameters.Config:
-                        return Path.GetFileName(RALDEVANExportUI.OptionsTabVM.RaldevanConfigFile);
-                    case EnumExportParameters.Global:
+                        return Path.GetFileName(VEOExportUI.OptionsTabVM.VeoConfigFilePath);
+                    case EnumExportParameters.Previous:
                         return "Previous";
                     default:        
                         return "Previous";
@@ -306,7 +307,7 @@ namespace ExportUI.ViewModels
                 if (_lastUpdateUser == null)
                 {
                     if (_originalRevisionList.Count == 0)//int sgrn rev hist means no sgrn in project
-                        return RALDEVANExportUI.OptionsTabVM.UserName;
+                        return VEOExportUI.OptionsTabVM.UserName;
                     return _originalRevisionList[0].CreatedBy;            
                 }
                 else
@@ -350,7 +351,7 @@ namespace ExportUI.ViewModels
                     //get from payload
                     if (IsUnsavedMS)
                         return ExportUIUtil.LABEL_ORPHANED_MS;
-                    string path = RALDEVANInterop.Instance.GetModelStreamPath(parentVM.SelectedProject, Payload);
+                    string path = VEOInterop.Instance.GetModelStreamPath(parentVM.SelectedProject, Payload);
                     IsLocationSet = true;
                     return path;
                 }
@@ -427,19 +428,19 @@ namespace ExportUI.ViewModels
         {
             _originalRevisionList.Clear();
             _revisionList.Clear();
-            _originalRevisionList.AddRange(RALDEVANInterop.Instance.GetModelStreamHistory(Payload));
+            _originalRevisionList.AddRange(VEOInterop.Instance.GetModelStreamHistory(Payload));
             _revisionList.AddRange(_originalRevisionList);
         }
 
         private int GetRevisionCount()
         {
-            return RALDEVANInterop.Instance.GetModelStreamHistory(Payload).Count();
+            return VEOInterop.Instance.GetModelStreamHistory(Payload).Count();
         }
 
         private void AddNewRevisionHistoryItem(string sourceFileName)
         {
             //new revision item for current export event
-            User user = RALDEVANInterop.Instance.RaldevanUser;
+            User user = VEOInterop.Instance.VeoUser;
             StreamRevisionInfo info = new StreamRevisionInfo()
             {
                 CreatedBy = user.UserName,
@@ -463,7 +464,7 @@ namespace ExportUI.ViewModels
             ObservableList<StreamTag> tags = new ObservableList<StreamTag>();
             if (Payload != null)//we are getting the tag info from a model stream
             {
-                SceneGraphRootNode rootNode = RALDEVANInterop.Instance.GetSceneGraphRootNode(Payload);
+                SceneGraphRootNode rootNode = VEOInterop.Instance.GetSceneGraphRootNode(Payload);
                 if (rootNode == null)
                     return tags;
                 List<TagNameValuePair> cc = rootNode.GetAllNodeTags(Guid.Convert(Payload.SceneGraphId));
@@ -688,7 +689,7 @@ namespace ExportUI.ViewModels
         private void initExportSettings()
         {
             SceneGraphExportSettings tmpSGExpSets = null;
-            OriginalUIExpSet = RALDEVANInterop.Instance.GetSceneGraphExportSettings(Payload, out tmpSGExpSets);
+            OriginalUIExpSet = VEOInterop.Instance.GetSceneGraphExportSettings(Payload, out tmpSGExpSets);
             if (tmpSGExpSets != null)
             {
                 OriginalSGExpSet = tmpSGExpSets;

@@ -6,7 +6,7 @@ using ExportUI.Base;
 
 namespace ExportUI.ViewModels
 {
-    public class ParameterExportOptionItem : RaldevanUIBase
+    public class ParameterExportOptionItem : VeoUIBase
     {
         public int Key;
         private string _value;

@@ -4,14 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Runtime.CompilerServices;
-using CustomUtil = ExportUI.Util;
 using ExportUI.Interop;
-using lanravan = M6.PersistenceManager.ProtocolBufferMessages.ProtocolBufferDef_Cs;
-using ExportUI.Util;
 using PelteFen;
 using System.Reflection;
 using log4net;
-using Basis_Cs.Interop;
 
 
 namespace ExportUI.ViewModels
@@ -32,7 +28,7 @@ namespace ExportUI.ViewModels
 		{ }
 
 		public ProjectStructureTreeViewItem(PelteFen.StructureNode node)
-			: base(node, expandDummy: true)
+			: base(node, lazyLoadChildren: true)
 		{ }
 
 		public override string Name
@@ -126,7 +122,7 @@ namespace ExportUI.ViewModels
 				Children.Clear();
 				Children.AddRange(children);
 			}
-			else if (Payload.Type == EnumStructureNodeType.ModelStreamGroup)
+			else if (Payload.Type == EnumStructureNodeType.ModelGroup)
 			{
 				var linkSet = Payload.ModelStreamGroupProto;
 				var children = getMSGChildren(linkSet, Payload);
@@ -180,7 +176,7 @@ namespace ExportUI.ViewModels
 				// magic numbers: 1 = Project, 2 = ExportParameterPreset
 				// Project (1) also applies to ModelStreamGroup
 				if (Payload.Type == EnumStructureNodeType.Project ||
-					Payload.Type == EnumStructureNodeType.ModelStreamGroup)
+					Payload.Type == EnumStructureNodeType.ModelGroup)
 				{
 					return 1;
 				}

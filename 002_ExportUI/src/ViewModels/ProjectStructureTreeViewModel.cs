@@ -8,10 +8,8 @@ using ExportUI.Interop;
 using ExportUI.Extensions;
 using System.Windows.Controls;
 using System.Windows.Data;
-using lanravan = M6.PersistenceManager.ProtocolBufferMessages.ProtocolBufferDef_Cs;
 using ExportUI.Base;
 using System.Windows.Threading;
-using ExportUI.Util;
 using PelteFen;
 
 
@@ -27,7 +25,7 @@ namespace ExportUI.ViewModels
         private ModelStreamLinkTreeViewItem _selectedModelStream;
         private ObservableList<ProjectStructureTreeViewItem> _projectList = new ObservableList<ProjectStructureTreeViewItem>();
         private ObservableList<ProjectStructureTreeViewItem> _projectListSnapshot = new ObservableList<ProjectStructureTreeViewItem>();
-        private List<lanravan.Project> _subProjects = new List<M6.PersistenceManager.ProtocolBufferMessages.ProtocolBufferDef_Cs.Project>();
+        private List<lanravan.Project> _subProjects = new List<lanravan.Project>();
         private readonly ObservableList<ModelStreamGroupTreeViewItem> _projectSGLinkSets = new ObservableList<ModelStreamGroupTreeViewItem>();
 
         private ObservableList<StreamTag> _tagList = new ObservableList<StreamTag>();

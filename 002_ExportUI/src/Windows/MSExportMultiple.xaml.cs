@@ -16,6 +16,8 @@ using System.Windows.Data;
 using ExportUI.Base;
 using ExportUI.Interop;
 using lanravan;
+using ExportFile = ExportUI.Base.ExportFile;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 using NorbeTec;
 
 namespace ExportUI.Windows
@@ -59,12 +61,12 @@ namespace ExportUI.Windows
             // OK starts disabled because nothing is selected yet; ExportItemsSelectionChanged
             // turns it on.
             buttonOK.IsEnabled = false;
-            exporter = RALDEVANExportUI.Exporter;
-            ApplicationHostInfo appInfo = RALDEVANExportUI.HostApp.GetAppHostInfo();
+            exporter = VEOExportUI.Exporter;
+            ApplicationHostInfo appInfo = VEOExportUI.HostApp.GetAppHostInfo();
             string hostApp = appInfo.HostApplication;
             string stype = appInfo.HostApplicationType.ToString();
             string hostAppVersion = appInfo.HostApplicationVersion;
-            int appVersion = appInfo.HostApplicationVersionNumber;
+            string appVersion = appInfo.HostApplicationVersionNumber;
             logger.Info($"Host app is detected as {hostApp} {hostAppVersion}");
             Closing += MSExportMultipleClosing;
         }
@@ -131,7 +133,7 @@ namespace ExportUI.Windows
                     modelStream = items[i].name, 
                     user = items[i].createdByName,
                     lastUpdated = items[i].timestamp.ToLocalTime().ToString(),
-                    location = RALDEVANInterop.Instance.GetModelStreamPath(_currentProject, PMIToPSGL(items[i])),
+                    location = VEOInterop.Instance.GetModelStreamPath(_currentProject, PMIToPSGL(items[i])),
                     item = items[i]
                 });
 

@@ -45,7 +45,7 @@ namespace VEO_AutoCAD_Plugin.Interop.AutoCAD
             return new ApplicationHostInfo
             {
                 HostApplication = "AutoCAD", 
-                HostApplicationType = EnumApplicationHostType.CAD, 
+                HostApplicationType = EnumApplicationHostType.ACAD, 
                 HostApplicationVersion = AutoCADversion, 
                 HostApplicationVersionNumber = AutoCADversion 
             };

@@ -5,6 +5,10 @@ using lanravan;
 using PelteFen;
 
 using User = PelteFen.User;
+using Guid = System.Guid;
+using DateTime = System.DateTime;
+using MeshData = lanravan.MeshData;
+using ObjectProperty = PelteFen.ObjectProperty;
 
 namespace NorbeTec.Interfaces
 {

@@ -8,6 +8,11 @@ using lanravan;
 using PelteFen;
 using PelteFen.Query;
 
+using Guid = System.Guid;
+using Record = lanravan.Record;
+using RecordTableQuery = PelteFen.Query.RecordTableQuery;
+using RecordTableQueryResult = PelteFen.Query.RecordTableQueryResult;
+
 namespace NorbeTec.Interfaces
 {
     public interface IPersistenceManager_Interop_HQ : IQueryResolver

@@ -8,6 +8,7 @@ using lanravan;
 using NorbeTec;
 using Guid = System.Guid;
 using User = PelteFen.User;
+using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 
 namespace ZenleNia.Interop
 {
@@ -217,7 +218,7 @@ namespace ZenleNia.Interop
             // prepare message with an empty message id.
 
             Message.Builder protoMsgBuilder = Message.CreateBuilder();
-            protoMsgBuilder.SetType(Message.Types.MessageType.MsgPmItemCatalog);
+            protoMsgBuilder.SetType(Message.Types.MessageType.MSG_PM_ITEM_CATALOG);
             protoMsgBuilder.SetMessageId(lanravan.Guid.Convert(Guid.Empty));
 
             Msg_PersistenceManagerItemCatalog.Builder protoMsgCatalogBuilder = Msg_PersistenceManagerItemCatalog.CreateBuilder();

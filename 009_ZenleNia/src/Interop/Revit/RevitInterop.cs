@@ -128,7 +128,7 @@ namespace ZenleNia.Interop.Revit
             ApplicationHostInfo hostInfo = new ApplicationHostInfo
             {
                 HostApplication = App.VersionName,
-                HostApplicationType = EnumApplicationHostType.RevitArchitecture,
+                HostApplicationType = EnumApplicationHostType.Revit,
                 HostApplicationVersion = App.VersionBuild,
                 HostApplicationVersionNumber = App.VersionNumber
             };
@@ -159,7 +159,7 @@ namespace ZenleNia.Interop.Revit
         public virtual List<ExportFile> GetLinkedExportFiles(ExportFile exportFile)
         {
             var doc = GetDocumentFromExportFile(exportFile);
-            List<Document> linkedDocs = ExportRevitToM6.getDocsLinkedFromActiveDoc(App, doc);          
+            List<Document> linkedDocs = ExportRevitToM6.getDocsLinkedFromActiveDoc(doc);          
             List<string> docNames = new List<string>();
             foreach (Document loadedDoc in App.Documents.Cast<Document>())
             {
