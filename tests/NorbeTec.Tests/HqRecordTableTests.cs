@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NorbeTec;
+using PelteFen.ObjectProperty;
+using PelteFen.Query;
+using Xunit;
+using Guid = System.Guid;
+using User = PelteFen.User;
+
+namespace NorbeTec.Tests
+{
+    /// <summary>
+    /// Record tables, project heads and link sets through PersistenceManager_Interop_HQ and
+    /// CommandManagerInterop (their native half is the stand-in in stubs/native), each test on its
+    /// own temporary folder.
+    /// </summary>
+    public class HqRecordTableTests : IDisposable
+    {
+        private readonly string cacheFolder = Path.Combine(Path.GetTempPath(), "norbetec-hq-" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly User user = new User { UserId = Guid.NewGuid(), FirmId = Guid.NewGuid(), UserName = "Ada" };
+        private readonly Guid projectId = Guid.NewGuid();
+
+        public HqRecordTableTests()
+        {
+            Directory.CreateDirectory(cacheFolder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(cacheFolder, true);
+        }
+
+        private static lanravan.Record issue(string summary, string status)
+        {
+            IssueRecord issue = RecordFactory.GetStaticRecordFactory().NewInstance<IssueRecord>();
+            issue.Summary = summary;
+            issue.Status = status;
+            lanravan.Record.Builder builder = lanravan.Record.CreateBuilder();
+            issue.ToRecord(builder);
+            return builder.Build();
+        }
+
+        private static List<string> summaries(IEnumerable<lanravan.Record> rows)
+        {
+            return rows.Select(row => ((IssueRecord)RecordFactory.GetStaticRecordFactory().FromProtobuf(row)).Summary).ToList();
+        }
+
+        private static lanravan.ProjectSGLink link(Guid sceneGraphId, Guid version, string name)
+        {
+            return lanravan.ProjectSGLink.CreateBuilder().SetSceneGraphId(lanravan.Guid.Convert(sceneGraphId))
+                .SetSceneGraphVersion(lanravan.Guid.Convert(version)).SetName(name).Build();
+        }
+
+        [Fact]
+        public void RecordTableRecordsAreReplacedAndQueried()
+        {
+            Guid version = Guid.NewGuid();
+            using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
+            {
+                Assert.True(pm.ReplaceRecordTableRecords(projectId, version, IssueRecord.RecordMetadata,
+                    new List<lanravan.Record> { issue("Cracked slab", "Open"), issue("Loose rail", "Open") }));
+                Assert.True(pm.ReplaceRecordTableRecords(projectId, version, IssueRecord.RecordMetadata,
+                    new List<lanravan.Record> { issue("Cracked slab", "Open"), issue("Wet wall", "Closed"), issue("Noisy fan", "Open") }));
+
+                Assert.Equal("Issues", pm.GetRecordTable(projectId, version, user.FirmId, IssueRecord.RecordMetadataId).RecordTypeName);
+
+                var all = new RecordTableQuery { ProjectId = projectId }.From("i", IssueRecord.RecordMetadataId);
+                Assert.Equal(new[] { "Cracked slab", "Wet wall", "Noisy fan" }, summaries(pm.Query(all).Rows));
+
+                var open = new RecordTableQuery { ProjectId = projectId }.From("i", IssueRecord.RecordMetadataId)
+                    .Where(RecordQueryHelper.CreateStringEqualsExpression("Open", new ColumnRef(IssueRecord.FMD_STATUS.FieldName, "i")));
+                RecordTableQueryResult result = pm.Query(open);
+                Assert.Equal(IssueRecord.RecordMetadataId, lanravan.Guid.Convert(result.Rmd.Id));
+                Assert.Equal(new[] { "Cracked slab", "Noisy fan" }, summaries(result.Rows));
+
+                PersistenceManagerResult closed = pm.QueryRecordTable(projectId,
+                    RecordQueryHelper.CreateStringMatchQuery("Closed", IssueRecord.FMD_STATUS, IssueRecord.RecordMetadataId).Build());
+                Assert.True(closed.Success);
+                Assert.Equal(new[] { "Wet wall" }, summaries(closed.QueryResponse.RecordList));
+            }
+        }
+
+        [Fact]
+        public void ProjectHeadIsStoredAndRead()
+        {
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
+            {
+                foreach (Guid version in new[] { first, second })
+                {
+                    Assert.True(pm.SetStreamHead(lanravan.Project.CreateBuilder().SetId(lanravan.Guid.Convert(projectId))
+                        .SetVersion(lanravan.Guid.Convert(version)).SetName("Tower").Build()));
+                }
+
+                Assert.Equal(second, pm.GetStreamHead(projectId));
+                Assert.Equal(Guid.Empty, pm.GetStreamHead(Guid.NewGuid()));
+            }
+        }
+
+        [Fact]
+        public void StoredLinkSetGivesDiffListAgainstAnother()
+        {
+            Guid version = Guid.NewGuid(), tower = Guid.NewGuid(), site = Guid.NewGuid(), annex = Guid.NewGuid(), root = Guid.NewGuid();
+            lanravan.ProjectSGLinkSet before = lanravan.ProjectSGLinkSet.CreateBuilder().SetGroupId(lanravan.Guid.Convert(root)).SetName("Models")
+                .AddLink(link(tower, Guid.NewGuid(), "Tower")).AddLink(link(site, Guid.NewGuid(), "Site")).Build();
+            lanravan.ProjectSGLinkSet after = lanravan.ProjectSGLinkSet.CreateBuilder().SetGroupId(lanravan.Guid.Convert(root)).SetName("Models")
+                .AddLink(link(tower, Guid.NewGuid(), "Tower")).AddLink(link(annex, Guid.NewGuid(), "Annex")).Build();
+            lanravan.Project.Builder project = lanravan.Project.CreateBuilder().SetId(lanravan.Guid.Convert(projectId)).SetVersion(lanravan.Guid.Convert(version));
+
+            using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
+            using (var cm = new CommandManagerInterop(pm))
+            {
+                Assert.True(pm.StoreProject(project.Clone().SetProjectSgLinkSet(before).Build()));
+
+                // the project as a caller holds it, without its link set: the stored one is found
+                byte[] projectBytes = project.Build().ToByteArray();
+                lanravan.ProjectSGLinkSet stored = cm.GetProjectSGLinkSet(projectBytes, projectBytes.Length);
+                Assert.Equal(new[] { "Tower", "Site" }, stored.LinkList.Select(l => l.Name));
+
+                lanravan.ProjectDiffList diffs = cm.GetSGLinkSetDiffList(stored, after);
+                Assert.Equal(new[] { "Removed model stream link", "Updated model stream link", "Added model stream link" },
+                    diffs.DiffList.Select(d => d.SummaryText));
+            }
+        }
+
+        [Fact]
+        public void QueryOnUnknownTableAnswersEmptyOrFails()
+        {
+            Guid unknown = Guid.NewGuid();
+            using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
+            {
+                RecordTableQueryResult result = pm.Query(new RecordTableQuery { ProjectId = projectId }.From("x", unknown));
+                Assert.Equal(Guid.Empty, lanravan.Guid.Convert(result.Rmd.Id));
+                Assert.Empty(result.Rows);
+
+                PersistenceManagerResult failed = pm.QueryRecordTable(projectId, RecordQueryHelper.CreateSelectAllQuery(unknown).Build());
+                Assert.False(failed.Success);
+                Assert.Contains(unknown.ToString(), failed.Message);
+                Assert.Null(failed.QueryResponse);
+            }
+        }
+    }
+}
