@@ -34,6 +34,7 @@ namespace ZenleNia
     {
         internal static log4net.ILog logger = null;
         internal static Interop.ModelExporterUI_Interop exporterUI;
+        internal static string cachePath;
         internal static double sceneUnitConversionScalar = 1.0;
         internal static UIApplication uiApplication;
         public static int planarMeshCount = 0;
@@ -361,7 +362,7 @@ namespace ZenleNia
         {
             try
             {
-                pmSQL = new PersistenceManager_SQL(exporterUI.GetCachePath() + "PersistenceManagerSQL/", user);
+                pmSQL = new PersistenceManager_SQL(cachePath + "PersistenceManagerSQL/", user);
 
                 processedUniqueIds = new HashSet<string>();
 

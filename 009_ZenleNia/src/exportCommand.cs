@@ -116,6 +116,7 @@ namespace ZenleNia
                 }
 
                 ExportRevitToM6.exporterUI = exporterUI;
+                ExportRevitToM6.cachePath = exporterUI.GetCachePath();
                 ExportRevitToM6.user = exporterUI.GetUser();
                 ExportRevitToM6.VEOprojectId = exporterUI.GetProjectId();
 

@@ -106,7 +106,8 @@ namespace ExportUI.Interop
             // the persistence manager appends file names to the folder as it is
             if (!VeoCachePath.EndsWith("/") && !VeoCachePath.EndsWith("\\"))
                 VeoCachePath += "/";
-            pmSQL = new PersistenceManager_SQL(VeoCachePath, VeoUser);
+            // the same folder below the viewer cache that the plug-ins export into
+            pmSQL = new PersistenceManager_SQL(VeoCachePath + "PersistenceManagerSQL/", VeoUser);
             VeoUser.settings = pmSQL.LoadUserSettings(VeoUser);
         }
 
