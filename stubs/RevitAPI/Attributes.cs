@@ -3,9 +3,9 @@ using System;
 
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Automatic = 0, Manual = 1, ReadOnly = 2 }
+    public enum TransactionMode { Manual = 1 }
 
-    public enum RegenerationOption { Automatic = 0, Manual = 1 }
+    public enum RegenerationOption { Manual = 1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute

@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
     {
-        INVALID = -1,
         OST_Walls = -2000011, OST_Floors = -2000032, OST_Roofs = -2000035, OST_Ceilings = -2000038,
         OST_Doors = -2000023, OST_Windows = -2000014, OST_Stairs = -2000120, OST_StairsRailing = -2000126,
         OST_StairsRailingBaluster = -2000127, OST_Columns = -2000100, OST_StructuralColumns = -2001330,
@@ -86,9 +85,6 @@ namespace Autodesk.Revit.DB
     {
         internal readonly List<Category> Items = new List<Category>();
 
-        public int Size { get { return Items.Count; } }
-        public bool IsEmpty { get { return Items.Count == 0; } }
-        public bool Contains(string name) { return get_Item(name) != null; }
         public Category get_Item(string name) { return Items.FirstOrDefault(c => c.Name == name); }
         public CategoryNameMapIterator ForwardIterator() { return new CategoryNameMapIterator(Items); }
 
@@ -103,7 +99,6 @@ namespace Autodesk.Revit.DB
         internal CategoryNameMapIterator(List<Category> items) { this.items = items; }
 
         public bool MoveNext() { return ++index < items.Count; }
-        public void Reset() { index = -1; }
         public object Current { get { return items[index]; } }
     }
 
@@ -137,8 +132,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Category> items = new List<Category>();
 
-        public int Size { get { return items.Count; } }
-        public bool IsEmpty { get { return items.Count == 0; } }
         public bool Contains(Category category) { return items.Contains(category); }
 
         public bool Insert(Category category)

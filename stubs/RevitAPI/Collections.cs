@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Element> items = new List<Element>();
 
         public int Size { get { return items.Count; } }
-        public bool IsEmpty { get { return items.Count == 0; } }
-        public bool Contains(Element element) { return items.Contains(element); }
 
         public bool Insert(Element element)
         {
@@ -36,7 +34,6 @@ namespace Autodesk.Revit.DB
         internal ElementSetIterator(List<Element> items) { this.items = items; }
 
         public bool MoveNext() { return ++index < items.Count; }
-        public void Reset() { index = -1; }
         public object Current { get { return items[index]; } }
     }
 
@@ -87,7 +84,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WherePasses(ElementFilter filter) { return Keep(filter.PassesFilter); }
         public FilteredElementCollector OfClass(Type type) { return WherePasses(new ElementClassFilter(type)); }
         public FilteredElementCollector OfCategory(BuiltInCategory category) { return WherePasses(new ElementCategoryFilter(category)); }
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) { return WherePasses(new ElementCategoryFilter(categoryId)); }
         public FilteredElementCollector WhereElementIsElementType() { return Keep(e => e is ElementType); }
         public FilteredElementCollector WhereElementIsNotElementType() { return Keep(e => !(e is ElementType)); }
 
@@ -98,9 +94,7 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<Element> ToElements() { return new List<Element>(elements); }
-        public ICollection<ElementId> ToElementIds() { return elements.Select(e => e.Id).ToList(); }
         public Element FirstElement() { return elements.FirstOrDefault(); }
-        public int GetElementCount() { return elements.Count; }
         public FilteredElementIterator GetElementIterator() { return new FilteredElementIterator(elements); }
 
         public IEnumerator<Element> GetEnumerator() { return elements.GetEnumerator(); }
@@ -144,12 +138,11 @@ namespace Autodesk.Revit.DB
         private readonly List<Workset> worksets;
         public FilteredWorksetCollector(Document document) { worksets = document.Worksets.ToList(); }
 
-        public IList<Workset> ToWorksets() { return worksets; }
         public IEnumerator<Workset> GetEnumerator() { return worksets.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public enum TransactionStatus { Uninitialized = 0, Started = 1, RolledBack = 2, Committed = 3, Error = 5 }
+    public enum TransactionStatus { Uninitialized = 0, Started = 1, RolledBack = 2, Committed = 3 }
 
     /// <summary>Changes made while a transaction is open are undone if it is rolled back or disposed uncommitted.</summary>
     public class Transaction : IDisposable
@@ -164,7 +157,6 @@ namespace Autodesk.Revit.DB
         }
 
         public string Name { get; private set; }
-        public TransactionStatus GetStatus() { return status; }
 
         public TransactionStatus Start()
         {

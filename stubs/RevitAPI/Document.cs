@@ -81,8 +81,6 @@ namespace Autodesk.Revit.ApplicationServices
     public class DocumentSet : IEnumerable
     {
         internal readonly List<Document> Items = new List<Document>();
-        public int Size { get { return Items.Count; } }
-        public bool IsEmpty { get { return Items.Count == 0; } }
         public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
     }
 

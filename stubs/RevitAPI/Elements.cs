@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
     {
         public ElementId(int id) { IntegerValue = id; }
         public ElementId(BuiltInCategory id) : this((int)id) { }
-        public ElementId(BuiltInParameter id) : this((int)id) { }
 
         public static ElementId InvalidElementId { get { return new ElementId(-1); } }
         public int IntegerValue { get; private set; }
@@ -74,8 +73,6 @@ namespace Autodesk.Revit.DB
 
         internal virtual IEnumerable<GeometryObject> Geometry() { return ModelLoader.ReadGeometry(Data["geometry"], RefId("material")); }
 
-        public virtual BoundingBoxXYZ get_BoundingBox(View view) { return BoundingBoxXYZ.Of(Geometry().SelectMany(g => g.Points())); }
-
         public bool IsHidden(View view) { return view != null && view.HiddenIds.Contains(Id.IntegerValue); }
 
         public Entity GetEntity(Schema schema)
@@ -119,18 +116,9 @@ namespace Autodesk.Revit.DB
     public class Material : Element
     {
         internal Material(Document d, int id, string u, string n, Category c, JObject data) : base(d, id, u, n, c, data) { }
-        public Color Color { get { XYZ c = Xyz("color") ?? XYZ.Zero; return new Color((byte)c.X, (byte)c.Y, (byte)c.Z); } }
     }
 
-    public class Color
-    {
-        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
-        public byte Red { get; private set; }
-        public byte Green { get; private set; }
-        public byte Blue { get; private set; }
-    }
-
-    public enum WallKind { Unknown = -1, Basic = 0, Curtain = 1, Stacked = 2 }
+    public enum WallKind { Basic = 0, Curtain = 1 }
 
     public class WallType : ElementType
     {
@@ -227,7 +215,7 @@ namespace Autodesk.Revit.DB
 
         public bool IsShared { get { return (bool?)Data["shared"] ?? false; } }
 
-        public override BoundingBoxXYZ get_BoundingBox(View view)
+        public BoundingBoxXYZ get_BoundingBox(View view)
         {
             XYZ p = Xyz("position") ?? XYZ.Zero;
             return new BoundingBoxXYZ { Min = p, Max = p };
@@ -284,7 +272,6 @@ namespace Autodesk.Revit.DB
 
     public class ProjectLocationSet : List<ProjectLocation>
     {
-        public int Size { get { return Count; } }
     }
 
     public class ModelPath

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public enum AccessLevel { Public = 1, Vendor = 2, Application = 3 }
+    public enum AccessLevel { Public = 1 }
 
     public class FieldBuilder
     {
@@ -77,7 +77,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public static Schema Lookup(Guid guid) { Schema s; return Registry.TryGetValue(guid, out s) ? s : null; }
         public Field GetField(string fieldName) { return Fields.FirstOrDefault(f => f.FieldName == fieldName); }
-        public IList<Field> ListFields() { return Fields.ToList(); }
     }
 
     public class Field
@@ -103,7 +102,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Entity(Entity other) { Schema = other.Schema; values = new Dictionary<string, object>(other.values); }
 
         public Schema Schema { get; private set; }
-        public bool IsValid() { return Schema != null; }
 
         public void Set<T>(Field field, T value)
         {

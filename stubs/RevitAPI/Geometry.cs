@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
 {
     public class XYZ
     {
-        public XYZ() { }
         public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
 
         public static XYZ Zero { get { return new XYZ(0, 0, 0); } }
@@ -25,7 +24,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator +(XYZ a, XYZ b) { return new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static XYZ operator -(XYZ a, XYZ b) { return new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static XYZ operator *(XYZ a, double s) { return new XYZ(a.X * s, a.Y * s, a.Z * s); }
-        public static XYZ operator *(double s, XYZ a) { return a * s; }
 
         public double DotProduct(XYZ o) { return X * o.X + Y * o.Y + Z * o.Z; }
         public XYZ CrossProduct(XYZ o) { return new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X); }
@@ -40,11 +38,6 @@ namespace Autodesk.Revit.DB
     /// <summary>Affine transform: a point p maps to Origin + p.X*BasisX + p.Y*BasisY + p.Z*BasisZ.</summary>
     public class Transform
     {
-        public Transform(Transform source)
-        {
-            Origin = source.Origin; BasisX = source.BasisX; BasisY = source.BasisY; BasisZ = source.BasisZ;
-        }
-
         private Transform() { }
 
         public static Transform Identity
@@ -96,42 +89,25 @@ namespace Autodesk.Revit.DB
                 BasisZ = OfVector(right.BasisZ)
             };
         }
-
-        public static Transform operator *(Transform left, Transform right) { return left.Multiply(right); }
     }
 
     public class BoundingBoxXYZ
     {
         public XYZ Min { get; set; }
         public XYZ Max { get; set; }
-
-        internal static BoundingBoxXYZ Of(IEnumerable<XYZ> points)
-        {
-            List<XYZ> list = points.ToList();
-            if (list.Count == 0)
-                return null;
-            return new BoundingBoxXYZ
-            {
-                Min = new XYZ(list.Min(p => p.X), list.Min(p => p.Y), list.Min(p => p.Z)),
-                Max = new XYZ(list.Max(p => p.X), list.Max(p => p.Y), list.Max(p => p.Z))
-            };
-        }
     }
 
-    public enum ViewDetailLevel { Undefined = 0, Coarse = 1, Medium = 2, Fine = 3 }
+    public enum ViewDetailLevel { Coarse = 1, Medium = 2, Fine = 3 }
 
     public enum DisplayUnit { IMPERIAL = 1, METRIC = 2 }
 
     public class Options
     {
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
-        public bool ComputeReferences { get; set; }
     }
 
     public abstract class GeometryObject
     {
-        /// <summary>Every point of this object, in the coordinates of its parent.</summary>
-        internal abstract IEnumerable<XYZ> Points();
     }
 
     public class GeometryElement : GeometryObject, IEnumerable<GeometryObject>
@@ -142,8 +118,6 @@ namespace Autodesk.Revit.DB
 
         public IEnumerator<GeometryObject> GetEnumerator() { return objects.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-
-        internal override IEnumerable<XYZ> Points() { return objects.SelectMany(o => o.Points()); }
     }
 
     /// <summary>A family symbol's geometry placed by a transform.</summary>
@@ -158,8 +132,6 @@ namespace Autodesk.Revit.DB
         public Element Symbol { get; private set; }
         public Transform Transform { get; private set; }
         public GeometryElement SymbolGeometry { get { return ((FamilySymbol)Symbol).SymbolGeometry(); } }
-
-        internal override IEnumerable<XYZ> Points() { return SymbolGeometry.Points().Select(Transform.OfPoint); }
     }
 
     public class Solid : GeometryObject
@@ -167,27 +139,6 @@ namespace Autodesk.Revit.DB
         internal Solid(IEnumerable<Face> faces) { Faces = new FaceArray(faces); }
 
         public FaceArray Faces { get; private set; }
-
-        public double SurfaceArea { get { return Faces.Sum(f => f.Area); } }
-
-        /// <summary>Volume by the divergence theorem over the faces' triangles.</summary>
-        public double Volume
-        {
-            get
-            {
-                double v = 0;
-                foreach (Face face in Faces)
-                {
-                    Mesh m = face.Triangulate();
-                    for (int i = 0; i < m.NumTriangles; i++)
-                    {
-                        MeshTriangle t = m.get_Triangle(i);
-                        v += t.get_Vertex(0).DotProduct(t.get_Vertex(1).CrossProduct(t.get_Vertex(2))) / 6.0;
-                    }
-                }
-                return v;
-            }
-        }
 
         /// <summary>A box solid: six planar quads with outward normals.</summary>
         internal static Solid Box(XYZ min, XYZ max, ElementId materialId)
@@ -201,8 +152,6 @@ namespace Autodesk.Revit.DB
             };
             return new Solid(quads.Select(q => new PlanarFace(q.Select(c).ToList(), materialId)));
         }
-
-        internal override IEnumerable<XYZ> Points() { return Faces.SelectMany(f => f.Triangulate().Vertices); }
     }
 
     public class FaceArray : IEnumerable<Face>
@@ -210,9 +159,7 @@ namespace Autodesk.Revit.DB
         private readonly List<Face> faces;
         internal FaceArray(IEnumerable<Face> faces) { this.faces = faces.ToList(); }
 
-        public int Size { get { return faces.Count; } }
         public bool IsEmpty { get { return faces.Count == 0; } }
-        public Face get_Item(int index) { return faces[index]; }
 
         public IEnumerator<Face> GetEnumerator() { return faces.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -222,24 +169,6 @@ namespace Autodesk.Revit.DB
     {
         public ElementId MaterialElementId { get; protected set; }
         public abstract Mesh Triangulate();
-        public Mesh Triangulate(double levelOfDetail) { return Triangulate(); }
-
-        public double Area
-        {
-            get
-            {
-                Mesh m = Triangulate();
-                double a = 0;
-                for (int i = 0; i < m.NumTriangles; i++)
-                {
-                    MeshTriangle t = m.get_Triangle(i);
-                    a += (t.get_Vertex(1) - t.get_Vertex(0)).CrossProduct(t.get_Vertex(2) - t.get_Vertex(0)).GetLength() / 2;
-                }
-                return a;
-            }
-        }
-
-        internal override IEnumerable<XYZ> Points() { return Triangulate().Vertices; }
     }
 
     /// <summary>A planar convex polygon, counter-clockwise seen from outside; triangulated as a fan.</summary>
@@ -253,7 +182,6 @@ namespace Autodesk.Revit.DB
             MaterialElementId = materialId;
         }
 
-        public XYZ Origin { get { return corners[0]; } }
         public XYZ FaceNormal { get { return (corners[1] - corners[0]).CrossProduct(corners[2] - corners[0]).Normalize(); } }
 
         public override Mesh Triangulate()
@@ -280,8 +208,6 @@ namespace Autodesk.Revit.DB
         public int NumTriangles { get { return triangles.Count; } }
         public ElementId MaterialElementId { get; private set; }
         public MeshTriangle get_Triangle(int index) { return new MeshTriangle(this, triangles[index]); }
-
-        internal override IEnumerable<XYZ> Points() { return Vertices; }
     }
 
     public class MeshTriangle
@@ -291,28 +217,12 @@ namespace Autodesk.Revit.DB
 
         internal MeshTriangle(Mesh mesh, int[] indices) { this.mesh = mesh; this.indices = indices; }
 
-        public uint get_Index(int index) { return (uint)indices[index]; }
         public XYZ get_Vertex(int index) { return mesh.Vertices[indices[index]]; }
     }
 
     public abstract class Curve : GeometryObject
     {
         public abstract IList<XYZ> Tessellate();
-        public XYZ GetEndPoint(int index) { IList<XYZ> p = Tessellate(); return index == 0 ? p[0] : p[p.Count - 1]; }
-
-        public double Length
-        {
-            get
-            {
-                IList<XYZ> p = Tessellate();
-                double l = 0;
-                for (int i = 1; i < p.Count; i++)
-                    l += p[i].DistanceTo(p[i - 1]);
-                return l;
-            }
-        }
-
-        internal override IEnumerable<XYZ> Points() { return Tessellate(); }
     }
 
     public class Line : Curve
@@ -328,7 +238,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Curve> curves = new List<Curve>();
 
-        public int Size { get { return curves.Count; } }
         public void Append(Curve curve) { curves.Add(curve); }
 
         public IEnumerator<Curve> GetEnumerator() { return curves.GetEnumerator(); }
@@ -339,14 +248,11 @@ namespace Autodesk.Revit.DB
     {
         internal Point(XYZ coord) { Coord = coord; }
         public XYZ Coord { get; private set; }
-        internal override IEnumerable<XYZ> Points() { yield return Coord; }
     }
 
     public class PolyLine : GeometryObject
     {
         private readonly IList<XYZ> coordinates;
         internal PolyLine(IList<XYZ> coordinates) { this.coordinates = coordinates; }
-        public IList<XYZ> GetCoordinates() { return coordinates; }
-        internal override IEnumerable<XYZ> Points() { return coordinates; }
     }
 }

@@ -28,7 +28,7 @@ namespace Autodesk.Revit.DB
         PG_CONSTRAINTS = -5000400, PG_GEOMETRY = -5000500, PG_MATERIALS = -5000600, PG_PHASING = -5000700
     }
 
-    public enum ParameterType { Invalid = 0, Text = 1, Integer = 2, Number = 3, Length = 4, YesNo = 10 }
+    public enum ParameterType { Text = 1, Integer = 2, Number = 3, Length = 4, YesNo = 10 }
 
     public static class LabelUtils
     {
@@ -90,8 +90,6 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; private set; }
         public Definition Definition { get; private set; }
         public StorageType StorageType { get; private set; }
-        public Element Element { get { return owner; } }
-        public bool HasValue { get { return value != null; } }
         internal bool FromBinding { get; set; }
 
         public string AsString() { return StorageType == StorageType.String ? (string)value : null; }
@@ -122,21 +120,6 @@ namespace Autodesk.Revit.DB
                 default: return null;
             }
         }
-
-        public bool Set(string v) { return SetValue(StorageType.String, v); }
-        public bool Set(double v) { return SetValue(StorageType.Double, v); }
-        public bool Set(int v) { return SetValue(StorageType.Integer, v); }
-        public bool Set(ElementId v) { return SetValue(StorageType.ElementId, v); }
-
-        private bool SetValue(StorageType storage, object v)
-        {
-            if (storage != StorageType)
-                return false;
-            object old = value;
-            value = v;
-            owner.Document.RecordUndo(() => value = old);
-            return true;
-        }
     }
 
     public class ParameterSet : IEnumerable<Parameter>
@@ -144,8 +127,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Parameter> items;
         internal ParameterSet(IEnumerable<Parameter> items) { this.items = items.ToList(); }
 
-        public int Size { get { return items.Count; } }
-        public bool IsEmpty { get { return items.Count == 0; } }
         public ParameterSetIterator ForwardIterator() { return new ParameterSetIterator(items); }
 
         public IEnumerator<Parameter> GetEnumerator() { return items.GetEnumerator(); }
@@ -159,7 +140,6 @@ namespace Autodesk.Revit.DB
         internal ParameterSetIterator(List<Parameter> items) { this.items = items; }
 
         public bool MoveNext() { return ++index < items.Count; }
-        public void Reset() { index = -1; }
         public object Current { get { return items[index]; } }
     }
 
@@ -247,7 +227,6 @@ namespace Autodesk.Revit.DB
         private readonly List<DefinitionGroup> items = new List<DefinitionGroup>();
         internal DefinitionGroups(DefinitionFile file) { this.file = file; }
 
-        public int Size { get { return items.Count; } }
         public DefinitionGroup get_Item(string name) { return items.FirstOrDefault(g => g.Name == name); }
 
         public DefinitionGroup Create(string name)
@@ -289,8 +268,6 @@ namespace Autodesk.Revit.DB
         internal readonly List<ExternalDefinition> Items = new List<ExternalDefinition>();
         internal Definitions(DefinitionFile file, DefinitionGroup group) { this.file = file; this.group = group; }
 
-        public int Size { get { return Items.Count; } }
-        public bool Contains(Definition definition) { return Items.Contains(definition); }
         public Definition get_Item(string name) { return Items.FirstOrDefault(d => d.Name == name); }
 
         public Definition Create(ExternalDefinitionCreationOptions options)
@@ -335,9 +312,7 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<string, KeyValuePair<Definition, ElementBinding>> items = new Dictionary<string, KeyValuePair<Definition, ElementBinding>>();
         internal BindingMap(Document document) { this.document = document; }
 
-        public int Size { get { return items.Count; } }
         public bool Contains(Definition key) { return items.ContainsKey(key.Name); }
-        public Binding get_Item(Definition key) { return Contains(key) ? items[key.Name].Value : null; }
 
         /// <summary>False when the definition is bound already.</summary>
         public bool Insert(Definition key, Binding item, BuiltInParameterGroup parameterGroup)

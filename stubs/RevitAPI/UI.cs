@@ -1,6 +1,6 @@
 // Stand-in for Autodesk Revit's API (a CAD host, not rebuilt): the UI side (RevitAPIUI). A host
 // program builds UIApplication and ExternalCommandData itself; ribbon calls only record what they
-// are given; TaskDialog prints to the console instead of waiting for a person.
+// are given.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,10 +60,6 @@ namespace Autodesk.Revit.UI
         private readonly List<string> tabs = new List<string>();
         private readonly List<KeyValuePair<string, RibbonPanel>> panels = new List<KeyValuePair<string, RibbonPanel>>();
 
-        public UIControlledApplication(ApplicationServices.Application application) { ControlledApplication = application; }
-
-        public ApplicationServices.Application ControlledApplication { get; private set; }
-
         public void CreateRibbonTab(string tabName)
         {
             if (tabs.Contains(tabName))
@@ -79,11 +75,6 @@ namespace Autodesk.Revit.UI
             panels.Add(new KeyValuePair<string, RibbonPanel>(tabName, panel));
             return panel;
         }
-
-        public List<RibbonPanel> GetRibbonPanels(string tabName)
-        {
-            return panels.Where(p => p.Key == tabName).Select(p => p.Value).ToList();
-        }
     }
 
     public class RibbonPanel
@@ -92,7 +83,6 @@ namespace Autodesk.Revit.UI
         internal RibbonPanel(string name) { Name = name; }
 
         public string Name { get; private set; }
-        public IList<RibbonItem> GetItems() { return items.ToList(); }
 
         public RibbonItem AddItem(RibbonItemData itemData)
         {
@@ -152,17 +142,6 @@ namespace Autodesk.Revit.UI
 
         public string AssemblyName { get; private set; }
         public string ClassName { get; private set; }
-    }
-
-    public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Close = 8 }
-
-    public static class TaskDialog
-    {
-        public static TaskDialogResult Show(string title, string mainInstruction)
-        {
-            Console.WriteLine("[" + title + "] " + mainInstruction);
-            return TaskDialogResult.Close;
-        }
     }
 }
 

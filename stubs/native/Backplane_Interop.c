@@ -7,7 +7,7 @@
  * (Backplane_Interop.sqlite) and answers from it. Queries match a table id and the simple
  * equality filters RecordQueryHelper builds (=, !=, AND, OR, IN a list); there is no query
  * engine beyond that. Payloads are serialized lanravan protobuf messages, read with pb.h.
- * Built with gcc against libsqlite3 (Makefile beside this file) and mapped for Mono by a dllmap.
+ * Built with gcc against libsqlite3 (build.sh beside this file) and mapped for Mono by a dllmap.
  */
 #define _GNU_SOURCE
 #include <pthread.h>

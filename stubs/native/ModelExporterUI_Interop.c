@@ -19,7 +19,7 @@
  *   catalog's count print one line each on standard output. The parameters the user ticks for
  *   export come from export_parameters (VEO_EXPORT_PARAMETERS): names separated by commas, or *.
  *
- * Built with gcc against libsqlite3 (Makefile beside this file) and mapped for Mono by a dllmap.
+ * Built with gcc against libsqlite3 (build.sh beside this file) and mapped for Mono by a dllmap.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>

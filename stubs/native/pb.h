@@ -188,12 +188,6 @@ static void pb_put_guid(pb_buf *b, uint32_t f, const guid_t *g)
     pb_put_bytes(b, f, inner, sizeof inner);
 }
 
-static void pb_put_double(pb_buf *b, uint32_t f, double d)
-{
-    pb_tag(b, f, PB_FIXED64);
-    pb_raw(b, &d, 8);
-}
-
 /* Copies every field of m except field `skip` (0 skips nothing). */
 static void pb_copy_except(pb_buf *b, pb_slice m, uint32_t skip)
 {
