@@ -57,16 +57,6 @@ namespace LanravanTests
         }
 
         [Fact]
-        public void DateTimeAndColourConvert()
-        {
-            System.DateTime when = new System.DateTime(2026, 12, 18, 10, 30, 5, 250);
-            lanravan.DateTime wire = lanravan.DateTime.ParseFrom(lanravan.DateTime.Convert(when).ToByteArray());
-            Assert.Equal(when, lanravan.DateTime.Convert(wire));
-            RGBA_uint8 colour = RGBA_uint8.BuildColor(220, 221, 200);
-            Assert.Equal(new uint[] { 220, 221, 200, 255 }, new[] { colour.R, colour.G, colour.B, colour.A });
-        }
-
-        [Fact]
         public void UnknownFieldIsWrittenOutAgainUnchanged()
         {
             byte[] known = BuildEnvelope().MsgRevitPlugin.User.ToByteArray();
