@@ -1,7 +1,7 @@
 namespace lanravan {
   /// <summary>
   /// Converts between System.Guid and its message form, which carries the 16 bytes of
-  /// System.Guid.ToByteArray().
+  /// System.Guid.ToByteArray(); a message whose value is unset is Guid.Empty.
   /// </summary>
   public sealed partial class Guid {
     public static Guid Convert(global::System.Guid guid) {
@@ -9,7 +9,7 @@ namespace lanravan {
     }
 
     public static global::System.Guid Convert(Guid guid) {
-      return new global::System.Guid(guid.Value.ToByteArray());
+      return guid.HasValue ? new global::System.Guid(guid.Value.ToByteArray()) : global::System.Guid.Empty;
     }
   }
 }

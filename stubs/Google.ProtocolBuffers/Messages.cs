@@ -295,6 +295,11 @@ namespace Google.ProtocolBuffers {
       foreach (byte b in bytes) hash = hash * 31 + b;
       return hash;
     }
+
+    // the content, so that two ByteStrings compare by their text as SceneGraphDiffCompute does
+    public override string ToString() {
+      return BitConverter.ToString(bytes);
+    }
   }
 
   public static class ThrowHelper {

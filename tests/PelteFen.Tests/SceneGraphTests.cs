@@ -117,6 +117,25 @@ namespace PelteFen.Tests
         }
 
         [Fact]
+        public void ChangedBytesPropertyValueGivesAnUpdate_TheSameValueNone()
+        {
+            SceneGraphRootNode v1 = building();
+            SceneGraphRootNode v2 = building();
+            var before = new ObjectProperty.BasicObjectProperty(ObjectProperty.BasicObjectProperty.RecordMetadata);
+            before.SetField(ObjectProperty.ObjectProperty.FMD_PROPERTY_VALUE, Field.CreateBuilder()
+                .SetValueStorageType(FieldMetadata.Types.FieldValueStorageType.BYTES).SetValueBytes(Google.ProtocolBuffers.ByteString.CopyFrom(new byte[] { 1, 2 })));
+            var after = ObjectProperty.Record.Clone(before);
+            find(v1, "Level-1|Wall-B1").ObjectProperties = new List<ObjectProperty.Record> { before };
+            find(v2, "Level-1|Wall-B1").ObjectProperties = new List<ObjectProperty.Record> { after };
+
+            Assert.Empty(SceneGraphDiffCompute.GetNodeDiffsRecursive(v1, v2));
+
+            after.GetField(ObjectProperty.ObjectProperty.FMD_PROPERTY_VALUE).SetValueBytes(Google.ProtocolBuffers.ByteString.CopyFrom(new byte[] { 1, 3 }));
+            SceneGraphDiff diff = Assert.Single(SceneGraphDiffCompute.GetNodeDiffsRecursive(v1, v2));
+            Assert.Equal(SceneGraphDiff.Types.DiffType.UPDATE_OBJECT_PROPERTY, diff.DiffType);
+        }
+
+        [Fact]
         public void DiffForUnknownNodeIsRefused()
         {
             SceneGraphRootNode root = building();

@@ -77,9 +77,10 @@ namespace ZenleNia.Tests
                     SceneGraphNode before = loadNode(pm, run, stream.id, first, stream.id);
                     SceneGraphNode after = loadNode(pm, run, stream.id, second, stream.id);
                     Assert.Equal(new[] { "#1006", "#1007", "#1008", "#1009", "#1010" }, elementIds(before.ChildrenList[1]));
-                    Assert.Equal(new[] { "#1006", "#1007", "#1009", "#1010", "#1011" }, elementIds(after.ChildrenList[1]).OrderBy(n => n));
+                    Assert.Equal(new[] { "#1001", "#1002", "#1003", "#1004", "#1005", "#1011" }, elementIds(after.ChildrenList[0]).OrderBy(n => n));
+                    Assert.Equal(new[] { "#1006", "#1007", "#1009", "#1010" }, elementIds(after.ChildrenList[1]).OrderBy(n => n));
 
-                    // the new revision's element diffs: the desk moved, W6 removed, W7 added
+                    // the new revision's element diffs: W7 added (the first change met), the desk moved, W6 removed
                     SceneGraphDiffList nodeDiffs;
                     Assert.True(pm.LoadSceneGraphNodeDiffList(stream.id, second, 0, out nodeDiffs, run.User));
                     Dictionary<lanravan.Guid, SceneGraphNode> beforeNodes = before.ChildrenList.SelectMany(l => l.ChildrenList).ToDictionary(n => n.Guid);
@@ -87,7 +88,7 @@ namespace ZenleNia.Tests
                         .Where(d => d.DiffType != SceneGraphDiff.Types.DiffType.ADD_TAGS && d.DiffType != SceneGraphDiff.Types.DiffType.REMOVE_TAGS
                                     && lanravan.Guid.Convert(d.AffectedGuid) != stream.id)
                         .Select(d => d.DiffType + " " + elementId(d.DiffType == SceneGraphDiff.Types.DiffType.REMOVE_NODE ? beforeNodes[d.Guid] : d.Node));
-                    Assert.Equal(new[] { "UPDATE_NODE #1009", "REMOVE_NODE #1008", "ADD_NODE #1011" }, changes);
+                    Assert.Equal(new[] { "ADD_NODE #1011", "UPDATE_NODE #1009", "REMOVE_NODE #1008" }, changes);
                     SceneGraphNode desk1 = before.ChildrenList[1].ChildrenList[3];
                     SceneGraphNode desk2 = after.ChildrenList[1].ChildrenList.Single(n => n.Name.EndsWith("#1009"));
                     Assert.NotEqual(desk1.Transform, desk2.Transform);

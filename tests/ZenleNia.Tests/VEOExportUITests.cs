@@ -115,7 +115,7 @@ namespace ZenleNia.Tests
                     Assert.NotEqual(first, stream.version);
                     Assert.Equal(first, lanravan.Guid.Convert(pm.LoadSceneGraphInfo(SceneId, stream.version, run.User).PreviousVersion));
                     SceneGraphNode root = loadNode(pm, run, stream.version, SceneId);
-                    Assert.Contains(root.ChildrenList[1].ChildrenList, n => n.Name.EndsWith("#1011"));
+                    Assert.Contains(root.ChildrenList[0].ChildrenList, n => n.Name.EndsWith("#1011"));
                 }
             }
         }
