@@ -17,7 +17,8 @@
  *   library; key=value lines) or the environment (VEO_USER_NAME, VEO_USER_ID, VEO_FIRM_ID,
  *   VEO_FIRM_NAME, VEO_PROJECT_ID, VEO_CACHE_PATH). Progress, completion, failure and the item
  *   catalog's count print one line each on standard output. The parameters the user ticks for
- *   export come from export_parameters (VEO_EXPORT_PARAMETERS): names separated by commas, or *.
+ *   export come from export_parameters (VEO_EXPORT_PARAMETERS): names separated by commas, or *;
+ *   export_selected (VEO_EXPORT_SELECTED) = 1 or true exports the selected elements only.
  *
  * Built with gcc against libsqlite3 (build.sh beside this file) and mapped for Mono by a dllmap.
  */
@@ -1261,6 +1262,7 @@ typedef struct
     char userName[256], firmName[256], cachePath[4096];
     guid_t userId, firmId, projectId;
     char exportParameters[1024];
+    int exportSelected;     /* the user exports the selected elements, not the whole model */
     pb_buf user;
     pb_buf files;           /* the ExportFiles the user accepted */
 } dialog;
@@ -1293,6 +1295,7 @@ static void setting(const char *key, const char *value)
     else if (!strcmp(key, "project_id")) guid_parse(value, &ui.projectId);
     else if (!strcmp(key, "project_name")) guid_from_name("project:", value, &ui.projectId);
     else if (!strcmp(key, "export_parameters")) snprintf(ui.exportParameters, sizeof ui.exportParameters, "%s", value);
+    else if (!strcmp(key, "export_selected")) ui.exportSelected = !strcmp(value, "1") || !strcmp(value, "true");
 }
 
 static void read_settings_file(const char *path)
@@ -1321,7 +1324,7 @@ static void load_settings(void)
 {
     static const char *env[][2] = { { "VEO_USER_NAME", "user_name" }, { "VEO_USER_ID", "user_id" }, { "VEO_FIRM_NAME", "firm_name" },
         { "VEO_FIRM_ID", "firm_id" }, { "VEO_PROJECT_ID", "project_id" }, { "VEO_PROJECT_NAME", "project_name" }, { "VEO_CACHE_PATH", "cache_path" },
-        { "VEO_EXPORT_PARAMETERS", "export_parameters" } };
+        { "VEO_EXPORT_PARAMETERS", "export_parameters" }, { "VEO_EXPORT_SELECTED", "export_selected" } };
     const char *file = getenv("VEO_EXPORTER_SETTINGS");
     Dl_info info;
     size_t i;
@@ -1566,8 +1569,8 @@ EXPORT void *selectExportFiles(int *sizeret)
     return r;
 }
 
-/* The whole model is exported, not a selection. */
-EXPORT bool1 isExportSelected(void) { return 0; }
+/* The selected elements are exported, not the whole model, when the settings say so. */
+EXPORT bool1 isExportSelected(void) { return (bool1)ui.exportSelected; }
 
 /* The user never presses Stop. */
 EXPORT bool1 isStopped(void) { return 0; }

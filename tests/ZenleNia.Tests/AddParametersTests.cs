@@ -22,7 +22,7 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", new AddParameters(), out message));
+                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", "AddParameters", out message));
 
                 string[] lines = File.ReadAllLines(SharedParameterFile);
                 Assert.Single(lines, l => l.StartsWith("GROUP\t") && l.EndsWith("\tVEO_Definition_Group"));
@@ -45,7 +45,7 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", new AddParameters(), out message));
+                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", "AddParameters", out message));
                 string written = File.ReadAllText(SharedParameterFile);
 
                 // a second run in the same document: the definitions are found, not created again

@@ -23,7 +23,7 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", new ExportCommand(), out message));
+                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", "ExportCommand", out message));
 
                 using (PersistenceManager_SQL pm = run.OpenCache())
                 {
@@ -60,9 +60,9 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", new ExportCommand(), out message));
+                Assert.Equal(Result.Succeeded, run.Execute("SampleHouse.json", "ExportCommand", out message));
                 Thread.Sleep(1100); // the catalog's timestamps have one-second precision
-                Assert.Equal(Result.Succeeded, run.Execute("SampleHouseChanged.json", new ExportCommand(), out message));
+                Assert.Equal(Result.Succeeded, run.Execute("SampleHouseChanged.json", "ExportCommand", out message));
 
                 using (PersistenceManager_SQL pm = run.OpenCache())
                 {
@@ -110,7 +110,7 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Failed, run.Execute("Unsaved.json", new ExportCommand(), out message));
+                Assert.Equal(Result.Failed, run.Execute("Unsaved.json", "ExportCommand", out message));
                 Assert.Equal("Please save the Revit file first.", message);
                 Assert.False(System.IO.Directory.Exists(run.CachePath + "PersistenceManagerSQL"));
             }

@@ -56,7 +56,7 @@ namespace ZenleNia.Tests
             using (PluginRun run = new PluginRun())
             {
                 string message;
-                Assert.Equal(Result.Cancelled, run.Execute("Unsaved.json", new NewExport(), out message));
+                Assert.Equal(Result.Cancelled, run.Execute("Unsaved.json", "NewExport", out message));
                 Assert.Equal("Model needs to be saved first", message);
                 Assert.Equal(new[] { "[VEO Exporter] Please save the model file first." }, run.LastDialogs.Answered);
             }
