@@ -33,6 +33,7 @@ namespace ExportUITests
                     Project loaded = Project.CreateBuilder().SetId(project.Id).SetVersion(lanravan.Guid.Convert(Guid.Empty)).SetName("Tower").Build();
                     veo.LoadProjectSGLinkSet(ref loaded);
                     Assert.Equal(project.Version, loaded.Version);
+                    Assert.Equal(project.Id, loaded.ProjectStructureNode.ProjectId); // AutoMap walks the project's structure from it
                     ProjectSGLink loadedLink = veo.GetProjectSgLinkList(loaded.ProjectSgLinkSet).Single();
                     Assert.Equal("Level 1", loadedLink.Name);
                     Assert.Equal(link.SceneGraphId, loadedLink.SceneGraphId);

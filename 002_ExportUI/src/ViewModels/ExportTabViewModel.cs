@@ -182,12 +182,13 @@ namespace ExportUI.ViewModels
             set
             {
                 // Only a change to a different non-null project reloads that project's stream
-                // links, drops every file-to-stream pairing and clears the parameter view. Setting
+                // links, drops every file-to-stream pairing and clears the parameter view; the
+                // project selected is then the one loaded, or created for a new one. Setting
                 // null only clears the field, and PropertyChanged is raised in every case, even
                 // when the value is unchanged.
                 if (value != null && value != _selectedProject)
                 {
-                    ModelStreamTreeVM.LoadExistingProjectLinkSet(value);
+                    value = ModelStreamTreeVM.LoadExistingProjectLinkSet(value);
                     ResetStreamMapping();
                     VEOExportUI.ExportParameterVM.RefreshParameters(null);
                 }

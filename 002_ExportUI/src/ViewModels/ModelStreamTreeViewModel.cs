@@ -112,7 +112,7 @@ namespace ExportUI.ViewModels
         /// <summary>
         /// CreateNewProjectAndLinkSet
         /// </summary>
-        public void CreateNewProjectAndLinkSet(string newProjectName)
+        public Project CreateNewProjectAndLinkSet(string newProjectName)
         {
             // The list is cleared before the new project is created, so the old tree is already
             // gone if a creation call below throws.
@@ -128,18 +128,20 @@ namespace ExportUI.ViewModels
                 IsNew = true
             };
             this.ProjectSGLinkSets.Add(this.RootLinkSet);
+            return project;
         }
 
         /// <summary>
         /// LoadExistingProjectLinkSet
         /// </summary>
-        public void LoadExistingProjectLinkSet(Project project)
+        public Project LoadExistingProjectLinkSet(Project project)
         {
             // An id that converts to Guid.Empty marks a new project. It is replaced by a freshly
-            // created project of the same name instead of being loaded.
+            // created project of the same name instead of being loaded; the project returned is
+            // the one created or loaded, with its link set.
             if (lanravan.Guid.Convert(project.Id) == System.Guid.Empty) // If new project
             {
-                this.CreateNewProjectAndLinkSet(project.Name);
+                project = this.CreateNewProjectAndLinkSet(project.Name);
             }
             else
             {
@@ -156,6 +158,7 @@ namespace ExportUI.ViewModels
             }
 
             this.GetAllModelStreamLinks();
+            return project;
         }
 
         /// <summary>

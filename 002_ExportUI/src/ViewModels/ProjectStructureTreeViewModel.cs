@@ -431,6 +431,9 @@ namespace ExportUI.ViewModels
                 }
 
             }
+            // a project outside the root list (a sub-project) is shown on its own
+            if (item == null)
+                item = new ProjectStructureTreeViewItem(StructureNode.GetStructureNodeFromProjectProto(selectedProject));
 
             ProjectList.Clear();
             ProjectList.Add(item);
