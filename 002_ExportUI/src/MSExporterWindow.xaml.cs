@@ -7,53 +7,32 @@
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
-using System.Windows.Controls;
 
 using ExportUI.Base;
-using ExportUI.UserControls;
 using log4net;
 
 namespace ExportUI
 {
-    public class MSExporterWindow : Window, IVEOExportWindowBase
+    /// <summary>
+    /// Interaction logic for MSExporterWindow.xaml
+    /// </summary>
+    public partial class MSExporterWindow : Window, IVEOExportWindowBase
     {
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private readonly FileListViewExtended fileListView;
-        private readonly Button buttonExport;
-        private readonly Button buttonCancel;
         private bool _exportDone = false;
 
         public VEOExportUI ExportUI { get; set; }
 
-        public bool IsNew { get; private set; }
-
         public MSExporterWindow(VEOExportUI exportUI, bool isNew)
         {
-            IsNew = isNew;
+            InitializeComponent();
             Title = isNew ? "VEO Exporter - New Model Streams" : "VEO Exporter - Update Model Streams";
-            Width = 700;
-            Height = 450;
-            WindowStartupLocation = WindowStartupLocation.CenterScreen;
 
             ExportUI = exportUI;
             // hands this window to the export tab's view models, which refresh it on mapping changes
             ExportUI.MainWindow = this;
-
-            fileListView = new FileListViewExtended() { MainWindow = this, Margin = new Thickness(5) };
-            buttonExport = new Button() { Content = "_Export", MinWidth = 75, Margin = new Thickness(0, 0, 5, 0), IsDefault = true };
-            buttonCancel = new Button() { Content = "_Cancel", MinWidth = 75, IsCancel = true };
-            buttonExport.Click += buttonExport_Click;
-            buttonCancel.Click += buttonCancel_Click;
-
-            var buttons = new StackPanel() { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Margin = new Thickness(5) };
-            buttons.Children.Add(buttonExport);
-            buttons.Children.Add(buttonCancel);
-            var panel = new DockPanel();
-            DockPanel.SetDock(buttons, Dock.Bottom);
-            panel.Children.Add(buttons);
-            panel.Children.Add(fileListView);
-            Content = panel;
+            fileListView.MainWindow = this;
 
             Closing += MSExporterWindowClosing;
             ResetControlStatus();
