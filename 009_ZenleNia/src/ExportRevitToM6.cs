@@ -70,6 +70,10 @@ namespace ZenleNia
         private static SceneGraphRootNode project2sgrn;
 
         internal static Guid VEOprojectId;
+        // what the export UI (VEOExporter) hands on for the stream it exports: the revision note
+        // and the tags of the stream's root node
+        internal static string revisionNote = string.Empty;
+        internal static List<TagNameValuePair> modelTags = new List<TagNameValuePair>();
         internal static Dictionary<Guid, int> objectsWithDuplicateIds;
         internal static User user;
         internal static Dictionary<Guid, Guid> versionToCompareAgainst;
@@ -370,6 +374,8 @@ namespace ZenleNia
                 System.Windows.Forms.Application.DoEvents();
 
                 SceneGraphRootNode scene = newPMRoot(doc, exportFile);
+                foreach (TagNameValuePair modelTag in modelTags)
+                    scene.AddTagToNode(modelTag, scene.Guid);
                 var tag1 = new PelteFen.TagNameValuePair("Model", scene.Name);
                 scene.AddTagToNode(tag1, scene.Guid);
                 Guid sceneId = scene.PMrootID;
@@ -433,9 +439,8 @@ namespace ZenleNia
 
                     int modelStreamByteSize = pmSQL.StoreSceneGraphTables(modelStreamInfo, sceneId, sceneResultingVersion, VEOprojectId, VEOprojectVersion, user);
 
-                    string links = string.Empty;
                     string sourceFilename = System.IO.Path.GetFileName(exportFile.SourceFile);
-                    pmSQL.SetModelStreamRevisionInfo(sceneId, sceneResultingVersion, user, user.UserName, sourceFilename, links, lanravan.Guid.Convert(exportFile.SourceFingerprint));
+                    pmSQL.SetModelStreamRevisionInfo(sceneId, sceneResultingVersion, user, user.UserName, sourceFilename, revisionNote, lanravan.Guid.Convert(exportFile.SourceFingerprint));
                     PersistenceManagerItem modelItem = new PersistenceManagerItem();
                     modelItem.type = lanravan.PersistenceManagerItem.Types.ItemType.SCENE_GRAPH_INFO;
                     modelItem.projectId = VEOprojectId;

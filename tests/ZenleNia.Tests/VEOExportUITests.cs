@@ -16,6 +16,8 @@ using ZenleNia.Interop.Revit;
 using ZenleNia.Interop.VEO;
 using ExportParameter = ExportUI.Base.ExportParameter;
 using Guid = System.Guid;
+using Forms = System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 
 namespace ZenleNia.Tests
@@ -70,7 +72,7 @@ namespace ZenleNia.Tests
                 Guid version = Guid.NewGuid();
                 ExportSettings es = settings(run, EnumExportOption.All, version);
                 UIApplication uiApp = open("SampleHouse.json");
-                Assert.Same(es, export(uiApp, es));
+                Assert.Equal(UseRevitLocationFlags.Revit, export(uiApp, es).UseRevitLocation);
 
                 Assert.False(Directory.Exists(run.CachePath + "PersistenceManagerSQL")); // the native dialog's cache
                 using (PersistenceManager_SQL pm = openCache(run, es))
@@ -136,6 +138,71 @@ namespace ZenleNia.Tests
                     SceneGraphNode root = loadNode(pm, run, version, SceneId);
                     SceneGraphNode level = Assert.Single(root.ChildrenList);
                     Assert.EndsWith("#1009", Assert.Single(level.ChildrenList).Name);
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportProjectMain_HandsOnTheStreamsTransformTagsAndNote_AndReturnsTheLocationChoice()
+        {
+            using (PluginRun run = new PluginRun())
+            {
+                Guid version = Guid.NewGuid();
+                ExportSettings es = settings(run, EnumExportOption.All, version);
+                es.UseRevitLocation = UseRevitLocationFlags.Ask;
+                DataStreamInfo dsInfo = es.DataStreams[0];
+                dsInfo.newTranslate = new Translate { MoveXD = 2, RotateZD = Math.PI / 2, ScaleD = 2 };
+                dsInfo.newTags = new List<StreamTag> { new StreamTag { TagCategory = "Phase", TagValue = "2" } };
+                dsInfo.revisionNote = "Level 2 added";
+                dsInfo.isAcadLinesChanged = true;
+                dsInfo.acadLines = true;
+
+                // the sample house at a site, whose location the first export asks about
+                JObject model = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample", "SampleHouse.json")));
+                model["locations"] = new JArray(new JObject { ["name"] = "Site", ["eastWest"] = 100.0 });
+                Directory.CreateDirectory(run.CachePath);
+                File.WriteAllText(run.CachePath + "SiteHouse.json", model.ToString());
+
+                ExportSettings returned;
+                using (VEOExporter exporter = new VEOExporter(open(run.CachePath + "SiteHouse.json")))
+                using (Forms.Timer user = new Forms.Timer { Interval = 100 })
+                {
+                    // the user keeps the location offered and is not to be asked again
+                    user.Tick += (sender, e) =>
+                    {
+                        foreach (Forms.Form form in Forms.Application.OpenForms.Cast<Forms.Form>().Where(f => f.Modal).ToList())
+                        {
+                            foreach (Forms.CheckBox box in form.Controls.OfType<Forms.CheckBox>())
+                                box.Checked = true;
+                            form.DialogResult = Forms.DialogResult.OK;
+                        }
+                    };
+                    user.Start();
+                    exporter.Initialize(es);
+                    returned = exporter.ExportProjectMain();
+                }
+                Assert.Equal(UseRevitLocationFlags.Revit, returned.UseRevitLocation);
+                Assert.Equal(UseRevitLocationFlags.Ask, es.UseRevitLocation);
+
+                using (PersistenceManager_SQL pm = openCache(run, es))
+                {
+                    SceneGraphExportSettings stored = loadNode(pm, run, version, SceneId).SceneGraphRootData.ExportSettings;
+                    Assert.Equal(SceneGraphExportSettings.Types.ExportLocation.ExportSourceLocation, stored.ExportLocation);
+                    Assert.Equal(new[] { 2.0, 0.0, 0.0 }, new[] { stored.ModelOffset.X, stored.ModelOffset.Y, stored.ModelOffset.Z });
+                    Assert.Equal(90.0, stored.ModelRotation.Z, 9);
+                    Assert.Equal(2.0, stored.ModelScale);
+                    Assert.True(stored.ExportAcadLines);
+
+                    PelteFen.SceneGraphRootNode root = new PelteFen.SceneGraphRootNode();
+                    Assert.True(pm.LoadSceneGraphTags(SceneId, version, false, root).Success);
+                    Assert.Equal("2", root.GetTagValue("Phase", SceneId));
+                    Assert.Equal("House", root.GetTagValue("Model", SceneId));
+
+                    System.DateTime timestamp;
+                    Guid createdBy, fingerprint;
+                    string createdByName, sourceFileName, note;
+                    pm.GetModelStreamRevisionInfo(SceneId, version, run.User, out timestamp, out createdBy, out createdByName, out sourceFileName, out note, out fingerprint);
+                    Assert.Equal("Level 2 added", note);
                 }
             }
         }

@@ -146,12 +146,15 @@ namespace ZenleNia.Interop.VEO
 
         /// <summary>
         /// Exports the data streams of the settings from Initialize, each from the open document
-        /// whose path is the stream's source file path, and writes the stream's scene id into that
-        /// document. Returns the settings.
+        /// whose path is the stream's source file path, with the stream's revision note and tags,
+        /// and writes the stream's scene id into that document. Returns new settings with the data
+        /// streams and the location choice: Revit once the user chose, during the export, not to be
+        /// asked about a stream's location again (the UI's PostExportReset saves a changed choice).
         /// </summary>
         public ExportSettings ExportProjectMain()
         {
             ExportSettings es = ExportSettings;
+            int useRevitLocation = es.UseRevitLocation;
             _cancelled = false;
             IsExporting = true;
 
@@ -189,8 +192,15 @@ namespace ZenleNia.Interop.VEO
 
                     SceneLabel = "Exporting " + dsInfo.sourceFileName + " to " + dsInfo.modelStreamName;
                     ExportRevitToM6.VEOprojectId = dsInfo.projectId;
+                    ExportRevitToM6.revisionNote = dsInfo.revisionNote ?? string.Empty;
+                    ExportRevitToM6.modelTags = (dsInfo.newTags ?? new List<StreamTag>()).Select(t => new PelteFen.TagNameValuePair(t.TagCategory, t.TagValue)).ToList();
+                    PelteFen.SceneGraphRootNode lastScene = ExportRevitToM6.Project2sgrn;
                     ExportRevitToM6.StartExporting(new Dictionary<Document, ExportFile> { { doc, CreateExportFile(doc, dsInfo, es) } });
                     metaData.SetSceneId(doc, dsInfo.sceneId, dsInfo.projectId);
+                    // the stream's scene keeps a location the user chose not to be asked about again
+                    PelteFen.SceneGraphRootNode scene = ExportRevitToM6.Project2sgrn;
+                    if (scene != lastScene && scene.ExportSettings.ExportLocation != SceneGraphExportSettings.Types.ExportLocation.ExportAskUser)
+                        useRevitLocation = UseRevitLocationFlags.Revit;
                     ProgressValue++;
                 }
 
@@ -202,15 +212,17 @@ namespace ZenleNia.Interop.VEO
             {
                 ExportRevitToM6.exporterUI.Dispose();
                 ExportRevitToM6.exporterUI = null;
+                ExportRevitToM6.revisionNote = string.Empty;
+                ExportRevitToM6.modelTags = new List<PelteFen.TagNameValuePair>();
                 IsExporting = false;
             }
-            return es;
+            return new ExportSettings { DataStreams = es.DataStreams, UseRevitLocation = useRevitLocation };
         }
 
         /// <summary>
         /// The export file ExportRevitToM6 takes for one data stream: the stream's scene as the
         /// model, its version as the one to diff against when the cache holds it, and the UI's
-        /// options and chosen parameters as the stream's export settings.
+        /// options, chosen parameters, transform and lines as the stream's export settings.
         /// </summary>
         private static ExportFile CreateExportFile(Document doc, DataStreamInfo dsInfo, ExportSettings es)
         {
@@ -226,6 +238,19 @@ namespace ZenleNia.Interop.VEO
                 exportSettingsBuilder.SetProjectName(dsInfo.projectName);
             exportSettingsBuilder.SetProjectVersionId(lanravan.Guid.Convert(dsInfo.projectVersion));
             exportSettingsBuilder.SetModelSourceUnits(dsInfo.sourceUnits);
+
+            // the stream's stored transform and lines, changed as set in the UI: its translate is
+            // relative to the stored transform and turns in radians, where newPMRoot takes degrees
+            SceneGraphExportSettings original = dsInfo.originalExpSet ?? SceneGraphExportSettings.DefaultInstance;
+            Translate translate = dsInfo.newTranslate ?? new Translate();
+            PelteFen.Vector3 offset = PelteFen.Vector3.FromProtoBuf(original.ModelOffset);
+            PelteFen.Vector3 rotation = PelteFen.Vector3.FromProtoBuf(original.ModelRotation);
+            double degrees = 180.0 / Math.PI;
+            exportSettingsBuilder.SetModelOffset(new PelteFen.Vector3(offset.X + translate.MoveXD, offset.Y + translate.MoveYD, offset.Z + translate.MoveZD).ToProtoBuf());
+            exportSettingsBuilder.SetModelRotation(new PelteFen.Vector3(rotation.X + translate.RotateXD * degrees,
+                rotation.Y + translate.RotateYD * degrees, rotation.Z + translate.RotateZD * degrees).ToProtoBuf());
+            exportSettingsBuilder.SetModelScale((original.HasModelScale ? original.ModelScale : 1.0) * translate.ScaleD);
+            exportSettingsBuilder.SetExportAcadLines(dsInfo.isAcadLinesChanged ? dsInfo.acadLines : original.ExportAcadLines);
 
             if (dsInfo.newParameterMap != null)
             {
