@@ -41,7 +41,6 @@ namespace PelteFen
         public int TriangleCount { get { return triangles.Count; } }
 
         public Vector3[] VertexArray { get { return vertices.ToArray(); } }
-        public Vector3[] NormalArray { get { return normals.ToArray(); } }
         public TriangleFace[] TriangleArray { get { return triangles.ToArray(); } }
 
         //! adds a vertex and returns its index; with reuseExisting an equal vertex already there is used instead

@@ -115,16 +115,7 @@ namespace lanravan {
         result.hasMsgAuthLoginResponse = true;
         return this;
       }
-      public Builder ClearMsgAuthLoginResponse() {
-        PrepareBuilder();
-        result.hasMsgAuthLoginResponse = false;
-        result.msgAuthLoginResponse_ = null;
-        return this;
-      }
 
-      public bool HasMsgSnitch {
-        get { return result.hasMsgSnitch; }
-      }
       public global::lanravan.Msg_Snitch MsgSnitch {
         get { return result.MsgSnitch; }
         set { SetMsgSnitch(value); }
@@ -147,16 +138,7 @@ namespace lanravan {
         result.hasMsgSnitch = true;
         return this;
       }
-      public Builder ClearMsgSnitch() {
-        PrepareBuilder();
-        result.hasMsgSnitch = false;
-        result.msgSnitch_ = null;
-        return this;
-      }
 
-      public bool HasMsgGeneric {
-        get { return result.hasMsgGeneric; }
-      }
       public pb::ByteString MsgGeneric {
         get { return result.MsgGeneric; }
         set { SetMsgGeneric(value); }
@@ -166,12 +148,6 @@ namespace lanravan {
         PrepareBuilder();
         result.hasMsgGeneric = true;
         result.msgGeneric_ = value;
-        return this;
-      }
-      public Builder ClearMsgGeneric() {
-        PrepareBuilder();
-        result.hasMsgGeneric = false;
-        result.msgGeneric_ = pb::ByteString.Empty;
         return this;
       }
     }

@@ -47,7 +47,6 @@ namespace Autodesk.Revit.DB
         public bool IsReadOnly { get; internal set; }
         public bool IsReadOnlyFile { get; internal set; }
         public bool IsWorkshared { get; internal set; }
-        public bool IsLinked { get; internal set; }
 
         public Element GetElement(ElementId id)
         {

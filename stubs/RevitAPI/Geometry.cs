@@ -246,13 +246,11 @@ namespace Autodesk.Revit.DB
 
     public class Point : GeometryObject
     {
-        internal Point(XYZ coord) { Coord = coord; }
-        public XYZ Coord { get; private set; }
+        internal Point() { }
     }
 
     public class PolyLine : GeometryObject
     {
-        private readonly IList<XYZ> coordinates;
-        internal PolyLine(IList<XYZ> coordinates) { this.coordinates = coordinates; }
+        internal PolyLine() { }
     }
 }

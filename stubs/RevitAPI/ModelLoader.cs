@@ -155,7 +155,6 @@ namespace Autodesk.Revit.DB
             {
                 Document linked = app.OpenDocumentFile(Path.Combine(Path.GetDirectoryName(jsonPath), (string)link));
                 linked.ActiveView = null;
-                linked.IsLinked = true;
                 add(new JObject { ["name"] = Path.GetFileName(linked.PathName.Replace('\\', '/')) }, "RevitLinkType");
             }
             return doc;
@@ -233,9 +232,9 @@ namespace Autodesk.Revit.DB
                 else if (g["line"] != null)
                     yield return ReadLine(g["line"]);
                 else if (g["polyline"] != null)
-                    yield return new PolyLine(g["polyline"].Select(ReadXyz).ToList());
+                    yield return new PolyLine();
                 else if (g["point"] != null)
-                    yield return new Point(ReadXyz(g["point"]));
+                    yield return new Point();
             }
         }
 

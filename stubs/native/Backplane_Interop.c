@@ -458,15 +458,6 @@ static PM *pm_create(const uint16_t *cacheDirectory, const guid_t *userId, const
     return pm;
 }
 
-static char libraryPath[4096];
-
-EXPORT void SetLibraryPath(const uint16_t *path)
-{
-    char *p = utf16_to_utf8(path);
-    snprintf(libraryPath, sizeof libraryPath, "%s", p);
-    free(p);
-}
-
 EXPORT void *createBasicPersistenceManager_SQLite(const uint16_t *cacheDirectory)
 {
     void *r;
@@ -1395,9 +1386,6 @@ EXPORT bool1 LoadPendingPMItemPayloadsForProject(void *p, int *size, guid_t proj
 EXPORT bool1 LoadLimitedPendingPMItemPayloadsForProject(void *p, int *size, guid_t projectId, guid_t requestId, int seqStart, int maxSize, char *errorMsg, int cap)
 { return pending_many((PM *)p, 'P', "PendingPayload", &projectId, &requestId, seqStart, -1, maxSize, size, errorMsg, cap); }
 
-EXPORT bool1 LoadAllPendingPMItemPayloads(void *p, int *size, guid_t projectId, guid_t requestId, char *errorMsg, int cap)
-{ return pending_many((PM *)p, 'P', "PendingPayload", &projectId, &requestId, 0, -1, -1, size, errorMsg, cap); }
-
 EXPORT bool1 getLoadAllPendingPMItemPayloadsResponse(guid_t requestId, uint8_t *bytes)
 { bool1 ok; LOCK(); ok = response_copy('P', &requestId, NULL, 0, bytes); UNLOCK(); return ok; }
 
@@ -1799,8 +1787,6 @@ EXPORT bool1 getAccessScopeCommandListResponseSizes(guid_t requestId, int *sizes
 
 EXPORT bool1 getAccessScopeCommandListResponse(guid_t requestId, uint8_t *bytes, int index)
 { bool1 ok; LOCK(); ok = response_copy('A', &requestId, NULL, index, bytes); UNLOCK(); return ok; }
-
-EXPORT void deleteAccessScopeCommandListResponse(guid_t requestId) { LOCK(); response_delete('A', &requestId, NULL); UNLOCK(); }
 
 EXPORT bool1 resetAccess(void *p, guid_t firmId, char *errorMsg, int cap)
 {

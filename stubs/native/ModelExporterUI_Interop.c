@@ -120,13 +120,6 @@ typedef struct
     guid_t childKey[3];
 } PM;
 
-static char libraryPath[4096];
-
-EXPORT void SetLibraryPath(const char *path)
-{
-    snprintf(libraryPath, sizeof libraryPath, "%s", path ? path : "");
-}
-
 EXPORT void *createPersistenceManager_SQLite(const char *cacheDirectory, guid_t userId, guid_t firmId)
 {
     PM *pm = (PM *)calloc(1, sizeof *pm);
@@ -1256,8 +1249,6 @@ typedef struct
 {
     int open;
     int selections;         /* how often the user has pressed Export */
-    int warnToSave;
-    char hostApp[64], pluginVersion[64];
     char userName[256], firmName[256], cachePath[4096];
     guid_t userId, firmId, projectId;
     char exportParameters[1024];
@@ -1365,8 +1356,8 @@ EXPORT void createModelExporterUI(const char *hostApp, const char *pluginVersion
     pb_free(&ui.user);
     pb_free(&ui.files);
     memset(&ui, 0, sizeof ui);
-    snprintf(ui.hostApp, sizeof ui.hostApp, "%s", hostApp ? hostApp : "");
-    snprintf(ui.pluginVersion, sizeof ui.pluginVersion, "%s", pluginVersion ? pluginVersion : "");
+    (void)hostApp;
+    (void)pluginVersion;
     load_settings();
     pb_put_guid(&ui.user, USER_USER_ID, &ui.userId);
     pb_put_guid(&ui.user, USER_FIRM_ID, &ui.firmId);
@@ -1572,12 +1563,6 @@ EXPORT bool1 isExportSelected(void) { return 0; }
 /* The user never presses Stop. */
 EXPORT bool1 isStopped(void) { return 0; }
 
-EXPORT void updateProgressLabel(const char *sourcefile, const char *label)
-{
-    printf("Export %s: %s\n", sourcefile ? sourcefile : "", label ? label : "");
-    fflush(stdout);
-}
-
 EXPORT void updateProgress(const char *sourcefile, int count, int endCount)
 {
     printf("Export progress %s: %d/%d\n", sourcefile ? sourcefile : "", count, endCount);
@@ -1598,12 +1583,15 @@ EXPORT void exportComplete(const char *sourcefile, guid_t newVersion, bool1 hasE
     fflush(stdout);
 }
 
+/* The dialog asks the user to save the Revit project once the export is over. */
 EXPORT void setWarnUserToSaveProjectFlag(void)
 {
-    LOCK(); ui.warnToSave = 1; UNLOCK();
+    printf("Export: the user is asked to save the project\n");
+    fflush(stdout);
 }
 
-/* The viewer is told of the items written; the dialog reports how many. */
+/* The native dialog passes the catalog of the items written on to the viewer; this one reaches
+ * no viewer: it counts the catalog's items and prints how many. */
 EXPORT bool1 sendViewerPMItemCatalog(const uint8_t *data, int size)
 {
     pb_slice msg = pb_sl(data, (size_t)size), cat, catalog, project;
