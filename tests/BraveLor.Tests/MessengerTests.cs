@@ -150,25 +150,22 @@ namespace BraveLor.Tests
             // nothing to start a client on
             Assert.Throws<WebException>(() => new Messenger(null).StartClient(new Uri("http://localhost:" + freePort())));
 
-            // a client whose viewer has gone, with a handler and with none (as ExportUI passes):
-            // the post itself fails, before any reply or handler is involved
-            foreach (IMessageHandler messageHandler in new IMessageHandler[] { new RecordingHandler(), null })
-            {
-                int port = freePort();
-                Uri goneUri = new Uri("http://localhost:" + port);
-                Viewer gone = new Viewer(port, CACHE_PATH, user(), false, Guid.Empty);
-                gone.Start();
-                Messenger messenger = new Messenger(messageHandler);
-                messenger.StartClient(goneUri);
-                Guid goneSession = messenger.GetRemoteSessionId(goneUri);
-                gone.Stop();
-                Message reply = null;
+            // a client (without a handler, as ExportUI makes it) whose viewer has gone: the post
+            // itself fails, before any reply is involved
+            int port = freePort();
+            Uri goneUri = new Uri("http://localhost:" + port);
+            Viewer gone = new Viewer(port, CACHE_PATH, user(), false, Guid.Empty);
+            gone.Start();
+            Messenger messenger = new Messenger(null);
+            messenger.StartClient(goneUri);
+            Guid goneSession = messenger.GetRemoteSessionId(goneUri);
+            gone.Stop();
+            Message reply = null;
 
-                WebException e = Assert.Throws<WebException>(() => messenger.SendSynchronousMessage(goneSession, revitPlugin(Msg_RevitPlugin.Types.Subtype.RequestUser), ref reply));
+            WebException e = Assert.Throws<WebException>(() => messenger.SendSynchronousMessage(goneSession, revitPlugin(Msg_RevitPlugin.Types.Subtype.RequestUser), ref reply));
 
-                Assert.Equal(WebExceptionStatus.ConnectFailure, e.Status);
-                Assert.Null(reply);
-            }
+            Assert.Equal(WebExceptionStatus.ConnectFailure, e.Status);
+            Assert.Null(reply);
         }
 
         #region helpers

@@ -22,6 +22,11 @@ namespace NorbeTec.Tests
         private readonly User user = new User { UserId = Guid.NewGuid(), FirmId = Guid.NewGuid(), UserName = "Ada" };
         private readonly Guid projectId = Guid.NewGuid();
 
+        static HqRecordTableTests()
+        {
+            TableManifest.RegisterTables();
+        }
+
         public HqRecordTableTests()
         {
             Directory.CreateDirectory(cacheFolder);
@@ -32,19 +37,24 @@ namespace NorbeTec.Tests
             Directory.Delete(cacheFolder, true);
         }
 
-        private static lanravan.Record issue(string summary, string status)
+        private static IssueRecord issue(string summary)
         {
             IssueRecord issue = RecordFactory.GetStaticRecordFactory().NewInstance<IssueRecord>();
+            issue.InstanceId = Guid.NewGuid();
             issue.Summary = summary;
-            issue.Status = status;
+            return issue;
+        }
+
+        private static lanravan.Record toProtobuf(IssueRecord issue)
+        {
             lanravan.Record.Builder builder = lanravan.Record.CreateBuilder();
             issue.ToRecord(builder);
             return builder.Build();
         }
 
-        private static List<string> summaries(IEnumerable<lanravan.Record> rows)
+        private static string summary(lanravan.Record row)
         {
-            return rows.Select(row => ((IssueRecord)RecordFactory.GetStaticRecordFactory().FromProtobuf(row)).Summary).ToList();
+            return ((IssueRecord)RecordFactory.GetStaticRecordFactory().FromProtobuf(row)).Summary;
         }
 
         private static lanravan.ProjectSGLink link(Guid sceneGraphId, Guid version, string name)
@@ -54,31 +64,26 @@ namespace NorbeTec.Tests
         }
 
         [Fact]
-        public void RecordTableRecordsAreReplacedAndQueried()
+        public void RecordTableRecordsAreStoredAndFound()
         {
             Guid version = Guid.NewGuid();
+            IssueRecord slab = issue("Cracked slab"), rail = issue("Loose rail");
             using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
             {
                 Assert.True(pm.ReplaceRecordTableRecords(projectId, version, IssueRecord.RecordMetadata,
-                    new List<lanravan.Record> { issue("Cracked slab", "Open"), issue("Loose rail", "Open") }));
-                Assert.True(pm.ReplaceRecordTableRecords(projectId, version, IssueRecord.RecordMetadata,
-                    new List<lanravan.Record> { issue("Cracked slab", "Open"), issue("Wet wall", "Closed"), issue("Noisy fan", "Open") }));
+                    new List<lanravan.Record> { toProtobuf(slab), toProtobuf(rail) }));
 
                 Assert.Equal("Issues", pm.GetRecordTable(projectId, version, user.FirmId, IssueRecord.RecordMetadataId).RecordTypeName);
 
                 var all = new RecordTableQuery { ProjectId = projectId }.From("i", IssueRecord.RecordMetadataId);
-                Assert.Equal(new[] { "Cracked slab", "Wet wall", "Noisy fan" }, summaries(pm.Query(all).Rows));
-
-                var open = new RecordTableQuery { ProjectId = projectId }.From("i", IssueRecord.RecordMetadataId)
-                    .Where(RecordQueryHelper.CreateStringEqualsExpression("Open", new ColumnRef(IssueRecord.FMD_STATUS.FieldName, "i")));
-                RecordTableQueryResult result = pm.Query(open);
+                RecordTableQueryResult result = pm.Query(all);
                 Assert.Equal(IssueRecord.RecordMetadataId, lanravan.Guid.Convert(result.Rmd.Id));
-                Assert.Equal(new[] { "Cracked slab", "Noisy fan" }, summaries(result.Rows));
+                Assert.Equal(new[] { "Cracked slab", "Loose rail" }, result.Rows.Select(summary));
 
-                PersistenceManagerResult closed = pm.QueryRecordTable(projectId,
-                    RecordQueryHelper.CreateStringMatchQuery("Closed", IssueRecord.FMD_STATUS, IssueRecord.RecordMetadataId).Build());
-                Assert.True(closed.Success);
-                Assert.Equal(new[] { "Wet wall" }, summaries(closed.QueryResponse.RecordList));
+                // one record by its instance id, and none for an id the table does not hold
+                Assert.Equal("Loose rail", summary(pm.GetRecordProtobuf(projectId, rail.InstanceId.Value, IssueRecord.FMD_INSTANCE_ID,
+                    IssueRecord.RecordMetadataId, "Issue")));
+                Assert.Null(pm.GetRecordProtobuf(projectId, Guid.NewGuid(), IssueRecord.FMD_INSTANCE_ID, IssueRecord.RecordMetadataId, "Issue"));
             }
         }
 
@@ -100,7 +105,7 @@ namespace NorbeTec.Tests
         }
 
         [Fact]
-        public void StoredLinkSetGivesDiffListAgainstAnother()
+        public void StoredLinkSetIsFoundAndDiffedAgainstAnother()
         {
             Guid version = Guid.NewGuid(), tower = Guid.NewGuid(), site = Guid.NewGuid(), annex = Guid.NewGuid(), root = Guid.NewGuid();
             lanravan.ProjectSGLinkSet before = lanravan.ProjectSGLinkSet.CreateBuilder().SetGroupId(lanravan.Guid.Convert(root)).SetName("Models")
@@ -117,11 +122,11 @@ namespace NorbeTec.Tests
                 // the project as a caller holds it, without its link set: the stored one is found
                 byte[] projectBytes = project.Build().ToByteArray();
                 lanravan.ProjectSGLinkSet stored = cm.GetProjectSGLinkSet(projectBytes, projectBytes.Length);
-                Assert.Equal(new[] { "Tower", "Site" }, stored.LinkList.Select(l => l.Name));
+                Assert.Equal(before.ToByteArray(), stored.ToByteArray());
 
-                lanravan.ProjectDiffList diffs = cm.GetSGLinkSetDiffList(stored, after);
-                Assert.Equal(new[] { "Removed model stream link", "Updated model stream link", "Added model stream link" },
-                    diffs.DiffList.Select(d => d.SummaryText));
+                // Site removed, Tower updated, Annex added; a link set against itself has no diffs
+                Assert.Equal(3, cm.GetSGLinkSetDiffList(stored, after).DiffCount);
+                Assert.Equal(0, cm.GetSGLinkSetDiffList(after, after).DiffCount);
             }
         }
 

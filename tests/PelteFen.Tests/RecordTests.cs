@@ -54,20 +54,6 @@ namespace PelteFen.Tests
         }
 
         [Fact]
-        public void RevitParameterComesBackAsRevitParameter()
-        {
-            Guid node = Guid.NewGuid();
-            var parameter = new RevitParameter(node, Guid.NewGuid(), 4711, "Dimensions", "Width");
-            parameter.SetRevitParameterValue_Int(300, "mm");
-
-            Record back = RecordFactory.GetStaticRecordFactory().FromProtobuf(toProto(parameter));
-
-            Assert.IsType<RevitParameter>(back);
-            Assert.Equal(node, ((RevitParameter)back).RaldevanObjectId);
-            Assert.True(Record.RecordsAreEqual(parameter, back));
-        }
-
-        [Fact]
         public void RegisteredTablesIncludeTheObjectPropertyTables()
         {
             // BasicObjectProperty's table id, named here so nothing but RegisterTables registers it

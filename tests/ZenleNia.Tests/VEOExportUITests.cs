@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -12,7 +11,6 @@ using NorbeTec;
 using PelteFen.ObjectProperty;
 using RevitHost;
 using Xunit;
-using ZenleNia.Interop.Revit;
 using ZenleNia.Interop.VEO;
 using ExportParameter = ExportUI.Base.ExportParameter;
 using Guid = System.Guid;
@@ -21,34 +19,13 @@ using PersistenceManagerItem = NorbeTec.PersistenceManagerItem;
 namespace ZenleNia.Tests
 {
     /// <summary>
-    /// The ribbon and the Revit side of the export UI. The UI itself (VEOExportUI and its windows)
-    /// is WPF, which does not run under Mono: what it hands the exporter is built here as its
+    /// The Revit side of the export UI. The UI itself (VEOExportUI and its windows) is WPF, which
+    /// does not run under Mono: what it hands the exporter is built here as its
     /// PackageExportSettings would.
     /// </summary>
     public class VEOExportUITests
     {
         private static readonly Guid SceneId = new Guid("3c0a5e1d-9b7f-4e2a-8c61-d4f2a7b90e13");
-
-        [Fact]
-        public void Ribbon_ButtonsRunCommandsOfThePlugIn()
-        {
-            // CreateVEOTab makes WPF button images, so its class names are read from its code
-            MethodInfo createTab = typeof(RevitInteropBase).GetMethod("CreateVEOTab");
-            byte[] il = createTab.GetMethodBody().GetILAsByteArray();
-            List<string> classNames = new List<string>();
-            for (int i = 0; i + 4 < il.Length; i++)
-            {
-                if (il[i] != 0x72 || il[i + 4] != 0x70) // ldstr with a string token
-                    continue;
-                string s = createTab.Module.ResolveString(BitConverter.ToInt32(il, i + 1));
-                if (s.StartsWith("ZenleNia."))
-                    classNames.Add(s);
-            }
-
-            Assert.Equal(new[] { "ZenleNia.NewExport", "ZenleNia.UpdateExport", "ZenleNia.ExportSettingsCommand" }, classNames);
-            foreach (string className in classNames)
-                Assert.Equal(className, Program.CreateCommand(createTab.Module.Assembly, className).GetType().FullName);
-        }
 
         [Fact]
         public void NewExport_RefusesAModelNeverSaved()

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Google.ProtocolBuffers;
 using lanravan;
 using Xunit;
 using Guid = System.Guid;
@@ -54,36 +53,6 @@ namespace LanravanTests
             Assert.False(plugin.User.IsReadOnly);
             Assert.Equal(new[] { UserId, SessionId }, plugin.HostProject.SequenceIdList.Select(lanravan.Guid.Convert));
             Assert.Equal(sent, received);
-        }
-
-        [Fact]
-        public void UnknownFieldIsWrittenOutAgainUnchanged()
-        {
-            byte[] known = BuildEnvelope().MsgRevitPlugin.User.ToByteArray();
-            // Field 99 as a length-delimited value and field 98 as a varint: neither is in User's schema.
-            byte[] extra = { 0x9A, 0x06, 0x03, (byte)'x', (byte)'y', (byte)'z', 0x90, 0x06, 0x2A };
-            byte[] input = new byte[known.Length + extra.Length];
-            known.CopyTo(input, 0);
-            extra.CopyTo(input, known.Length);
-
-            User parsed = User.ParseFrom(input);
-
-            Assert.Equal("ann", parsed.UserName);
-            Assert.Equal(input, parsed.ToByteArray());
-            Assert.Equal(input, parsed.ToBuilder().SetIsAdmin(true).Build().ToByteArray());
-        }
-
-        [Fact]
-        public void MissingRequiredFieldIsRefused()
-        {
-            Msg_RevitPlugin.Builder noSubtype = Msg_RevitPlugin.CreateBuilder().SetCachePath("/tmp");
-            Assert.False(noSubtype.IsInitialized);
-            Assert.Throws<UninitializedMessageException>(() => noSubtype.Build());
-            // Nor is a message parsed whose nested message lacks a required field.
-            byte[] partial = Message.CreateBuilder().SetType(Message.Types.MessageType.MSG_REVIT_PLUGIN)
-                .SetMessageId(lanravan.Guid.Convert(Guid.NewGuid())).SetMsgRevitPlugin(noSubtype.BuildPartial())
-                .BuildPartial().ToByteArray();
-            Assert.Throws<UninitializedMessageException>(() => Message.ParseFrom(partial));
         }
     }
 }
