@@ -1583,15 +1583,14 @@ EXPORT void exportComplete(const char *sourcefile, guid_t newVersion, bool1 hasE
     fflush(stdout);
 }
 
-/* The dialog asks the user to save the Revit project once the export is over. */
+/* The flag asks the dialog to warn the user to save the project: printed here. */
 EXPORT void setWarnUserToSaveProjectFlag(void)
 {
     printf("Export: the user is asked to save the project\n");
     fflush(stdout);
 }
 
-/* The native dialog passes the catalog of the items written on to the viewer; this one reaches
- * no viewer: it counts the catalog's items and prints how many. */
+/* Reaches no viewer: counts the items of the catalog of what was written and prints how many. */
 EXPORT bool1 sendViewerPMItemCatalog(const uint8_t *data, int size)
 {
     pb_slice msg = pb_sl(data, (size_t)size), cat, catalog, project;
