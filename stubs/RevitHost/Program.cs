@@ -70,15 +70,5 @@ namespace RevitHost
                 throw new ArgumentException("no add-in manifest in " + folder + " registers the command " + className);
             return (IExternalCommand)Activator.CreateInstance(command);
         }
-
-        /// <summary>The add-in's IExternalCommand with this full or short class name.</summary>
-        public static IExternalCommand CreateCommand(Assembly addIn, string className)
-        {
-            Type type = addIn.GetTypes().FirstOrDefault(t => typeof(IExternalCommand).IsAssignableFrom(t) && !t.IsAbstract
-                                                              && (t.FullName == className || t.Name == className));
-            if (type == null)
-                throw new ArgumentException(addIn.GetName().Name + " has no external command " + className);
-            return (IExternalCommand)Activator.CreateInstance(type);
-        }
     }
 }
