@@ -16,21 +16,28 @@ namespace ZenleNia
             Vector3 scalefactors;
             Matrix matrix = ExportRevitToM6.ConvertTransform(t, out scalefactors);
 
+            MeshData meshData = new MeshData();
+            AddTriangles(meshData, mesh, scalefactors, null);
+            ExportRevitToM6.nonplanarMeshCount++;
+            nodeList.Add(NewNode(elem, nodeName, geometryName, matrix, scalefactors, meshData, mesh.MaterialElementId));
+        }
+
+        // The node of one piece of an element's geometry holding its mesh data: the Guids (see InstanceManager),
+        // the mesh-data diff, the transform and the material tag.
+        internal static MeshNode NewNode(Element elem, string nodeName, string geometryName, Matrix matrix, Vector3 scalefactors,
+            MeshData meshData, ElementId materialId)
+        {
             MeshNode node = new MeshNode(nodeName);
             node.AllowGuidChange = true;
             node.Guid = DeterministicGuidGenerator.FingerprintGuidFromText(elem.UniqueId + nodeName);
 
-            MeshData meshData = new MeshData();
             meshData.Name = nodeName;
-            AddTriangles(meshData, mesh, scalefactors, null);
-            ExportRevitToM6.nonplanarMeshCount++;
-
             meshData.Guid = InstanceManager.MeshDataGuid(elem, nodeName, geometryName, scalefactors);
             InstanceManager.CheckAddMeshDataDiff(meshData);
             node.MeshDataGuid = meshData.Guid;
             node.Transform = matrix;
-            Exporter_Solid.TagMaterial(elem, node, mesh.MaterialElementId);
-            nodeList.Add(node);
+            Exporter_Solid.TagMaterial(elem, node, materialId);
+            return node;
         }
 
         // Appends a Revit mesh's triangles, scaled, to the mesh data: one normal per triangle, or the given face normal.

@@ -20,12 +20,7 @@ namespace ZenleNia
             Vector3 scalefactors;
             Matrix matrix = ExportRevitToM6.ConvertTransform(t, out scalefactors);
 
-            MeshNode node = new MeshNode(nodeName);
-            node.AllowGuidChange = true;
-            node.Guid = DeterministicGuidGenerator.FingerprintGuidFromText(elem.UniqueId + nodeName);
-
             MeshData meshData = new MeshData();
-            meshData.Name = nodeName;
             ElementId materialId = ElementId.InvalidElementId;
             foreach (Face face in solid.Faces)
             {
@@ -44,11 +39,7 @@ namespace ZenleNia
                     materialId = face.MaterialElementId;
             }
 
-            meshData.Guid = InstanceManager.MeshDataGuid(elem, nodeName, geometryName, scalefactors);
-            InstanceManager.CheckAddMeshDataDiff(meshData);
-            node.MeshDataGuid = meshData.Guid;
-            node.Transform = matrix;
-            TagMaterial(elem, node, materialId);
+            MeshNode node = Exporter_Mesh.NewNode(elem, nodeName, geometryName, matrix, scalefactors, meshData, materialId);
 
             // a curtain wall's own mesh holds its panels and mullions (see CurtainWallHelper)
             Wall wall = elem as Wall;

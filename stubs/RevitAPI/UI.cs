@@ -1,6 +1,6 @@
 // Stand-in for Autodesk Revit's API (a CAD host, not rebuilt): the UI side (RevitAPIUI). A host
-// program builds UIApplication and ExternalCommandData itself; ribbon calls only record what they
-// are given.
+// program builds UIApplication and ExternalCommandData itself; ribbon calls check the tab they name
+// and show nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,7 +58,6 @@ namespace Autodesk.Revit.UI
     public class UIControlledApplication
     {
         private readonly List<string> tabs = new List<string>();
-        private readonly List<KeyValuePair<string, RibbonPanel>> panels = new List<KeyValuePair<string, RibbonPanel>>();
 
         public void CreateRibbonTab(string tabName)
         {
@@ -71,77 +70,45 @@ namespace Autodesk.Revit.UI
         {
             if (!tabs.Contains(tabName))
                 throw new ArgumentException("Tab " + tabName + " does not exist.");
-            RibbonPanel panel = new RibbonPanel(panelName);
-            panels.Add(new KeyValuePair<string, RibbonPanel>(tabName, panel));
-            return panel;
+            return new RibbonPanel();
         }
     }
 
     public class RibbonPanel
     {
-        private readonly List<RibbonItem> items = new List<RibbonItem>();
-        internal RibbonPanel(string name) { Name = name; }
-
-        public string Name { get; private set; }
+        internal RibbonPanel() { }
 
         public RibbonItem AddItem(RibbonItemData itemData)
         {
-            PushButtonData data = itemData as PushButtonData;
-            if (data == null)
+            if (!(itemData is PushButtonData))
                 throw new ArgumentException("Only push buttons are supported.");
-            PushButton button = new PushButton(data);
-            items.Add(button);
-            return button;
+            return new PushButton();
         }
     }
 
     public abstract class RibbonItemData
     {
-        internal RibbonItemData(string name) { Name = name; }
-        public string Name { get; private set; }
-        public string ToolTip { get; set; }
     }
 
     public class PushButtonData : RibbonItemData
     {
-        public PushButtonData(string name, string text, string assemblyName, string className) : base(name)
-        {
-            Text = text;
-            AssemblyName = assemblyName;
-            ClassName = className;
-        }
-
-        public string Text { get; set; }
-        public string AssemblyName { get; set; }
-        public string ClassName { get; set; }
+        public PushButtonData(string name, string text, string assemblyName, string className) { }
     }
 
     public abstract class RibbonItem
     {
-        internal RibbonItem(string name, string toolTip) { Name = name; ToolTip = toolTip; }
-        public string Name { get; private set; }
         public string ToolTip { get; set; }
     }
 
     public abstract class RibbonButton : RibbonItem
     {
-        internal RibbonButton(string name, string toolTip, string text) : base(name, toolTip) { ItemText = text; }
-        public string ItemText { get; set; }
-
         // Revit's type is System.Windows.Media.ImageSource; object keeps this assembly loadable where WPF is missing (Mono).
         public object LargeImage { get; set; }
     }
 
     public class PushButton : RibbonButton
     {
-        internal PushButton(PushButtonData data) : base(data.Name, data.ToolTip, data.Text)
-        {
-            AssemblyName = data.AssemblyName;
-            ClassName = data.ClassName;
-        }
-
-        public string AssemblyName { get; private set; }
-        public string ClassName { get; private set; }
+        internal PushButton() { }
     }
 }
 

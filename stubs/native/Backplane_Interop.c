@@ -16,6 +16,7 @@
 #include <time.h>
 #include <sqlite3.h>
 #include "pb.h"
+#include "bind.h"
 
 #define EXPORT __attribute__((visibility("default")))
 typedef unsigned char bool1;   /* [return: MarshalAs(UnmanagedType.I1)] */
@@ -339,13 +340,12 @@ static const char *SCHEMA =
     "CREATE TABLE IF NOT EXISTS DocumentLink (id CHAR(38), project_id CHAR(38), protobuf_bytes BLOB, PRIMARY KEY(id, project_id));"
     "CREATE TABLE IF NOT EXISTS Snapshot (app_name VARCHAR(128), project_id CHAR(38), firm_id CHAR(38), version CHAR(38), seq INTEGER, protobuf_bytes BLOB, PRIMARY KEY(app_name, project_id, firm_id, seq));";
 
-/* Prepares sql and binds the arguments described by fmt: g = guid_t*, b = (const void*, int),
- * i = int, s = const char*. Returns NULL (and fills errorMsg) when the statement fails. */
+/* Prepares sql and binds the arguments described by fmt (bind.h). Returns NULL (and fills
+ * errorMsg) when the statement fails. */
 static sqlite3_stmt *prep(PM *pm, char *errorMsg, int cap, const char *sql, const char *fmt, ...)
 {
     sqlite3_stmt *st = NULL;
     va_list ap;
-    int i = 1;
     if (!pm || !pm->db)
     {
         set_error(errorMsg, cap, "%s", "no persistence manager");
@@ -357,23 +357,7 @@ static sqlite3_stmt *prep(PM *pm, char *errorMsg, int cap, const char *sql, cons
         return NULL;
     }
     va_start(ap, fmt);
-    for (; fmt && *fmt; fmt++, i++)
-    {
-        if (*fmt == 'g')
-        {
-            char t[39];
-            guid_to_braced(va_arg(ap, const guid_t *), t);
-            sqlite3_bind_text(st, i, t, -1, SQLITE_TRANSIENT);
-        }
-        else if (*fmt == 'b')
-        {
-            const void *p = va_arg(ap, const void *);
-            int n = va_arg(ap, int);
-            sqlite3_bind_blob(st, i, p ? p : "", n, SQLITE_TRANSIENT);
-        }
-        else if (*fmt == 'i') sqlite3_bind_int(st, i, va_arg(ap, int));
-        else if (*fmt == 's') sqlite3_bind_text(st, i, va_arg(ap, const char *), -1, SQLITE_TRANSIENT);
-    }
+    bind_args(st, fmt, ap);
     va_end(ap);
     return st;
 }

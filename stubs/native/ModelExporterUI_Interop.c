@@ -31,6 +31,7 @@
 #include <time.h>
 #include <sqlite3.h>
 #include "pb.h"
+#include "bind.h"
 
 #define EXPORT __attribute__((visibility("default")))
 typedef unsigned char bool1;   /* [return: MarshalAs(UnmanagedType.I1)] */
@@ -174,38 +175,18 @@ static sqlite3 *open_scene(PM *pm, const guid_t *sceneId)
     return db;
 }
 
-/* Prepares and binds: g = guid_t*, b = (const void*, int), i = int, s = const char*, d = double,
- * n = NULL. */
+/* Prepares sql and binds the arguments described by fmt (bind.h). */
 static sqlite3_stmt *prep(sqlite3 *db, const char *sql, const char *fmt, ...)
 {
     sqlite3_stmt *st = NULL;
     va_list ap;
-    int i = 1;
     if (sqlite3_prepare_v2(db, sql, -1, &st, NULL) != SQLITE_OK)
     {
         fprintf(stderr, "ModelExporterUI_Interop: %s: %s\n", sqlite3_errmsg(db), sql);
         return NULL;
     }
     va_start(ap, fmt);
-    for (; fmt && *fmt; fmt++, i++)
-    {
-        if (*fmt == 'g')
-        {
-            char t[39];
-            guid_to_braced(va_arg(ap, const guid_t *), t);
-            sqlite3_bind_text(st, i, t, -1, SQLITE_TRANSIENT);
-        }
-        else if (*fmt == 'b')
-        {
-            const void *p = va_arg(ap, const void *);
-            int n = va_arg(ap, int);
-            sqlite3_bind_blob(st, i, p ? p : "", n, SQLITE_TRANSIENT);
-        }
-        else if (*fmt == 'i') sqlite3_bind_int(st, i, va_arg(ap, int));
-        else if (*fmt == 's') sqlite3_bind_text(st, i, va_arg(ap, const char *), -1, SQLITE_TRANSIENT);
-        else if (*fmt == 'd') sqlite3_bind_double(st, i, va_arg(ap, double));
-        else if (*fmt == 'n') sqlite3_bind_null(st, i);
-    }
+    bind_args(st, fmt, ap);
     va_end(ap);
     return st;
 }

@@ -12,8 +12,8 @@ mkdir -p "$out"
 cflags=(-O2 -g -Wall -Wno-unused-function -shared -fPIC)
 for lib in Backplane_Interop ModelExporterUI_Interop; do
     target="$out/lib$lib.so"
-    # rebuild only when the source or pb.h is newer than the library
-    if [[ ! -f "$target" || "$here/$lib.c" -nt "$target" || "$here/pb.h" -nt "$target" ]]; then
+    # rebuild only when the source or a header is newer than the library
+    if [[ ! -f "$target" || "$here/$lib.c" -nt "$target" || "$here/pb.h" -nt "$target" || "$here/bind.h" -nt "$target" ]]; then
         gcc "${cflags[@]}" -o "$target" "$here/$lib.c" -lsqlite3 -lpthread -ldl
     fi
 done

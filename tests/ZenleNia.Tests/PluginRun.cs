@@ -46,15 +46,13 @@ namespace ZenleNia.Tests
 
         public DialogAnswerer LastDialogs { get; private set; }
 
-        /// <summary>Runs the command the add-in manifest registers under this class name, as RevitHost does.</summary>
+        /// <summary>
+        /// Runs the command the add-in manifest registers under this class name on a model of
+        /// stubs/RevitAPI/sample, as RevitHost does.
+        /// </summary>
         public Result Execute(string sampleModel, string commandClass, out string message)
         {
-            return Execute(sampleModel, Program.CreateCommand(AppDomain.CurrentDomain.BaseDirectory, commandClass), out message);
-        }
-
-        /// <summary>Runs the command on a model of stubs/RevitAPI/sample as RevitHost does.</summary>
-        public Result Execute(string sampleModel, IExternalCommand command, out string message)
-        {
+            IExternalCommand command = Program.CreateCommand(AppDomain.CurrentDomain.BaseDirectory, commandClass);
             LastApplication = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
             LastApplication.OpenAndActivateDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample", sampleModel));
             message = "";
