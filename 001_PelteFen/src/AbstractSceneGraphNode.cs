@@ -474,6 +474,8 @@ namespace PelteFen
                     rootNode.UnregisterNestedSceneGraphRootNode(toDelete as SceneGraphRootNode); // in spite of what rootNode suggests
                 }
             }
+
+            toDelete.Parent = null;
         }
 
         /// <summary>

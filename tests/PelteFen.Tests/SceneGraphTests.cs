@@ -202,6 +202,17 @@ namespace PelteFen.Tests
         }
 
         [Fact]
+        public void NodeDeletedFromOneParentCanBeAddedToAnother()
+        {
+            SceneGraphRootNode root = building();
+            ISceneGraphNode window = find(root, "Level-1|window-1");
+            window.Parent.DeleteChild(window);
+            Assert.Null(window.Parent);
+            find(root, "Level-2").AddChild(window);
+            Assert.Same(find(root, "Level-2"), window.Parent);
+        }
+
+        [Fact]
         public void ShapeWithTooFewDivisionsIsRefused()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => ShapeGenerator.CreateCylinder(1.0, 2.0, 2, true, false));
