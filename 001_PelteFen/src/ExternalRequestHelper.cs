@@ -65,6 +65,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -139,6 +140,7 @@ namespace PelteFen
                     }
                     else
                     {
+                        if (we.Response != null) we.Response.Close();
                         return ExternalRequestHelperResult.Error_Exception(we);
                     }
                 }
@@ -206,7 +208,10 @@ namespace PelteFen
                         keepAliveException = we;
                     }
                     else
+                    {
+                        if (we.Response != null) we.Response.Close();
                         return ExternalRequestHelperResult.Error_Exception(we);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -269,6 +274,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -330,6 +336,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -390,6 +397,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -459,6 +467,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -517,6 +526,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -552,6 +562,7 @@ namespace PelteFen
             }
             catch (WebException we)
             {
+                if (we.Response != null) we.Response.Close();
                 if (we.Status == WebExceptionStatus.ConnectFailure)
                 {
                     return ExternalRequestHelperResult.Error_NoContact();
@@ -618,6 +629,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -671,6 +683,7 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
+                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
