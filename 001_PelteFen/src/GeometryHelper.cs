@@ -59,7 +59,7 @@ namespace PelteFen
 
         public static void CreateNormalIndicator(MeshNode pm, TriangleFace face, double scale)
         {
-            double normalScale = 0.05;
+            double normalScale = 0.05 * scale;
 
             // Normal is computed how Centroid is:
             // If the three normal indices are not the same, do per-vertex normals,
@@ -75,7 +75,8 @@ namespace PelteFen
                     Vector3 endTri1 = new Vector3(origin);
                     endTri1.Add(new Vector3(normalScale, normalScale, normalScale));
                     Vector3 endPoint = new Vector3(origin);
-                    endPoint.Add(pm.MeshData.GetNormal(normIndices[i]));
+                    Vector3 normal = pm.MeshData.GetNormal(normIndices[i]);
+                    endPoint.Add(new Vector3(normal.X * scale, normal.Y * scale, normal.Z * scale));
                     addTriangleNormalIndicator(pm, origin, endTri1, endPoint);
                 }
             }
@@ -85,7 +86,8 @@ namespace PelteFen
                 Vector3 endTri1 = new Vector3(origin);
                 endTri1.Add(new Vector3(normalScale, normalScale, normalScale));
                 Vector3 endPoint = new Vector3(origin);
-                endPoint.Add(pm.MeshData.GetNormal(face.n1));
+                Vector3 normal = pm.MeshData.GetNormal(face.n1);
+                endPoint.Add(new Vector3(normal.X * scale, normal.Y * scale, normal.Z * scale));
                 addTriangleNormalIndicator(pm, origin, endTri1, endPoint);
             }
         }
