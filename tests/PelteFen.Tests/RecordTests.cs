@@ -110,7 +110,7 @@ namespace PelteFen.Tests
             Assert.Equal("Open", update.GetUndo(0).Field.ValueString);
             Assert.Equal(before.InstanceId, lanravan.Guid.Convert(update.GetPrimaryKey(0).Field.ValueGuid));
             // the edited record now carries who changed it
-            Assert.Equal(userId, after.OpenedBy);
+            Assert.Equal(userId, after.LastModifiedBy);
         }
 
         [Fact]

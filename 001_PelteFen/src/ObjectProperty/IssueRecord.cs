@@ -94,7 +94,7 @@ namespace PelteFen.ObjectProperty {
 			//{ "fvst": "s" }
 			//VERSIONING
 			rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_OPENED_BY.Index);
+			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_LAST_MODIFIED_BY.Index);
 			rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_LAST_MODIFIED_DATE.Index);
 		}
 		public static void RegisterWithRecordFactory() {
