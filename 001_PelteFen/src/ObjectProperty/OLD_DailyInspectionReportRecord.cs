@@ -276,7 +276,7 @@ namespace PelteFen.ObjectProperty {
 																				
 
 			            rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-			            rmdBuilder.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
+			            rmdBuilder.SetFieldIndexModifiedByUserId(FMD_LAST_MODIFIED_BY.Index);
 			            rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_LAST_MODIFIED_DATE.Index);
 	}
 	  	
