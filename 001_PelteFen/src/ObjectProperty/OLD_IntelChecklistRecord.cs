@@ -363,7 +363,7 @@ namespace PelteFen.ObjectProperty{
 
             // set indexes for the default indexes
 			rmdBuilder.SetFieldIndexInstanceId(FMD_CHECKLIST_ID.Index);
-			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
+			rmdBuilder.SetFieldIndexModifiedByUserId(FMD_MODIFIED_BY.Index);
 			rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_MODIFIED_DATE.Index);
 
 		}
