@@ -680,7 +680,7 @@ public class OLD_TrackedIssueRecord  : Record {
 		// Set the instance Id field index.
 		rmdBuilder.FieldIndexInstanceId = FMD_INSTANCE_ID.Index;
 		// Set the modified by field index.
-		rmdBuilder.FieldIndexModifiedByUserId = FMD_CREATED_BY.Index;
+		rmdBuilder.FieldIndexModifiedByUserId = FMD_LAST_MODIFIED_BY.Index;
 		// Set the modified timestamp field index.
 		rmdBuilder.FieldIndexModifiedTimestamp = FMD_LAST_MODIFIED_DATE.Index;
 	}
