@@ -310,9 +310,9 @@ namespace PelteFen.ObjectProperty
             string retstr = "";
             retstr +=  "RMD: Project Setting" + "\n";
             retstr += "\t" + "InstanceId" + " = " + InstanceId.ToString() + "\n";
-            retstr += "\t" + "Category" + " = " + Category.ToString() + "\n";
-            retstr += "\t" + "SettingName" + " = " + SettingName.ToString() + "\n";
-            retstr += "\t" + "SettingValue" + " = " + SettingValue.ToString() + "\n";
+            retstr += "\t" + "Category" + " = " + Category + "\n";
+            retstr += "\t" + "SettingName" + " = " + SettingName + "\n";
+            retstr += "\t" + "SettingValue" + " = " + SettingValue + "\n";
             retstr += "\t" + "UpdatedBy" + " = " + UpdatedBy.ToString() + "\n";
             retstr += "\t" + "LastModified" + " = " + LastModified.ToString() + "\n";
             retstr += "\n";
