@@ -247,11 +247,11 @@ namespace PelteFen.ObjectProperty
             string retstr = "";
             retstr +=  "RMD: Prolog Context" + "\n";
             retstr += "\t" + "InstanceId" + " = " + InstanceId.ToString() + "\n";
-            retstr += "\t" + "Host" + " = " + Host.ToString() + "\n";
-            retstr += "\t" + "UserName" + " = " + UserName.ToString() + "\n";
-            retstr += "\t" + "Portfolio" + " = " + Portfolio.ToString() + "\n";
-            retstr += "\t" + "Project" + " = " + Project.ToString() + "\n";
-            retstr += "\t" + "Password" + " = " + Password.ToString() + "\n";
+            retstr += "\t" + "Host" + " = " + Host + "\n";
+            retstr += "\t" + "UserName" + " = " + UserName + "\n";
+            retstr += "\t" + "Portfolio" + " = " + Portfolio + "\n";
+            retstr += "\t" + "Project" + " = " + Project + "\n";
+            retstr += "\t" + "Password" + " = " + Password + "\n";
             retstr += "\n";
             return retstr;
         }
