@@ -233,7 +233,7 @@ namespace PelteFen.ObjectProperty
             if (rmd.HasFieldIndexModifiedByUserName)
             {
                 var idx = rmd.FieldIndexModifiedByUserName;
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     var f = Field.CreateBuilder();
                     f.ValueString = createdBy;
@@ -257,7 +257,7 @@ namespace PelteFen.ObjectProperty
             if (rmd.HasFieldIndexModifiedByUserId)
             {
                 var idx = rmd.FieldIndexModifiedByUserId;
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     var f = Field.CreateBuilder();
                     f.ValueGuid = lanravan.Guid.Convert(createdById);
@@ -278,7 +278,7 @@ namespace PelteFen.ObjectProperty
             if (rmd.HasFieldIndexModifiedTimestamp)
             {
                 var idx = rmd.FieldIndexModifiedTimestamp;
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     var f = Field.CreateBuilder();
                     f.ValueTimestamp = lanravan.DateTime.Convert(createdOn);
@@ -524,7 +524,7 @@ namespace PelteFen.ObjectProperty
                     int n = fmd.StringColumnCapacity;
                     if (n > 0 && s.Length > n)
                     {
-                        var fuid = GetFuid(ruid, fmd);
+                        var fuid = ruid != null ? GetFuid(ruid, fmd) : null;
                         string targetName = fmd.FieldName;
                         if (fuid != null)
                             targetName = fuid.FieldDisplayName;
@@ -542,7 +542,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Integer in field '{1}'\n{2}", 
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -555,7 +555,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Unsigned Integer in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -568,7 +568,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Long in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -581,7 +581,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Float in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -594,7 +594,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Double in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -632,6 +632,8 @@ namespace PelteFen.ObjectProperty
                                         throw new FormatException("Team name not found: " + valueObject.ToString() + "\nField: " + GetFuid(ruid, fmd).FieldDisplayName);
                                     result.ValueGuid = lanravan.Guid.Convert(id);
                                 }
+                                else
+                                    throw fe;
                             }
                             else
                             {
@@ -671,7 +673,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Guid in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -693,7 +695,7 @@ namespace PelteFen.ObjectProperty
                     {
                         throw new FormatException(
                             string.Format("Could not convert value '{0}' to type Timestamp in field '{1}'\n{2}",
-                                valueObject.ToString(), GetFuid(ruid, fmd).FieldDisplayName, fe.Message));
+                                valueObject.ToString(), GetFieldDisplayNameForMessage(ruid, fmd), fe.Message));
                     }
                     break;
 
@@ -1262,6 +1264,15 @@ namespace PelteFen.ObjectProperty
                     return fuidIter;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Gets the display name of a field for messages, falling back to the field name.
+        /// </summary>
+        private static string GetFieldDisplayNameForMessage(RecordUIDescriptor ruid, FieldMetadata fmd)
+        {
+            var fuid = ruid != null ? GetFuid(ruid, fmd) : null;
+            return fuid != null ? fuid.FieldDisplayName : fmd.FieldName;
         }
 
         /// <summary>
