@@ -217,7 +217,7 @@ namespace PelteFen.ObjectProperty
 			if (FMD_MODIFIED_DATE.ValueStorageType != lanravan.FieldMetadata.Types.FieldValueStorageType.BYTES)
 			{
 				fuidBuilder = Record.setupFieldUIDescriptor(typeof(SpatialHierarchyRecord).Name, includedFieldCount++, FMD_MODIFIED_DATE);
-				fuidBuilder.ReadOnly = false; 
+				fuidBuilder.ReadOnly = true; 
 				ruidBuilder.AddFieldUiDescriptor(fuidBuilder);
 			}
 		}
