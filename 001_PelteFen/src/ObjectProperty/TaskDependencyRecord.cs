@@ -316,7 +316,7 @@ namespace PelteFen.ObjectProperty
       if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.RECORD)
       {
         fUidB = setupFieldUIDescriptor(typeof(TaskDependencyRecord).Name, fieldIndex++,FMD_MODIFIED_DATE);
-        fUidB.ReadOnly = false;
+        fUidB.ReadOnly = true;
         ruidBuilder.AddFieldUiDescriptor(fUidB);
       }
 
