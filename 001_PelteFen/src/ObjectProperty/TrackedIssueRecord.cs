@@ -1004,7 +1004,7 @@ namespace PelteFen.ObjectProperty {
       rmdBuilder.AddFieldMetadata(FMD_INACTIVE);
 
       rmdBuilder.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-      rmdBuilder.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
+      rmdBuilder.SetFieldIndexModifiedByUserId(FMD_LAST_MODIFIED_BY.Index);
       rmdBuilder.SetFieldIndexModifiedTimestamp(FMD_LAST_MODIFIED_DATE.Index);
     }
 
