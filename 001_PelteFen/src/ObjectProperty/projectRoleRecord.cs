@@ -271,6 +271,8 @@ namespace PelteFen.ObjectProperty
 			{
 				field = setupFieldUIDescriptor (typeof(ProjectRoleRecord).Name, fieldOffset++, FMD_ASSIGNED_PERSON);
 				field.ReadOnly = false;
+				field.UseGuidToNameService = true;
+				field.GuidSubtype = FieldUIDescriptor.Types.GuidSubtype.GUID_SUBTYPE_USER_ID;
 				ruidBuilder.AddFieldUiDescriptor(field);
 			}
 
