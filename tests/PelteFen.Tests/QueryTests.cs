@@ -66,6 +66,15 @@ namespace PelteFen.Tests
         }
 
         [Fact]
+        public void CrossJoinToVQL()
+        {
+            var query = new RecordTableQuery();
+            query.FirmId = new Guid("00000000-0000-0000-0000-0000000000f1");
+            query.From("i", issues).Select(new List<ColumnVar> { new ColumnRef("Summary", "i") }).CrossJoin("c", comments);
+            Assert.Contains(" FROM i CROSS JOIN c", query.ToVQL());
+        }
+
+        [Fact]
         public void ValueOfUnsupportedTypeIsRefused()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => new Value<short>(3).ToEvalTermProtobuf());

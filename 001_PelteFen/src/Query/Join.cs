@@ -59,6 +59,9 @@ namespace PelteFen.Query {
                 case JoinType.INNER:
                     result.Append("INNER");
                     break;
+                case JoinType.CROSS:
+                    result.Append("CROSS");
+                    break;
                 default:
                     result.Append("DEFAULT");
                     break;
