@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using PelteFen.Query;
 using Xunit;
 
@@ -72,6 +73,22 @@ namespace PelteFen.Tests
             query.FirmId = new Guid("00000000-0000-0000-0000-0000000000f1");
             query.From("i", issues).Select(new List<ColumnVar> { new ColumnRef("Summary", "i") }).CrossJoin("c", comments);
             Assert.Contains(" FROM i CROSS JOIN c", query.ToVQL());
+        }
+
+        [Fact]
+        public void NumbersInVQLKeepTheirDecimalPointInAnyCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal("1.5, 2", new NumericList { 1.5, 2 }.ToVQL());
+                Assert.Equal("2.5", new Value<double>(2.5).ToVQL());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

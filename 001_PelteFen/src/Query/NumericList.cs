@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Collections.Generic;
 using lanravan;
 
@@ -26,10 +27,10 @@ namespace PelteFen.Query {
          StringBuilder sb = new StringBuilder();
          List<double>.Enumerator enumerator = GetEnumerator();
          if (enumerator.MoveNext()) { 
-            sb.Append(enumerator.Current);
+            sb.Append(enumerator.Current.ToString(CultureInfo.InvariantCulture));
             while (enumerator.MoveNext()) { 
                sb.Append(", ");
-               sb.Append(enumerator.Current);
+               sb.Append(enumerator.Current.ToString(CultureInfo.InvariantCulture));
             }
          }
          return sb.ToString();

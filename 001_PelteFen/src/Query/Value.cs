@@ -6,6 +6,7 @@
  */
 using System;
 using System.Text;
+using System.Globalization;
 using lanravan;
 using DateTime = System.DateTime;
 using Double = System.Double;
@@ -135,8 +136,8 @@ namespace PelteFen.Query
                 // NullReferenceException here.
                 return "'" + ((string)(object)_value).Replace("'", "''") + "'";
             }
-            // Other types use their own ToString, which is culture-dependent for float and double.
-            return _value.ToString();
+            // Other types use their own ToString, in the invariant culture so a decimal point stays a point.
+            return Convert.ToString(_value, CultureInfo.InvariantCulture);
         }
     }
 }
