@@ -200,9 +200,9 @@ namespace PelteFen
             if (rmd.HasFieldIndexModifiedByUserName)
             {
                 int idx = rmd.FieldIndexModifiedByUserName;
-                // The upper check allows idx equal to FieldMetadataCount, one past the last field.
-                // GetFieldMetadata is then asked for that index.
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                // The upper check stops at the last field, so GetFieldMetadata is only asked for
+                // an index it holds.
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     // A fresh builder replaces the old field, so storage-type or display-unit
                     // overrides on it are not carried over.
@@ -229,7 +229,7 @@ namespace PelteFen
             if (rmd.HasFieldIndexModifiedByUserId)
             {
                 int idx = rmd.FieldIndexModifiedByUserId;
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     Field.Builder f = Field.CreateBuilder();
                     f.ValueGuid = lanravan.Guid.Convert(createdById);
@@ -254,7 +254,7 @@ namespace PelteFen
             if (rmd.HasFieldIndexModifiedTimestamp)
             {
                 int idx = rmd.FieldIndexModifiedTimestamp;
-                if (idx > -1 && idx <= rmd.FieldMetadataCount)
+                if (idx > -1 && idx < rmd.FieldMetadataCount)
                 {
                     Field.Builder f = Field.CreateBuilder();
                     f.ValueTimestamp = lanravan.DateTime.Convert(createdOn);
