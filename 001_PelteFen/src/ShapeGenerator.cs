@@ -20,7 +20,7 @@ namespace PelteFen
             // because we don't copy meshdata by value, we have to take into account
             // any variables that would effect the data, like also the number of divisions.
             var key = DeterministicGuidGenerator.FingerprintGuidFromText(
-                "cylinder meshdata" + radInMicrons + "-" + heightInMicrons + "-" + numDivisions);
+                "cylinder meshdata" + radInMicrons + "-" + heightInMicrons + "-" + numDivisions + "-" + capped + "-" + normalPerFace);
 
             var meshData = MeshDataRepository.Get(key);
             if (meshData == null)
@@ -65,8 +65,8 @@ namespace PelteFen
                     for (int i = 0; i < numDivisions; ++i)
                     {
                         int ip1 = (i + 1) % numDivisions;
-                        addCylinderFace(meshData, baseFaceVertCenterIndex, baseFaceVerts[i], baseFaceVerts[ip1], true);
-                        addCylinderFace(meshData, topFaceVertCenterIndex, topFaceVerts[ip1], topFaceVerts[i], true);
+                        addCylinderFace(meshData, baseFaceVertCenterIndex, baseFaceVerts[ip1], baseFaceVerts[i], true);
+                        addCylinderFace(meshData, topFaceVertCenterIndex, topFaceVerts[i], topFaceVerts[ip1], true);
                     }
                 } // if end caps.
             }
@@ -135,7 +135,7 @@ namespace PelteFen
 
             // because we don't copy meshdata by value, we have to take into account
             // any variables that would effect the data, like also the number of divisions.
-            var key = DeterministicGuidGenerator.FingerprintGuidFromText("sphere meshdata" + radInMicrons + "-" + numDivisions);
+            var key = DeterministicGuidGenerator.FingerprintGuidFromText("sphere meshdata" + radInMicrons + "-" + numDivisions + "-" + normalPerFace);
 
             var meshData = MeshDataRepository.Get(key);
             if (meshData == null)

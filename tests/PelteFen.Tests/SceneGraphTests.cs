@@ -213,10 +213,13 @@ namespace PelteFen.Tests
         }
 
         [Fact]
-        public void ShapeWithTooFewDivisionsIsRefused()
+        public void CylinderIsRefusedBelowThreeDivisionsAndCachedPerCapping()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => ShapeGenerator.CreateCylinder(1.0, 2.0, 2, true, false));
+            MeshNode open = ShapeGenerator.CreateCylinder(1.0, 2.0, 4, false, false);
+            Assert.Equal(4 * 2, open.MeshData.VertexCount);
             Assert.Equal(4 * 2 + 2, ShapeGenerator.CreateCylinder(1.0, 2.0, 4, true, false).MeshData.VertexCount);
+            GC.KeepAlive(open);
         }
     }
 }
