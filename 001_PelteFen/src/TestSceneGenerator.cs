@@ -13,7 +13,7 @@ namespace PelteFen
         public static SceneGraphRootNode CreateTestBuilding(String rootNodeName, int numLevels, bool squishGuids)
         {
             SceneGraphRootNode rootNode = new SceneGraphRootNode(rootNodeName);
-            __processNodeGuid(squishGuids, rootNode, string.Empty);
+            __processNodeGuid(squishGuids, rootNode, null);
 
             for (int ii = 1; ii <= numLevels; ii++)
             {
