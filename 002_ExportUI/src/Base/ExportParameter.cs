@@ -70,6 +70,7 @@ namespace ExportUI.Base
             {
                 _createTag = value;
                 OnPropertyChanged("CreateTag");
+                OnPropertyChanged("AliasButtonEnabled");
             }
         }
 
@@ -85,6 +86,9 @@ namespace ExportUI.Base
             {
                 _tagAlias = value;
                 OnPropertyChanged("TagAlias");
+                OnPropertyChanged("AliasTextVisible");
+                OnPropertyChanged("AliasButtonContent");
+                OnPropertyChanged("AliasButtonAlignment");
             }
         }
 
