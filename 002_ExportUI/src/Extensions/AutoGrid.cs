@@ -70,7 +70,7 @@ namespace ExportUI.Extensions
             // Height is the sum of the rows plus spacing between them: rows 25 and 30 with
             // RowSpacing 5 give 60.
             return new Size(columnWidth + ColumnSpacing + secondColumnWidth,
-                RowHeights.Sum() + (RowHeights.Count - 1) * RowSpacing);
+                RowHeights.Sum() + System.Math.Max(0, RowHeights.Count - 1) * RowSpacing);
         }
 
         protected override Size ArrangeOverride(Size arrangeSize)
