@@ -28,13 +28,13 @@ namespace ExportUI.Extensions
             {
                 if (_enumType == value) return;
 
-                // Accepts Nullable<TEnum> by checking its underlying type, but stores the type as
-                // given.
+                // Accepts Nullable<TEnum> by checking its underlying type, and stores that
+                // underlying type.
                 var enumType = Nullable.GetUnderlyingType(value) ?? value;
 
                 if (!enumType.IsEnum) throw new ArgumentException("Type must be an Enum.");
 
-                _enumType = value;
+                _enumType = enumType;
             }
         }
 
