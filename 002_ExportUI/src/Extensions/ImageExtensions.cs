@@ -23,7 +23,8 @@ namespace ExportUI.Extensions
 
         public static ImageSource ToImageSource(this Icon icon)
         {
-            IntPtr hImage = icon.ToBitmap().GetHbitmap();
+            IntPtr hImage;
+            using (Bitmap bitmap = icon.ToBitmap()) hImage = bitmap.GetHbitmap();
 
             ImageSource wpfBitmap = Imaging.CreateBitmapSourceFromHBitmap(hImage, IntPtr.Zero, Int32Rect.Empty,
                 BitmapSizeOptions.FromEmptyOptions());
