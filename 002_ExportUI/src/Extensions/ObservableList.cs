@@ -167,7 +167,7 @@ namespace ExportUI.Extensions
         //This method is used by specific items within a collection and sends notification to subscribers to update
         public void ChangeNotify(object o)
         {
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, o));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, o, o));
         }
 
         #endregion
