@@ -20,27 +20,31 @@ namespace ExportUITests
     public class DModelStreamMapperTests
     {
         [Fact]
-        public void Update_MatchesByFingerprintAndName_ByFingerprintOfARenamedFile_AndByNameOfAStreamWithoutFingerprint()
+        public void Update_MatchesByFingerprintAndName_ByFingerprintOfARenamedFile_ByNameOfAStreamWithoutFingerprint_AndDuplicateFilesByName()
         {
             using (ViewerSession session = new ViewerSession(true))
             {
                 try
                 {
-                    Guid fpA = Guid.NewGuid(), fpB = Guid.NewGuid();
+                    Guid fpA = Guid.NewGuid(), fpB = Guid.NewGuid(), fpX = Guid.NewGuid();
                     PersistenceManagerItem a = stream("A", "a.rvt", fpA);
                     PersistenceManagerItem b = stream("B", "b.rvt", fpB);
                     PersistenceManagerItem c = stream("C", "c.rvt", Guid.Empty);
+                    PersistenceManagerItem x = stream("X", "x.rvt", fpX);
                     var fileA = new ExportFile("a.rvt", "/m/a.rvt", fpA, "Feet", true);
                     var fileB = new ExportFile("b-renamed.rvt", "/m/b-renamed.rvt", fpB, "Feet", false);
                     var fileC = new ExportFile("c.rvt", "/m/c.rvt", Guid.NewGuid(), "Feet", false);
+                    var fileX1 = new ExportFile("x.rvt", "/m/1/x.rvt", fpX, "Feet", false);
+                    var fileX2 = new ExportFile("x.rvt", "/m/2/x.rvt", fpX, "Feet", false);
 
                     Dictionary<ExportFile, ProjectSGLink> map = mapper().CreateModelStreamMap(false, null,
-                        new List<ExportFile>() { fileA, fileB, fileC }, new List<PersistenceManagerItem>() { a, b, c });
+                        new List<ExportFile>() { fileA, fileB, fileC, fileX1, fileX2 }, new List<PersistenceManagerItem>() { a, b, c, x });
 
-                    Assert.Equal(3, map.Count);
+                    Assert.Equal(4, map.Count);
                     assertLink(a, map[fileA]);
                     assertLink(b, map[fileB]);
                     assertLink(c, map[fileC]);
+                    assertLink(x, map[fileX1]);
                 }
                 finally
                 {

@@ -259,9 +259,13 @@ namespace ExportUI.Interop
                 dsInfoMap[file] = this.PMIToPSGL(MultipleWindow.Item);
 
                 // Note matched pairs have to be removed because this is a many:many match
-                modelItemsNotMatchedViaFingerprint.Remove(MultipleWindow.Item);
-                modelItemSourceFileNamesNotMatchedViaFingerprint.Remove(MultipleWindow.ItemSourceFileName);
-                modelItemSourceFingerprintsNotMatched.Remove(matchingFingerprint);
+                int itemIndex = modelItemsNotMatchedViaFingerprint.IndexOf(MultipleWindow.Item);
+                if (itemIndex >= 0)
+                {
+                    modelItemsNotMatchedViaFingerprint.RemoveAt(itemIndex);
+                    modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(itemIndex);
+                    modelItemSourceFingerprintsNotMatched.RemoveAt(itemIndex);
+                }
             }
             return dialogResult;
         }
@@ -288,9 +292,13 @@ namespace ExportUI.Interop
                 dsInfoMap[file] = this.PMIToPSGL(MultipleWindow.Item);
 
                 // Note matched pairs have to be removed because this is a many:many match
-                modelItemsNotMatchedViaFingerprint.Remove(MultipleWindow.Item);
-                modelItemSourceFileNamesNotMatchedViaFingerprint.Remove(MultipleWindow.ItemSourceFileName);
-                modelItemSourceFingerprintsNotMatched.Remove(matchingFingerprint);
+                int itemIndex = modelItemsNotMatchedViaFingerprint.IndexOf(MultipleWindow.Item);
+                if (itemIndex >= 0)
+                {
+                    modelItemsNotMatchedViaFingerprint.RemoveAt(itemIndex);
+                    modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(itemIndex);
+                    modelItemSourceFingerprintsNotMatched.RemoveAt(itemIndex);
+                }
             }
             return dialogResult;
         }
@@ -313,9 +321,13 @@ namespace ExportUI.Interop
             dsInfoMap.Add(file, this.PMIToPSGL(potentialItem));
 
             // Note matched pairs have to be removed because this is a many:many match
-            modelItemsNotMatchedViaFingerprint.Remove(potentialItem);
-            modelItemSourceFileNamesNotMatchedViaFingerprint.Remove(potentialFileName);
-            modelItemSourceFingerprintsNotMatched.Remove(matchingFingerprint);
+            int potentialIndex = modelItemsNotMatchedViaFingerprint.IndexOf(potentialItem);
+            if (potentialIndex >= 0)
+            {
+                modelItemsNotMatchedViaFingerprint.RemoveAt(potentialIndex);
+                modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(potentialIndex);
+                modelItemSourceFingerprintsNotMatched.RemoveAt(potentialIndex);
+            }
             return false;
         }
 
