@@ -124,7 +124,7 @@ namespace ExportUI
             bool? dialogRslt = wTagName.ShowDialog();
             // Only an accepted dialog adds a tag, and its category and value text are passed
             // exactly as typed.
-            if (dialogRslt == true)
+            if (dialogRslt == true && itemVM != null)
             {
                 string category = wTagName.textCategory.Text;
                 string cValue = wTagName.textValue.Text;
