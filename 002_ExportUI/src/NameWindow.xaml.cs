@@ -156,8 +156,11 @@ namespace ExportUI
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            // The button submits the current text as it stands.
-            OnExecuteNewName(null);
+            // The button submits the current text, and does nothing while the box is empty.
+            if (CanExecuteNewName(null))
+            {
+                OnExecuteNewName(null);
+            }
         }
     }
 }
