@@ -55,7 +55,7 @@ namespace ExportUI
 
         private void aliasBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            Console.WriteLine(((ExportParameter)sender).ParamKey);
+            Console.WriteLine(((ExportParameter)((FrameworkElement)sender).DataContext).ParamKey);
         }
 
         private void aliasButton_Click(object sender, RoutedEventArgs e)
