@@ -60,11 +60,11 @@ namespace ExportUI
 			}
 			else if (_parameterExportOption == EnumExportParameters.Custom)
 			{
-				parameterOptionCombo.SelectedIndex = 1;
+				parameterOptionCombo.SelectedIndex = ViewModel.ParameterExportOptionItems.Count == 3 ? 1 : 2;
 			}
 			else if (_parameterExportOption == EnumExportParameters.Config)
 			{
-				parameterOptionCombo.SelectedIndex = 2;
+				parameterOptionCombo.SelectedIndex = ViewModel.ParameterExportOptionItems.Count == 3 ? 2 : 3;
 			}
 		}
 		private void setParameterExportOption(int key)
@@ -211,6 +211,8 @@ namespace ExportUI
             if (ViewModel.ParameterExportOption == EnumExportParameters.None)
             {
                 var itemVM = VEOExportUI.ExportTabVM.ModelStreamTreeVM.SelectedModelStream ;
+                if (itemVM == null)
+                    return;
                 WindowTagConfig tagConfigWindow = new WindowTagConfig(itemVM.DefaultTags);
                 tagConfigWindow.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 tagConfigWindow.Topmost = true;
