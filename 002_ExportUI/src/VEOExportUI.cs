@@ -183,7 +183,10 @@ namespace ExportUI
             // Cancelling the close while IsExporting is true keeps the dialog up until the
             // exporter finishes.
             if (Exporter.IsExporting)
+            {
                 e.Cancel = true;
+                return;
+            }
 
             try
             {
