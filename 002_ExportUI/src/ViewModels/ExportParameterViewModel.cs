@@ -173,7 +173,7 @@ namespace ExportUI.ViewModels
       try
       {
         var newMap = new Dictionary<ExportParameterCategory, List<ExportParameter>>();
-        using (var fm = File.Open(configFile, FileMode.Open))
+        using (var fm = File.Open(configFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
         {
           XmlDocument doc = new XmlDocument();
           // No external resources are resolved while the document loads.
@@ -293,6 +293,11 @@ namespace ExportUI.ViewModels
             XmlElement paramEl = doc.CreateElement("parameter");
             XmlAttribute paramAttr = doc.CreateAttribute("name"); paramAttr.Value = paramName;
             paramEl.SetAttributeNode(paramAttr);
+            if (!string.IsNullOrEmpty(param.TagAlias))
+            {
+              XmlAttribute aliasAttr = doc.CreateAttribute("tagAlias"); aliasAttr.Value = param.TagAlias;
+              paramEl.SetAttributeNode(aliasAttr);
+            }
 
             // Only true flags are written, and ResetConfigFile reads a missing element as false.
             // Example: a parameter exported but not tagged gets just an export element.
@@ -781,7 +786,7 @@ namespace ExportUI.ViewModels
             if (ct.HasValue)
               exString.CreateTag = ct;
 
-            if (al != "")
+            if (al != "" && al != "<Multiple Value>")
               exString.TagAlias = al;
           }
           else // Not present in map
@@ -1089,7 +1094,7 @@ namespace ExportUI.ViewModels
     private ExportParameter cloneParam(ExportParameter param)
     {
       ExportParameter copyParam = new ExportParameter(param.ParamKey);
-      copyParam.Export = param.Export; copyParam.CreateTag = param.CreateTag; copyParam.TagAlias = param.TagAlias;
+      copyParam.Export = param.Export; copyParam.CreateTag = param.CreateTag; copyParam.TagAlias = param.TagAlias == "<Multiple Value>" ? "" : param.TagAlias;
       copyParam.ParamCategory = param.ParamCategory;
       return copyParam;
     }
