@@ -125,7 +125,7 @@ namespace ExportUI.ViewModels
             set
             {
                 _exportStreamVM = value;
-                OnPropertyChanged("ExportStreamList");
+                OnPropertyChanged("ExportStreamVM");
             }
         }
         public ModelStreamTreeViewModel ModelStreamTreeVM
@@ -459,8 +459,11 @@ namespace ExportUI.ViewModels
             // Clears both sides of the link. A node flagged IsNew is deleted from the tree instead
             // of staying unlinked, and the document map is rebuilt afterwards.
             exportStream.ModelStreamLink = null;
-            modelStream.LinkedExportStream = null;
-            if (modelStream.IsNew) { ModelStreamTreeVM.DeleteModelStreamFromRoot(modelStream); }
+            if (modelStream != null)
+            {
+                modelStream.LinkedExportStream = null;
+                if (modelStream.IsNew) { ModelStreamTreeVM.DeleteModelStreamFromRoot(modelStream); }
+            }
             RefreshDocToStreamMap();
         }
 
