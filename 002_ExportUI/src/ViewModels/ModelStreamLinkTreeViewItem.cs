@@ -564,6 +564,8 @@ namespace ExportUI.ViewModels
             OnPropertyChanged("ModelStreamTagsCount");
             //Also delete the tag from the tag map
             //first get the data stream info
+            if (LinkedExportStream == null)//if there is not a stream linked yet - there wont be a document to stream map
+                return;
             DataStreamInfo dataStreamInfo = parentVM.DocumentToStreamMap[LinkedExportStream.StreamFile.FileName];
             StreamTag tagToBeDeleted = dataStreamInfo.newTags.FirstOrDefault(x => x.TagCategory == tagName);
             dataStreamInfo.newTags.Remove(tagToBeDeleted);
@@ -697,6 +699,7 @@ namespace ExportUI.ViewModels
                 //temporary fix for parameter info
                 NewParameterMap = OriginalUIExpSet.DataStreams[0].newParameterMap;
                 NewParameterOption = OriginalUIExpSet.DataStreams[0].newParameterOption;
+                _parametersCountFromExportSettings = ExportParameterViewModel.CountParametersInMap(NewParameterMap);
 
                 
                 DefaultTags = OriginalUIExpSet.DataStreams[0].defaultTags;
