@@ -311,6 +311,8 @@ namespace ExportUI.ViewModels
                 // then takes the first revision. If the list is still empty, the value is dropped.
                 // With revisions r1 and r2 listed, r1 receives the note. The field is set
                 // directly, so no SelectedRevision notification is raised.
+                if (this._selectedModelStream == null)
+                    this._selectedRevision = null;
                 if (this._selectedRevision == null)
                 {
                     if (this._selectedModelStream == null)
@@ -325,7 +327,8 @@ namespace ExportUI.ViewModels
                         this._selectedRevision = this._revisionList.FirstOrDefault();
                     }
                 }
-                if (this._selectedRevision != null)
+                if (this._selectedRevision != null && this._selectedModelStream != null &&
+                    this._selectedModelStream.LinkedExportStream != null)
                 {
                     this._selectedRevision.RevisionNote = value;
                     // The note is also stored in ParentVM.DocumentToStreamMap under the linked
