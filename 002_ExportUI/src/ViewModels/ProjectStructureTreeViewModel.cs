@@ -194,14 +194,7 @@ namespace ExportUI.ViewModels
 
         public ObservableList<StreamRevisionInfo> RevisionList
         {
-            get
-            {
-                if (_selectedModelStream != null)
-                {
-                    _revisionList.AddRange(_selectedModelStream.RevisionList);
-                }
-                return _revisionList;
-            }
+            get { return _revisionList; }
             set
             {
                 _revisionList = value;
@@ -246,8 +239,11 @@ namespace ExportUI.ViewModels
                 {
                     _selectedRevision.RevisionNote = value;
 
-                    var filename = _selectedModelStream.LinkedExportStream.StreamFile.FileName;
-                    ParentVM.DocumentToStreamMap[filename].revisionNote = value;
+                    if (_selectedModelStream != null && _selectedModelStream.LinkedExportStream != null)
+                    {
+                        var filename = _selectedModelStream.LinkedExportStream.StreamFile.FileName;
+                        ParentVM.DocumentToStreamMap[filename].revisionNote = value;
+                    }
                 }
             }
         }
