@@ -34,7 +34,7 @@ namespace VEO_AutoCAD_Plugin.Interop.VEO
             }
         }
 
-        private static ExportSettings _exportSettings;
+        private ExportSettings _exportSettings;
 
         /// <summary>
         /// for external progress dialogs, etc.
