@@ -237,7 +237,7 @@ namespace ExcelVEOAddIn
             bldr.AddFieldMetadata(FMD_LOG_TEXT);
             
             bldr.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-            bldr.SetFieldIndexModifiedByUserId(FMD_CREATED_BY.Index);
+            bldr.SetFieldIndexModifiedByUserId(FMD_LAST_MODIFIED_BY.Index);
             bldr.SetFieldIndexModifiedTimestamp(FMD_LAST_MODIFIED_DATE.Index);
 
             RecordUIDescriptor.Builder ruidBldr = RecordUIDescriptor.CreateBuilder();
