@@ -85,7 +85,7 @@ namespace ExcelVEOAddIn
 			mb.AddFieldMetadata(FMD_RESOLUTION_NOTE);
 
 			mb.SetFieldIndexInstanceId(FMD_INSTANCE_ID.Index);
-			mb.SetFieldIndexModifiedByUserId(FMD_OPENED_BY.Index);
+			mb.SetFieldIndexModifiedByUserId(FMD_LAST_MODIFIED_BY.Index);
 			mb.SetFieldIndexModifiedTimestamp(FMD_LAST_MODIFIED_DATE.Index);
 
 			//
