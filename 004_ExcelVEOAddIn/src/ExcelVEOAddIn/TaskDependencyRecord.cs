@@ -161,7 +161,7 @@ namespace ExcelVEOAddIn
             if (FMD_MODIFIED_DATE.ValueStorageType != FieldMetadata.Types.FieldValueStorageType.BYTESTREAM)
             {
                 fduidb = PelteFen.Record.setupFieldUIDescriptor(RecordMetadataId, ruidgindex++, FMD_MODIFIED_DATE);
-                fduidb.ReadOnly = false;
+                fduidb.ReadOnly = true;
 
                 ruidb.AddFieldUiDescriptor(fduidb);
 
