@@ -80,8 +80,11 @@ namespace BraveLor
         internal List<System.Uri> ListConnectedServers()
         {
             List<System.Uri> result = new List<System.Uri>();
-            foreach (KeyValuePair<Guid, Connection> entry in this.connectionMap)
-                result.Add(entry.Value.ServerUri);
+            lock (this.connectionMap)
+            {
+                foreach (KeyValuePair<Guid, Connection> entry in this.connectionMap)
+                    result.Add(entry.Value.ServerUri);
+            }
             return result;
         }
 
@@ -103,8 +106,18 @@ namespace BraveLor
         public void StartClient(Uri uri, bool useReceiveThread)
         {
             Logger.Info("Starting client connection to " + uri.ToString());
+            StopClient(uri, false);
             Connection conn = new Connection(uri, this, this.messageHandler, useReceiveThread);
-            Guid serverSid = conn.GetRemoteSessionId();
+            Guid serverSid;
+            try
+            {
+                serverSid = conn.GetRemoteSessionId();
+            }
+            catch
+            {
+                conn.End(false);
+                throw;
+            }
             if (serverSid == Guid.Empty)
             {
                 string msg = "Connection to server at ";
