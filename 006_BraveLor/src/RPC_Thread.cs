@@ -19,7 +19,7 @@ namespace BraveLor
         public static readonly String REQUEST_STR_URL_NEXT_MESSAGE_BUNDLE = "GET " + URL_NEXT_MESSAGE_BUNDLE;
 
         public static readonly String URL_POST_MESSAGE_BUNDLE = "/MessageProcessor/PostMessageBundle";
-        public static readonly String REQUEST_STR_URL_POST_MESSAGE_BUNDLE = "POST " + URL_NEXT_MESSAGE_BUNDLE;
+        public static readonly String REQUEST_STR_URL_POST_MESSAGE_BUNDLE = "POST " + URL_POST_MESSAGE_BUNDLE;
 
         public static readonly String URL_GET_SESSION_ID = "/MessageProcessor/SessionId";
         public static readonly String REQUEST_STR_URL_GET_SESSION_ID = "GET " + URL_GET_SESSION_ID;
