@@ -39,6 +39,7 @@ namespace BraveLor
         //Get a message bundle
         private void getNextMessageBundle()
         {
+            WebResponse resp = null;
             try
             {
                 // create the request
@@ -47,7 +48,7 @@ namespace BraveLor
                 this.prepareRequest(wr, Guid.Empty, "", 0);
 
                 // send the request and obtain the response
-                WebResponse resp = wr.GetResponse();
+                resp = wr.GetResponse();
 
                 // Must ensure that we've posted to the correct Uri, since the HTTP protocol 
                 // will cause a "Moved Temporarily" response, and inexplicably will have
@@ -92,6 +93,11 @@ namespace BraveLor
                     Console.WriteLine(e);
                     messageHandler.HandleException(this.connection.GetRemoteSessionId(), e);
                 }
+            }
+            finally
+            {
+                if (resp != null)
+                    resp.Close();
             }
         }
 
