@@ -142,9 +142,10 @@ namespace BraveLor
             dataStream.Close();
 
             // wait for a response - we block here
+            WebResponse resp = null;
             try
             {
-                WebResponse resp = wr.GetResponse();
+                resp = wr.GetResponse();
                 // Must ensure that we've posted to the correct Uri, since the HTTP protocol 
                 // will cause a "Moved Temporarily" response, and inexplicably will have
                 // also performed a new "POST" operation with no data, and returned THAT result
@@ -179,6 +180,11 @@ namespace BraveLor
                 exitThread = true;
                 messageHandler.HandleException(this.connection.GetRemoteSessionId(), e);
             }
+            finally
+            {
+                if (resp != null)
+                    resp.Close();
+            }
         }
 
         //Send a message bundle
@@ -197,14 +203,15 @@ namespace BraveLor
             wr.Method = "POST";
             this.prepareRequest(wr, Guid.NewGuid(), "application/octet-stream", data.Length);
 
-            Stream dataStream = wr.GetRequestStream();
-            dataStream.Write(data, 0, data.Length);
-            dataStream.Close();
-
-            // await response.  Note this blocks the current (SendThread) thread until the server responds.
+            WebResponse resp = null;
             try
             {
-                WebResponse resp = wr.GetResponse();
+                Stream dataStream = wr.GetRequestStream();
+                dataStream.Write(data, 0, data.Length);
+                dataStream.Close();
+
+                // await response.  Note this blocks the current (SendThread) thread until the server responds.
+                resp = wr.GetResponse();
                 // Must ensure that we've posted to the correct Uri, since the HTTP protocol 
                 // will cause a "Moved Temporarily" response, and inexplicably will have
                 // also performed a new "POST" operation with no data, and returned THAT result
@@ -223,7 +230,13 @@ namespace BraveLor
             catch (Exception e)
             {
                 exitThread = true;
-                messageHandler.HandleException(this.connection.GetRemoteSessionId(), e);
+                if (messageHandler != null)
+                    messageHandler.HandleException(this.connection.GetRemoteSessionId(), e);
+            }
+            finally
+            {
+                if (resp != null)
+                    resp.Close();
             }
         }
 

@@ -145,7 +145,7 @@ namespace BraveLor.Tests
         }
 
         [Fact]
-        public void SynchronousSend_WhereNothingListens_Fails()
+        public void SynchronousAndOneWaySends_WhereNothingListens_Fail()
         {
             // nothing to start a client on
             Assert.Throws<WebException>(() => new Messenger(null).StartClient(new Uri("http://localhost:" + freePort())));
@@ -159,6 +159,9 @@ namespace BraveLor.Tests
             Messenger messenger = new Messenger(null);
             messenger.StartClient(goneUri);
             Guid goneSession = messenger.GetRemoteSessionId(goneUri);
+            RecordingHandler handler = new RecordingHandler();
+            Messenger told = new Messenger(handler);
+            told.StartClient(goneUri);
             gone.Stop();
             Message reply = null;
 
@@ -166,6 +169,10 @@ namespace BraveLor.Tests
 
             Assert.Equal(WebExceptionStatus.ConnectFailure, e.Status);
             Assert.Null(reply);
+
+            // a one-way message to it fails on the send thread, which tells the handler
+            told.SendMessage(told.GetRemoteSessionId(goneUri), revitPlugin(Msg_RevitPlugin.Types.Subtype.RequestUser));
+            Assert.True(waitFor(() => handler.Exceptions.OfType<WebException>().Any(x => x.Status == WebExceptionStatus.ConnectFailure)));
         }
 
         #region helpers
@@ -173,6 +180,7 @@ namespace BraveLor.Tests
         private class RecordingHandler : IMessageHandler
         {
             private readonly List<KeyValuePair<Guid, Message>> messages = new List<KeyValuePair<Guid, Message>>();
+            private readonly List<Exception> exceptions = new List<Exception>();
 
             public List<KeyValuePair<Guid, Message>> Messages { get { lock (messages) return messages.ToList(); } }
 
@@ -181,8 +189,11 @@ namespace BraveLor.Tests
                 lock (messages) messages.Add(new KeyValuePair<Guid, Message>(sessionId, m));
             }
 
+            public List<Exception> Exceptions { get { lock (exceptions) return exceptions.ToList(); } }
+
             public void HandleException(Guid sessionId, Exception e)
             {
+                lock (exceptions) exceptions.Add(e);
             }
         }
 
