@@ -16,6 +16,7 @@ namespace NorbeTec
 
 		#region Member Variables
 		private IntPtr cmPtr;
+		private IPersistenceManager_Interop_HQ pmInterop;
 		#endregion
 
 
@@ -55,6 +56,7 @@ namespace NorbeTec
 
 		public CommandManagerInterop(IPersistenceManager_Interop_HQ pmInterop)
 		{
+			this.pmInterop = pmInterop;
 			pmInterop.PersistenceManagerPointerChanged += PmInterop_PersistenceManagerPointerChanged;
 			cmPtr = createCommandManager(pmInterop.RawPtr, pmInterop.User.UserId, pmInterop.User.FirmId);
 		}
@@ -72,7 +74,16 @@ namespace NorbeTec
 
 		public void Dispose()
 		{
-			deleteCommandManager(cmPtr);
+			if (pmInterop != null)
+			{
+				pmInterop.PersistenceManagerPointerChanged -= PmInterop_PersistenceManagerPointerChanged;
+				pmInterop = null;
+			}
+			if (cmPtr != IntPtr.Zero)
+			{
+				deleteCommandManager(cmPtr);
+				cmPtr = IntPtr.Zero;
+			}
 		}
 
 

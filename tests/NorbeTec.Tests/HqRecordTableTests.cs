@@ -127,6 +127,10 @@ namespace NorbeTec.Tests
                 // Site removed, Tower updated, Annex added; a link set against itself has no diffs
                 Assert.Equal(3, cm.GetSGLinkSetDiffList(stored, after).DiffCount);
                 Assert.Equal(0, cm.GetSGLinkSetDiffList(after, after).DiffCount);
+
+                // a command manager let go of before its persistence manager is not renewed by it
+                cm.Dispose();
+                pm.User = new User { UserId = user.UserId, FirmId = user.FirmId, UserName = "Ada" };
             }
         }
 

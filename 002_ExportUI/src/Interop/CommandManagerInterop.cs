@@ -40,7 +40,10 @@ namespace ExportUI.Interop
         public void Dispose()
         {
             // remove the comamnd manager
+            if (this.cmPtr == IntPtr.Zero)
+                return;
             deleteCommandManager(this.cmPtr);
+            this.cmPtr = IntPtr.Zero;
         }
         #endregion
 
