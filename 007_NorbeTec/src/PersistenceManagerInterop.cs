@@ -65,7 +65,13 @@ namespace NorbeTec
             pmUser = user;
         }
 
-        public void Dispose() => deletePersistenceManager(pmPtr);
+        public void Dispose()
+        {
+            if (pmPtr == IntPtr.Zero)
+                return;
+            deletePersistenceManager(pmPtr);
+            pmPtr = IntPtr.Zero;
+        }
 
         public User User { get => pmUser; }
 
