@@ -81,6 +81,7 @@ namespace NorbeTec
             // Clears the helper that the chained constructor has just created, so this instance
             // reports failure from LoadSceneGraphNode and LoadSceneGraphTags, and Dispose has no
             // helper to release.
+            this.pmInterop.Dispose();
             this.pmInterop = null;
         }
 
@@ -894,6 +895,10 @@ namespace NorbeTec
                 throw new SQLiteException(rc, sceneGraphDb);
             }
             SQLiteNativeMethods.sqlite3_finalize(querySelectSceneGraphNode);
+            if (protobuf_bytes == null)
+            {
+                return new PersistenceManagerResult(false, "node not found");
+            }
             node_pb = lanravan.SceneGraphNode.ParseFrom(protobuf_bytes);
             return new PersistenceManagerResult(true, string.Empty);
         }
@@ -1533,6 +1538,7 @@ namespace NorbeTec
             {
                 // The version search has just found this row, so zero rows here throws a general
                 // exception instead of returning a failed result.
+                SQLiteNativeMethods.sqlite3_finalize(querySelectMeshData);
                 throw new System.Exception("LoadMeshData num rows = 0");
             }
             else
@@ -1852,9 +1858,12 @@ namespace NorbeTec
             // returns the cached handle without touching the file.
             string fullDbName = this.cacheDirectory + databaseName;
             string dbNameKey = getSQLiteConnectionName(fullDbName);
-            if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+            lock (this.databaseConnectionNameMap)
             {
-                return this.databaseConnectionNameMap[dbNameKey];
+                if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+                {
+                    return this.databaseConnectionNameMap[dbNameKey];
+                }
             }
 
             // when the database does not exist, it will be created on the call to sqlite3_open_v2()
@@ -1876,7 +1885,10 @@ namespace NorbeTec
             SQLiteNativeMethods.sqlite3_busy_timeout(db, database_busy_timeout_ms);
 
             // keep track of what is open
-            this.databaseConnectionNameMap.Add(dbNameKey, db);
+            lock (this.databaseConnectionNameMap)
+            {
+                this.databaseConnectionNameMap.Add(dbNameKey, db);
+            }
 
             // if the database does not exist, it was created on open, so we need to create tables too
             if (!fileExists && !this.createProjectTables(db))
@@ -2039,9 +2051,12 @@ namespace NorbeTec
         {
             string fullDbName = this.cacheDirectory + databaseName;
             string dbNameKey = getSQLiteConnectionName(fullDbName);
-            if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+            lock (this.databaseConnectionNameMap)
             {
-                return this.databaseConnectionNameMap[dbNameKey];
+                if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+                {
+                    return this.databaseConnectionNameMap[dbNameKey];
+                }
             }
 
             // when the database does not exist, it will be created on the call to sqlite3_open_v2()
@@ -2060,7 +2075,10 @@ namespace NorbeTec
             SQLiteNativeMethods.sqlite3_busy_timeout(db, database_busy_timeout_ms);
 
             // keep track of what is open
-            this.databaseConnectionNameMap.Add(dbNameKey, db);
+            lock (this.databaseConnectionNameMap)
+            {
+                this.databaseConnectionNameMap.Add(dbNameKey, db);
+            }
 
             // if the database does not exist, it was created on open, so we need to create tables too
             if (!fileExists && !this.createSceneGraphTables(db))
@@ -2189,9 +2207,12 @@ namespace NorbeTec
             // access tables that the write-access checks read.
             string fullDbName = this.cacheDirectory + getFirmDirectoryDatabaseName(firmId);
             string dbNameKey = getSQLiteConnectionName(fullDbName);
-            if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+            lock (this.databaseConnectionNameMap)
             {
-                return this.databaseConnectionNameMap[dbNameKey];
+                if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+                {
+                    return this.databaseConnectionNameMap[dbNameKey];
+                }
             }
 
             // when the database does not exist, it will be created on the call to sqlite3_open_v2()
@@ -2210,7 +2231,10 @@ namespace NorbeTec
             SQLiteNativeMethods.sqlite3_busy_timeout(db, database_busy_timeout_ms);
 
             // keep track of what is open
-            this.databaseConnectionNameMap.Add(dbNameKey, db);
+            lock (this.databaseConnectionNameMap)
+            {
+                this.databaseConnectionNameMap.Add(dbNameKey, db);
+            }
 
             // if the database does not exist, it was created on open, so we need to create tables too
             if (fileDoesNotExists)
@@ -3376,15 +3400,24 @@ namespace NorbeTec
             this.prepareQuery("REPLACE INTO Project (id, version, name, protobuf_bytes, created_by, byte_size) " +
                 "VALUES (:id, :version, :name, :protobuf_bytes, :created_by, :byte_size)", db, out query);
 
-            // bind the fields
-            this.bindGuid(query, 1, projectId);
-            this.bindGuid(query, 2, (System.Guid)versionId);
-            this.bindString(query, 3, project_pb.Name);
-            this.bindProtobuf(query, 4, project_pb);
-            this.bindGuid(query, 5, (System.Guid)user.UserId);
-            this.bindInt(query, 6, project_pb.SerializedSize);
+            try
+            {
+                // bind the fields
+                this.bindGuid(query, 1, projectId);
+                this.bindGuid(query, 2, (System.Guid)versionId);
+                this.bindString(query, 3, project_pb.Name);
+                this.bindProtobuf(query, 4, project_pb);
+                this.bindGuid(query, 5, (System.Guid)user.UserId);
+                this.bindInt(query, 6, project_pb.SerializedSize);
 
-            this.exec(query);
+                this.exec(query);
+            }
+            catch
+            {
+                SQLiteNativeMethods.sqlite3_finalize(query);
+                this.rollback(db);
+                throw;
+            }
 
             this.commit(db);
 
@@ -3472,23 +3505,32 @@ namespace NorbeTec
             this.prepareQuery("REPLACE INTO ProjectCatalog (id, version, name, database_name, timestamp, created_by) " +
                 "VALUES (:id, :version, :name, :database_name, :timestamp, :created_by)", db, out query);
 
-            this.bindGuid(query, 1, projectId);
-            this.bindGuid(query, 2, projectVersion);
-            this.bindString(query, 3, projectName);
-            this.bindString(query, 4, projectDatabaseName);
-            // The timestamp is taken now, so the version stored most recently is the one
-            // getLatestVersionOfProject returns.
-            this.bindString(query, 5, this.getServerTimestamp());
-            this.bindGuid(query, 6, user.UserId);
+            try
+            {
+                this.bindGuid(query, 1, projectId);
+                this.bindGuid(query, 2, projectVersion);
+                this.bindString(query, 3, projectName);
+                this.bindString(query, 4, projectDatabaseName);
+                // The timestamp is taken now, so the version stored most recently is the one
+                // getLatestVersionOfProject returns.
+                this.bindString(query, 5, this.getServerTimestamp());
+                this.bindGuid(query, 6, user.UserId);
 
-            this.exec(query);
+                this.exec(query);
 
-            // write access defaults to the current user, so we have to add the access for that user
-            List<System.Guid> viewById = new List<System.Guid>();
-            viewById.Add(user.UserId);
-            // Each new project version gets a scope row naming the storing user, so
-            // hasAccess_Write finds an item-level exception and grants that user write access.
-            this.setAccessScope_Write(projectId, projectVersion, viewById, db);
+                // write access defaults to the current user, so we have to add the access for that user
+                List<System.Guid> viewById = new List<System.Guid>();
+                viewById.Add(user.UserId);
+                // Each new project version gets a scope row naming the storing user, so
+                // hasAccess_Write finds an item-level exception and grants that user write access.
+                this.setAccessScope_Write(projectId, projectVersion, viewById, db);
+            }
+            catch
+            {
+                SQLiteNativeMethods.sqlite3_finalize(query);
+                this.rollback(db);
+                throw;
+            }
 
             this.commit(db);
 
@@ -3624,9 +3666,12 @@ namespace NorbeTec
             // because the key includes both.
             string fullDbName = this.cacheDirectory + DatabaseNames.Master();
             string dbNameKey = getSQLiteConnectionName(fullDbName);
-            if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+            lock (this.databaseConnectionNameMap)
             {
-                return this.databaseConnectionNameMap[dbNameKey];
+                if (this.databaseConnectionNameMap.ContainsKey(dbNameKey))
+                {
+                    return this.databaseConnectionNameMap[dbNameKey];
+                }
             }
 
             // when the database does not exist, it will be created on the call to sqlite3_open_v2()
@@ -3645,7 +3690,10 @@ namespace NorbeTec
             SQLiteNativeMethods.sqlite3_busy_timeout(db, database_busy_timeout_ms);
             
             // keep track of what is open
-            this.databaseConnectionNameMap.Add(dbNameKey, db);
+            lock (this.databaseConnectionNameMap)
+            {
+                this.databaseConnectionNameMap.Add(dbNameKey, db);
+            }
 
             // if the database does not exist, it was created on open, so we need to create tables too
             if (fileDoesNotExists)
@@ -3825,6 +3873,7 @@ namespace NorbeTec
                 this.bindGuid(query, 4, accessGroupId);
                 this.bindGuid(query, 5, accessGroupId);
                 this.exec(query);
+                SQLiteNativeMethods.sqlite3_reset(query);
             }
 
             SQLiteNativeMethods.sqlite3_finalize(query);
