@@ -160,13 +160,13 @@ namespace ZenleNia
             {
                 projectSelectionPanel.Enabled = false;
                 newProjName_textBox.Enabled = true;
-                if (isNameOK() && createNewProject_checkBox.Checked) selectProjectOkayButton.Enabled = true;
+                selectProjectOkayButton.Enabled = isNameOK();
             }
             else
             {
                 projectSelectionPanel.Enabled = true;
                 newProjName_textBox.Enabled = false;
-                if (isNameOK() && createNewProject_checkBox.Checked) selectProjectOkayButton.Enabled = true;
+                selectProjectOkayButton.Enabled = currentProjectId != Guid.Empty;
             }
         }
 
@@ -179,7 +179,7 @@ namespace ZenleNia
 
         private static void newProjName_textBox_TextChanged(object sender, EventArgs e)
         {
-            if (isNameOK() && createNewProject_checkBox.Checked) selectProjectOkayButton.Enabled = true;
+            if (createNewProject_checkBox.Checked) selectProjectOkayButton.Enabled = isNameOK();
         }
 
         private static bool isNameOK()
@@ -353,6 +353,7 @@ namespace ZenleNia
 
             //We want to make sure that if there's a lot of information in it, the scroll bar will appear
             int height = selectDataStreamsForm.Height > 500 ? 500 : selectDataStreamsForm.Height;
+            selectDataStreamsForm.AutoSize = false;
             selectDataStreamsForm.Size = new Size(selectDataStreamsForm.Width, height);
             selectDataStreamsForm.BringToFront();
 
