@@ -299,7 +299,7 @@ namespace ZenleNia
                 string docName = Path.GetFileName(doc.PathName);
                 if (currentlyOpenAsLinksNames.Contains(docName)) // it's linked to the active doc
                 {
-                    if (docsLinkedFromActiveDoc.Contains(doc))
+                    if (docsLinkedFromActiveDoc.Any(d => Path.GetFileName(d.PathName) == docName))
                         throw new Exception("The document for the linked file " + docName + " cannot be resolved because there is more than one open document with the same filename");
                     docsLinkedFromActiveDoc.Add(doc);
                 }
@@ -981,6 +981,7 @@ namespace ZenleNia
                 form.Text = "VEO Exporter: Select Project Location";
                 Font nfont = new Font("Arial", 10);
                 Font bfont = new Font("Arial", 10, FontStyle.Bold);
+                form.Disposed += (s, e) => { nfont.Dispose(); bfont.Dispose(); };
                 Label test = new Label();
                 string message = Path.GetFileName(doc.PathName) + " has Project Location(s)\n";
                 if (firstExport)
