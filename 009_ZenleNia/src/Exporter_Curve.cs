@@ -44,7 +44,7 @@ namespace ZenleNia
                     IList<XYZ> allPoints = curve2.Tessellate();
                     if(allPoints.Count!=2)
                         throw new Exception("Rebar's DistributionPath is not a line");
-                    distributionPath = new Vector3(allPoints[1].X * scalefactors.X, allPoints[1].Y * scalefactors.Y, allPoints[1].Z * scalefactors.Z);
+                    distributionPath = new Vector3((allPoints[1].X - allPoints[0].X) * scalefactors.X, (allPoints[1].Y - allPoints[0].Y) * scalefactors.Y, (allPoints[1].Z - allPoints[0].Z) * scalefactors.Z);
                 }
             } 
             else if(elem is RebarInSystem) 
@@ -61,7 +61,7 @@ namespace ZenleNia
                     IList<XYZ> allPoints = curve2.Tessellate();
                     if(allPoints.Count!=2)
                         throw new Exception("Rebar's DistributionPath is not a line");
-                    distributionPath = new Vector3(allPoints[1].X * scalefactors.X, allPoints[1].Y * scalefactors.Y, allPoints[1].Z * scalefactors.Z);
+                    distributionPath = new Vector3((allPoints[1].X - allPoints[0].X) * scalefactors.X, (allPoints[1].Y - allPoints[0].Y) * scalefactors.Y, (allPoints[1].Z - allPoints[0].Z) * scalefactors.Z);
                 }
             }
 
