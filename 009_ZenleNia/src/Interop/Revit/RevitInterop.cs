@@ -188,7 +188,7 @@ namespace ZenleNia.Interop.Revit
         public virtual bool IsFileReadOnly(ExportFile exportFile)
         {
             var doc = GetDocumentFromExportFile(exportFile);
-            return doc.IsReadOnly && doc.IsReadOnlyFile;
+            return doc.IsReadOnly || doc.IsReadOnlyFile;
         }
 
         public List<ExportParameterCategory> GetCompleteDocParameterCategoryList(ExportFile exportFile)
@@ -301,7 +301,8 @@ namespace ZenleNia.Interop.Revit
                     return parameterList;
 
                 foreach (Element element in elements)
-                    parameterList.Add(new ExportParameterCategory(element.Category.Name));
+                    if (!parameterList.Any(p => p.CategoryName == element.Category.Name))
+                        parameterList.Add(new ExportParameterCategory(element.Category.Name));
 
                 parameterList.Sort((p1, p2) => string.Compare(p1.CategoryName, p2.CategoryName, StringComparison.OrdinalIgnoreCase));
                 return parameterList;
