@@ -103,6 +103,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Schema Schema { get; private set; }
 
+        public bool IsValid() { return Schema != null; }
+
         public void Set<T>(Field field, T value)
         {
             Check(field, typeof(T));

@@ -21,6 +21,9 @@ namespace ZenleNia.Interop.VEO
         /// <returns></returns>
         public Schema CreateVEOSchema()
         {
+            Schema existingSchema = Schema.Lookup(new Guid("B78C2DF4-6BE7-4CD7-932D-6084918E7429"));
+            if (existingSchema != null) return existingSchema;
+
             SchemaBuilder veoMetaDataSchemaBuilder = new SchemaBuilder(new Guid("B78C2DF4-6BE7-4CD7-932D-6084918E7429"));
             veoMetaDataSchemaBuilder.SetReadAccessLevel(AccessLevel.Public);
             veoMetaDataSchemaBuilder.SetWriteAccessLevel(AccessLevel.Public);
@@ -107,7 +110,8 @@ namespace ZenleNia.Interop.VEO
             Element projectInfo = GetProjectInfoElement(document);
             if (projectInfo == null) return false;
 
-            Entity metaDataEntity = new Entity(VeoMetaDataSchema);
+            Entity metaDataEntity = projectInfo.GetEntity(VeoMetaDataSchema);
+            if (!metaDataEntity.IsValid()) metaDataEntity = new Entity(VeoMetaDataSchema);
             Field sceneIdField = VeoMetaDataSchema.GetField("VeoVersionId");
             metaDataEntity.Set(sceneIdField, sceneId);
 
