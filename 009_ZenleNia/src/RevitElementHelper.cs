@@ -10,7 +10,7 @@ namespace ZenleNia
         {
             LevelInfo info = new LevelInfo();
 
-            if (elem.LevelId != null)
+            if (elem.LevelId != null && elem.LevelId != ElementId.InvalidElementId)
             {
                 ElementId levelId = elem.LevelId;
                 info = getLevelInfoFromLevelId(elem, levelId);
