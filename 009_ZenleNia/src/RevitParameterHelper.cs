@@ -8,6 +8,7 @@ namespace ZenleNia
     {
         // We have special handling for Workset, and we try to return the parameter value as a string wherever possible.
         static Dictionary<int, string> worksetInfo = new Dictionary<int, string>();
+        static Document worksetDoc = null;
 
         public static string GetParameterValueString(Parameter para, Element elem)
         {
@@ -24,6 +25,11 @@ namespace ZenleNia
                         int iVal = para.AsInteger();
                         if (para.Definition.Name == "Workset")
                         {
+                            if (worksetDoc == null || !elem.Document.Equals(worksetDoc))
+                            {
+                                worksetInfo.Clear();
+                                worksetDoc = elem.Document;
+                            }
                             if (!worksetInfo.ContainsKey(iVal))
                             {
                                 FilteredWorksetCollector collector = new FilteredWorksetCollector(elem.Document);
