@@ -227,6 +227,8 @@ namespace ZenleNia
             InstanceBinding instanceBinding = application.Create.NewInstanceBinding(catSet);
 
             /// Put this bindingmap in the document
+            Transaction bindingTransaction = new Transaction(uiApp.ActiveUIDocument.Document, "Add VEO Parameters");
+            bindingTransaction.Start();
             BindingMap mappie = uiApp.ActiveUIDocument.Document.ParameterBindings;
 
             List<Definition> missedBindings = new List<Definition>();
@@ -235,6 +237,8 @@ namespace ZenleNia
                 if (!mappie.Insert(definition, instanceBinding, BuiltInParameterGroup.PG_TEXT))
                     missedBindings.Add(definition);     // For user, call attention to any that failed to add.
             }
+
+            bindingTransaction.Commit();
 
             if (missedBindings.Count == 0)
                 MessageBox.Show("All VEO parameters are accessible in the Text group of Instance Properties.", "VEO Exporter", MessageBoxButtons.OK);

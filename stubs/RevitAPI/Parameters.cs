@@ -327,6 +327,8 @@ namespace Autodesk.Revit.DB
             ElementBinding binding = item as ElementBinding;
             if (binding == null || key == null)
                 return false;
+            if (document.Undo == null)
+                throw new InvalidOperationException("Modifying the document is forbidden: no transaction is open.");
             items[key.Name] = new KeyValuePair<Definition, ElementBinding>(key, binding);
             foreach (Element e in document.Elements)
             {
