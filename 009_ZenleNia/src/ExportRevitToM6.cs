@@ -280,10 +280,10 @@ namespace ZenleNia
             {
                 // Collect only links that are not hidden in any open view
                 bool found = false;
-                foreach (Document health in uiApplication.Application.Documents)
+                foreach (Document openDocument in uiApplication.Application.Documents)
                 {
-                    if (null == health.ActiveView) continue;
-                    if (currentlyOpenAsLink.IsHidden(health.ActiveView) == true)
+                    if (null == openDocument.ActiveView) continue;
+                    if (currentlyOpenAsLink.IsHidden(openDocument.ActiveView) == true)
                     {
                         found = true;
                     }
@@ -982,21 +982,21 @@ namespace ZenleNia
                 Font nfont = new Font("Arial", 10);
                 Font bfont = new Font("Arial", 10, FontStyle.Bold);
                 form.Disposed += (s, e) => { nfont.Dispose(); bfont.Dispose(); };
-                Label test = new Label();
+                Label label = new Label();
                 string message = Path.GetFileName(doc.PathName) + " has Project Location(s)\n";
                 if (firstExport)
                     message += "Choose the model's location.  The default is set to the Revit document's Active Project Location.";
                 else
                     message += "The model is set to its last location.  You can change its location before continuing.";
-                test.Text = message;
-                test.Font = nfont;
-                test.AutoSize = true;
-                test.Location = new System.Drawing.Point(16, 16);
-                form.Controls.Add(test);
+                label.Text = message;
+                label.Font = nfont;
+                label.AutoSize = true;
+                label.Location = new System.Drawing.Point(16, 16);
+                form.Controls.Add(label);
                 System.Windows.Forms.Panel panelOfRadioButtons = new System.Windows.Forms.Panel();
                 panelOfRadioButtons.AutoSize = true;
                 panelOfRadioButtons.AutoScroll = true;
-                panelOfRadioButtons.Location = new System.Drawing.Point(16, test.Bottom + 16);
+                panelOfRadioButtons.Location = new System.Drawing.Point(16, label.Bottom + 16);
                 form.Controls.Add(panelOfRadioButtons);
                 int yloc = 0;
                 bool selectedExistingChoice = false;
@@ -1025,16 +1025,16 @@ namespace ZenleNia
                     panelOfRadioButtons.Controls.Add(radioButton1);
                     yloc = radioButton1.Bottom + 4;
 
-                    test = new Label();
-                    test.Text =  "Rotate Z (degrees): " + Math.Round(loc.Zrot / Math.PI * 180.0, 8) +
+                    label = new Label();
+                    label.Text =  "Rotate Z (degrees): " + Math.Round(loc.Zrot / Math.PI * 180.0, 8) +
                                  ", Translate X,Y,Z (meters): " + Math.Round(loc.Offset.X,4) +
                                  ", " + Math.Round(loc.Offset.Y,4) +
                                  ", " + Math.Round(loc.Offset.Z,4);
-                    test.Font = nfont;
-                    test.Location = new System.Drawing.Point(12, yloc);
-                    test.AutoSize = true;
-                    panelOfRadioButtons.Controls.Add(test);
-                    yloc = test.Bottom + 8;
+                    label.Font = nfont;
+                    label.Location = new System.Drawing.Point(12, yloc);
+                    label.AutoSize = true;
+                    panelOfRadioButtons.Controls.Add(label);
+                    yloc = label.Bottom + 8;
                 }
 
                 RadioButton radioButtonLast = new RadioButton();

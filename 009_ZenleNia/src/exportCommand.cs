@@ -229,12 +229,12 @@ namespace ZenleNia
             /// Put this bindingmap in the document
             Transaction bindingTransaction = new Transaction(uiApp.ActiveUIDocument.Document, "Add VEO Parameters");
             bindingTransaction.Start();
-            BindingMap mappie = uiApp.ActiveUIDocument.Document.ParameterBindings;
+            BindingMap bindingMap = uiApp.ActiveUIDocument.Document.ParameterBindings;
 
             List<Definition> missedBindings = new List<Definition>();
             foreach (Definition definition in allPossibleDefinitions)
             {
-                if (!mappie.Insert(definition, instanceBinding, BuiltInParameterGroup.PG_TEXT))
+                if (!bindingMap.Insert(definition, instanceBinding, BuiltInParameterGroup.PG_TEXT))
                     missedBindings.Add(definition);     // For user, call attention to any that failed to add.
             }
 
