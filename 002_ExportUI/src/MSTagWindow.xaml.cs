@@ -141,10 +141,10 @@ namespace ExportUI
             Button btn = e.OriginalSource as Button;
             if (btn != null)
             {
-                StreamTag ahost = btn.DataContext as StreamTag;
+                StreamTag streamTag = btn.DataContext as StreamTag;
 
                 // Removal is requested by TagCategory alone; the tag's value is not passed.
-                itemVM.DeleteTag(ahost.TagCategory);
+                itemVM.DeleteTag(streamTag.TagCategory);
             }
         } 
 

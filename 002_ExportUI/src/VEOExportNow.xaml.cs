@@ -19,7 +19,7 @@ namespace ExportUI
         private bool _confirmationNeeded = true;
         private bool _exportDone = false;
         private bool _dialogResult = false;
-        private bool _customizationActivited = false;
+        private bool _customizationActivated = false;
         public VEOExportUI ExportUI { get; set; }
         public ExportTabViewModel ExportTabVM { get; private set; }
         public IGeometryExporter Exporter { get; private set; }
@@ -82,7 +82,7 @@ namespace ExportUI
             {
                VEOExportUI.DoExit();
 
-                if (_confirmationNeeded && !_customizationActivited)
+                if (_confirmationNeeded && !_customizationActivated)
                 {
                     this.DialogResult = _dialogResult;
                 }
@@ -131,7 +131,7 @@ namespace ExportUI
             VEOExportCustomized veoExportCustomizedWindow = new VEOExportCustomized(this.ExportUI);
             veoExportCustomizedWindow.Owner = this;
             veoExportCustomizedWindow.Topmost = true;
-            _customizationActivited = true;
+            _customizationActivated = true;
 
             if (Exporter.ProgressBarUsed)
             {

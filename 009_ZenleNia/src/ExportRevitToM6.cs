@@ -279,16 +279,16 @@ namespace ZenleNia
             foreach (Autodesk.Revit.DB.Element currentlyOpenAsLink in currentlyOpenAsLinks)
             {
                 // Collect only links that are not hidden in any open view
-                bool found = false;
+                bool hiddenInOpenView = false;
                 foreach (Document openDocument in uiApplication.Application.Documents)
                 {
                     if (null == openDocument.ActiveView) continue;
                     if (currentlyOpenAsLink.IsHidden(openDocument.ActiveView) == true)
                     {
-                        found = true;
+                        hiddenInOpenView = true;
                     }
                 }
-                if (found == false)
+                if (hiddenInOpenView == false)
                     currentlyOpenAsLinksNames.Add(currentlyOpenAsLink.Name);
             }
 
@@ -1080,13 +1080,13 @@ namespace ZenleNia
                     }
                 }
 
-                foreach (RadioButton butt in locationChoices)
+                foreach (RadioButton choice in locationChoices)
                 {
-                    if (butt.Checked)
+                    if (choice.Checked)
                     {
                         if (doSaveModelLocationChoice)
                         {
-                            if ((Matrix)butt.Tag == Matrix.Identity)
+                            if ((Matrix)choice.Tag == Matrix.Identity)
                                 exportLocation = lanravan.SceneGraphExportSettings.Types.ExportLocation.ExportOrigin;
                             else
                                 exportLocation = lanravan.SceneGraphExportSettings.Types.ExportLocation.ExportSourceLocation;
@@ -1094,7 +1094,7 @@ namespace ZenleNia
                             pmSet.ExportLocation = exportLocation;
                             pmRoot.ExportSettings = pmSet.Build();
                         }
-                        return (Matrix)butt.Tag;
+                        return (Matrix)choice.Tag;
                     }
                 }
             }// end using form
@@ -1310,8 +1310,8 @@ namespace ZenleNia
                 node.ElementId = elemId;
                 node.RevitUniqueId = elem.UniqueId;
 
-                bool ignoreCaterogry = assignMetaData(Project2sgrn, elem, node);
-                if (ignoreCaterogry)
+                bool ignoreCategory = assignMetaData(Project2sgrn, elem, node);
+                if (ignoreCategory)
                     return null;
                 
                 finalizePhysicalType(node);

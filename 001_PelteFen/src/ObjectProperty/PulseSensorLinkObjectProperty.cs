@@ -106,7 +106,7 @@ namespace PelteFen.ObjectProperty {
     }
 
     public override Record Create(lanravan.Record r) {
-      PulseSensorLinkObjectProperty conmSub = new PulseSensorLinkObjectProperty(PulseSensorLinkObjectProperty.RecordMetadata);
+      PulseSensorLinkObjectProperty sensorLink = new PulseSensorLinkObjectProperty(PulseSensorLinkObjectProperty.RecordMetadata);
 
       if (lanravan.Guid.Convert(r.TypeId) != RecordMetadataId) {
         return null;
@@ -114,10 +114,10 @@ namespace PelteFen.ObjectProperty {
 
       for (int i = 0; i < r.FieldCount; i++) {
         Field field = r.GetField(i);
-        conmSub.setField(i, Field.CreateBuilder(field));
+        sensorLink.setField(i, Field.CreateBuilder(field));
       }
 
-      return conmSub;
+      return sensorLink;
     }
   }
 }

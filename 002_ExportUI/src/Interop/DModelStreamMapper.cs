@@ -89,20 +89,20 @@ namespace ExportUI.Interop
                     logger.Debug("ExportFile: " + exportFileItem.FileName + " fingerprint: " + exportFileItem.FileFingerprint.ToString());
                     for (int j = 0; j < sourceFingerprints.Count; j++)
                     {
-                        bool mathcedFingerPrint = exportFileItem.FileFingerprint.Equals(sourceFingerprints[j]);
-                        bool matchedSourceFingerPrint = sourceFingerprints[j] == Guid.Empty;
-                        bool mathcedName = exportFileItem.FileName == sourceFileNames[j];
+                        bool matchedFingerprint = exportFileItem.FileFingerprint.Equals(sourceFingerprints[j]);
+                        bool sourceHasNoFingerprint = sourceFingerprints[j] == Guid.Empty;
+                        bool matchedName = exportFileItem.FileName == sourceFileNames[j];
 
-                        if (mathcedFingerPrint && mathcedName)
+                        if (matchedFingerprint && matchedName)
                         {
                             currentMatchingItems.Add(modelItemList[j]);
                             currentMatchingExportFiles.Add(exportFileItem);
                             currentMatchingModelItemTitles.Add(sourceFileNames[j]);
                             currentMatchingFingerprint = exportFileItem.FileFingerprint;
                         }
-                        else if ((mathcedFingerPrint || mathcedName) && !isNew)
+                        else if ((matchedFingerprint || matchedName) && !isNew)
                         {
-                            if (matchedSourceFingerPrint)
+                            if (sourceHasNoFingerprint)
                             {
                                 unmatchedPotentialMatchingItems.Add(modelItemList[j]);
                                 unmatchedPotentialMatchingExportFiles.Add(exportFileItem);
