@@ -140,9 +140,7 @@ namespace ExportUI
                 VEOExportUI.OptionsTabVM.SaveCurrentSettings();
             }
 
-            var tempFileName = "";
-            ExportSettings tempExportSettings = null;
-            ExportUI.DoExport(this, out tempFileName, out tempExportSettings);
+            ExportUI.DoExport(this, out _, out _);
 
             if (!Exporter.ProgressBarUsed)
             {

@@ -101,9 +101,7 @@ namespace ExportUI
             if (!_exportDone)
             {
                 logger.Debug("User clicked Export button");
-                var tempFileName = "";
-                ExportSettings tempExportSettings = null;
-                ExportUI.DoExport(this, out tempFileName, out tempExportSettings);
+                ExportUI.DoExport(this, out _, out _);
             }
             else
             {

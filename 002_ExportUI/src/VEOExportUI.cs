@@ -62,8 +62,7 @@ namespace ExportUI
             set
             {
                 _mainWindow = value;
-                var _mainWindow2 = _mainWindow as MSExporterWindow;
-                ExportTabVM.MainWindow = _mainWindow2;
+                ExportTabVM.MainWindow = _mainWindow as MSExporterWindow;
             }
         }
 

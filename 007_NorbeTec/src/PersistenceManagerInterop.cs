@@ -11,7 +11,7 @@ namespace NorbeTec
     {
         private static readonly ILog logger = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        [DllImport("ModelExporterUI_Interop.dll")]
+        [DllImport(importDLL)]
         public static extern void SetLibraryPath(string path);
 
         const string importDLL = "ModelExporterUI_Interop.dll";

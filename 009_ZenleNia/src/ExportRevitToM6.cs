@@ -1152,9 +1152,7 @@ namespace ZenleNia
                         PelteFen.Matrix translate = Matrix.CreateTranslation(offset);
                         pmTransform = translate * pmTransform;
                     }
-                    Matrix unpmifiedTransform = Matrix.Invert(pmTransform) * curTransform;
-
-                    curTransform = unpmifiedTransform;
+                    curTransform = Matrix.Invert(pmTransform) * curTransform;
                 }
                 firstExport = false;
             } //else ignored if can't load scene node - default true and identity
@@ -1998,8 +1996,8 @@ namespace ZenleNia
                         foreach (Parameter param in element.Parameters)
                         {
                             string paramName = param.Definition.Name;
-                            if (paramName.Equals ("VEO_Tag") || 
-                                paramName.Equals ("VEO_NameOverride"))
+                            if (paramName.Equals(VEOParameterHelper.PARAMETER_NAME_USER_TAG_VALUE) || 
+                                paramName.Equals(VEOParameterHelper.PARAMETER_NAME_NAME_OVERRIDE))
                                 continue;
                             paramsOfCategory.Add(paramName);
                         }

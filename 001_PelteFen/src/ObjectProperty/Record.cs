@@ -437,10 +437,10 @@ namespace PelteFen.ObjectProperty
             {
                 if (fuid.HasWidget)
                 {
-                    if (fuid.Widget.WidgetType.Equals("USER"))
+                    if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_USER))
                         return _nameServiceProvider.GetUserNameForUserId((Guid)theValueObject);
 
-                    if (fuid.Widget.WidgetType.Equals("TEAM"))
+                    if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_TEAM))
                         return _nameServiceProvider.GetGroupNameForGroupId((Guid)theValueObject);
                 }
                 else if (fuid.HasUseGuidToNameService && fuid.UseGuidToNameService == true && _nameServiceProvider != null)
@@ -617,7 +617,7 @@ namespace PelteFen.ObjectProperty
 
                             if (fuid.HasWidget)
                             {
-                                if (fuid.Widget.WidgetType.Equals("USER"))
+                                if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_USER))
                                 {
                                     Guid id = _nameServiceProvider.GetUserIdForUserName(valueObject.ToString());
                                     if (Guid.Empty.Equals(id))
@@ -625,7 +625,7 @@ namespace PelteFen.ObjectProperty
                                     result.ValueGuid = lanravan.Guid.Convert(id);
                                 }
                                 else
-                                if (fuid.Widget.WidgetType.Equals("TEAM"))
+                                if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_TEAM))
                                 {
                                     Guid id = _nameServiceProvider.GetGroupIdForGroupName(valueObject.ToString());
                                     if (Guid.Empty.Equals(id))
@@ -1315,9 +1315,9 @@ namespace PelteFen.ObjectProperty
             {
                 if (fuid.HasWidget)
                 {
-                    if (fuid.Widget.WidgetType.Equals("USER"))
+                    if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_USER))
                         return  _nameServiceProvider.GetUserNameForUserId((Guid)obj);
-                    if (fuid.Widget.WidgetType.Equals("TEAM"))
+                    if (fuid.Widget.WidgetType.Equals(RuidRecord.WIDGET_TYPE_TEAM))
                         return _nameServiceProvider.GetGroupNameForGroupId((Guid)obj);
                 }
 

@@ -356,13 +356,9 @@ namespace ExportUI.Interop
         {
             foreach (PersistenceManagerItem modelItem in modelItemList)
             {
-                DateTime temp1;
-                Guid temp2;
-                string temp3;
                 string sourceFileName;
-                string temp5;
                 Guid sourceFingerprint;
-                VEOInterop.Instance.pmSQL.GetModelStreamRevisionInfo(modelItem.id, modelItem.version, VEOInterop.Instance.VeoUser, out temp1, out temp2, out temp3, out sourceFileName, out temp5, out sourceFingerprint);
+                VEOInterop.Instance.pmSQL.GetModelStreamRevisionInfo(modelItem.id, modelItem.version, VEOInterop.Instance.VeoUser, out _, out _, out _, out sourceFileName, out _, out sourceFingerprint);
 
                 sourceFingerprints.Add(sourceFingerprint);
                 sourceFileNames.Add(sourceFileName);

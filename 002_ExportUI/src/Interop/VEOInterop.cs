@@ -349,10 +349,7 @@ namespace ExportUI.Interop
         /// </summary>
         public ProjectSGLink GetLatestModelStream(ProjectSGLink link)
         {
-            string name;
-            DateTime timestamp;
-            string createdBy;
-            Guid version = pmSQL.GetLatestVersionOfSceneGraph(lanravan.Guid.Convert(link.SceneGraphId), VeoUser, out name, out timestamp, out createdBy);
+            Guid version = pmSQL.GetLatestVersionOfSceneGraph(lanravan.Guid.Convert(link.SceneGraphId), VeoUser, out _, out _, out _);
             if (version == Guid.Empty)
                 return link;
             return link.ToBuilder().SetSceneGraphVersion(lanravan.Guid.Convert(version)).Build();
@@ -421,10 +418,7 @@ namespace ExportUI.Interop
         /// </summary>
         public List<StreamRevisionInfo> GetModelStreamHistory(Guid sceneId)
         {
-            string name;
-            DateTime timestamp;
-            string createdBy;
-            Guid version = pmSQL.GetLatestVersionOfSceneGraph(sceneId, VeoUser, out name, out timestamp, out createdBy);
+            Guid version = pmSQL.GetLatestVersionOfSceneGraph(sceneId, VeoUser, out _, out _, out _);
             if (version == Guid.Empty)
                 return new List<StreamRevisionInfo>();
             return getHistory(sceneId, version);

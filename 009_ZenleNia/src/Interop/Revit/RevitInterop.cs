@@ -283,8 +283,7 @@ namespace ZenleNia.Interop.Revit
             Document activeDoc = UIApplication.ActiveUIDocument.Document;
 
             Guid docId = ExportRevitToM6.GetDocumentFingerprint(activeDoc);
-            ExportFile st = new ExportFile(Path.GetFileName(activeDoc.PathName), activeDoc.PathName, docId, EnumExportFileUOM.Meters.ToString(), true);
-            return st;
+            return new ExportFile(Path.GetFileName(activeDoc.PathName), activeDoc.PathName, docId, EnumExportFileUOM.Meters.ToString(), true);
         }
 
         public List<ExportParameterCategory> GetDocParameterCategoryList(ExportFile exportFile, EnumExportOption expOpt)
@@ -387,7 +386,7 @@ namespace ZenleNia.Interop.Revit
                             foreach (Parameter param in eleInstance.Parameters)
                             {
                                 ExportParameter eParam = new ExportParameter(exportParameterCategory, param.Definition.Name, false, false);
-                                if (!param.Definition.Name.Equals("VEO_Tag") && !param.Definition.Name.Equals("VEO_NameOverride") && !paramList.Contains(eParam))
+                                if (!param.Definition.Name.Equals(VEOParameterHelper.PARAMETER_NAME_USER_TAG_VALUE) && !param.Definition.Name.Equals(VEOParameterHelper.PARAMETER_NAME_NAME_OVERRIDE) && !paramList.Contains(eParam))
                                     paramList.Add(eParam);
                             }
                         }
@@ -401,7 +400,7 @@ namespace ZenleNia.Interop.Revit
                             foreach (Parameter param in eleInstance.Parameters)
                             {
                                 ExportParameter eParam = new ExportParameter(exportParameterCategory, param.Definition.Name, false, false);
-                                if (!param.Definition.Name.Equals("VEO_Tag") && !param.Definition.Name.Equals("VEO_NameOverride") && !paramList.Contains(eParam))
+                                if (!param.Definition.Name.Equals(VEOParameterHelper.PARAMETER_NAME_USER_TAG_VALUE) && !param.Definition.Name.Equals(VEOParameterHelper.PARAMETER_NAME_NAME_OVERRIDE) && !paramList.Contains(eParam))
                                     paramList.Add(eParam);
                             }
                         }
