@@ -1,5 +1,5 @@
 // Stand-in for the ProtoGen code generator (protobuf-csharp-port 2.4.1): writes one schema file's
-// message classes (Message + nested Builder + Types) in the shape of 005's Message.cs.
+// message classes (Message + nested Builder + Types) in the shape of lanravan's Message.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

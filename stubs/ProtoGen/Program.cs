@@ -1,7 +1,7 @@
 // Stand-in for the ProtoGen code generator (protobuf-csharp-port 2.4.1). Run by lanravan's build:
 //   ProtoGen <holder folder> <proto folder> <output folder>
 // It reads the FileDescriptorProtos embedded (base64) in the holders and the .proto files of the
-// imported schemas that have no holder, and writes the message classes in the shape of 005's
+// imported schemas that have no holder, and writes the message classes in the shape of lanravan's
 // Message.cs, plus a holder (X_pb) for each .proto file. A type declared in a .proto file under the
 // full name of an embedded type is merged into it. The hand-written Message class gets only its
 // nested Types.
@@ -17,7 +17,7 @@ namespace ProtoGen {
   internal sealed class SchemaFile {
     public FileDescriptorProto Proto;
     public string Holder;          // the X_pb class
-    public bool Embedded;          // the holder is hand-written in 005/src
+    public bool Embedded;          // the holder is hand-written in lanravan/src
   }
 
   internal static class Program {

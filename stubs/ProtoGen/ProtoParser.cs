@@ -1,5 +1,5 @@
 // Stand-in for the ProtoGen code generator (protobuf-csharp-port 2.4.1): reads the proto2 subset
-// that 005_lanravan/proto/*.proto are written in into FileDescriptorProtos.
+// that lanravan/proto/*.proto are written in into FileDescriptorProtos.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

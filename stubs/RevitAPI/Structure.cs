@@ -114,7 +114,7 @@ namespace Autodesk.Revit.DB.Structure
     }
 }
 
-// Namespaces 009 names in `using` lines only: one type each.
+// Namespaces ZenleNia names in `using` lines only: one type each.
 namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalSystem : Element

@@ -1,6 +1,6 @@
 /*
  * Stand-in for Backplane_Interop.dll, the product's native HQ client library (not in the
- * repository), which 007_NorbeTec's PersistenceManager_Interop_HQ and CommandManagerInterop call
+ * repository), which NorbeTec's PersistenceManager_Interop_HQ and CommandManagerInterop call
  * through DllImport. It keeps what it is given - record tables and their records, projects and
  * project heads, project diff lists, pending diffs and payloads, offline user data, access scope
  * commands, file infos, document links and snapshots - in one SQLite file in the cache folder

@@ -2,7 +2,7 @@
  * Stand-in for ModelExporterUI_Interop.dll, the product's native export dialog and native
  * persistence library (not in the repository). Two parts:
  *
- * - The native persistence functions 007_NorbeTec's PersistenceManagerInterop calls. They work on
+ * - The native persistence functions NorbeTec's PersistenceManagerInterop calls. They work on
  *   the same SQLite scene files (<cache>SceneGraph_<id>) that PersistenceManager_SQL writes: the
  *   explode functions turn the diff-stream rows of a version's history (SceneGraphNodeDiffStream,
  *   MeshDataDiffStream, ObjectPropertyDiffStream) into SceneGraphNode, MeshData/MeshDataInfo and
@@ -11,7 +11,7 @@
  *   load walks the version history newest to oldest, as the managed loaders do. Child lists
  *   and category tags of a version are kept in two tables of this library's own
  *   (SceneGraphNodeChild, SceneGraphTagMap), created beside the managed ones.
- * - The export dialog 009_ZenleNia's ModelExporterUI_Interop calls. It answers as a user who
+ * - The export dialog ZenleNia's ModelExporterUI_Interop calls. It answers as a user who
  *   accepts the proposed files once and then closes; user, project and cache folder come from a
  *   settings file (VEO_EXPORTER_SETTINGS, else ModelExporterUI_Interop.settings beside this
  *   library; key=value lines) or the environment (VEO_USER_NAME, VEO_USER_ID, VEO_FIRM_ID,
@@ -36,7 +36,7 @@
 #define EXPORT __attribute__((visibility("default")))
 typedef unsigned char bool1;   /* [return: MarshalAs(UnmanagedType.I1)] */
 
-/* ---- field numbers (005_lanravan: the embedded schemas and the files in proto/) ---- */
+/* ---- field numbers (lanravan: the embedded schemas and the files in proto/) ---- */
 #define SGDL_DIFF_LIST 5              /* SceneGraphDiffList.diff_list */
 #define DIFF_TYPE 1                   /* SceneGraphDiff */
 #define DIFF_AFFECTED_GUID 2

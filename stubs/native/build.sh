@@ -3,7 +3,7 @@
 # file) with gcc against Debian's libsqlite3 (libsqlite3-dev):
 #   bash stubs/native/build.sh [output folder]        (default: stubs/native/build)
 # native.targets runs it for a project. Mono reaches them through the dllmap lines of the
-# <assembly>.dll.config (007_NorbeTec/NorbeTec.dll.config, 009_ZenleNia/ZenleNia.dll.config),
+# <assembly>.dll.config (NorbeTec/NorbeTec.dll.config, ZenleNia/ZenleNia.dll.config),
 # in the folder of the assembly that declares the imports.
 set -euo pipefail
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"

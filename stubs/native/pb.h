@@ -2,7 +2,7 @@
  * Minimal protocol-buffer wire format reading and writing for the C stand-ins of the product's
  * native DLLs (Backplane_Interop.c, ModelExporterUI_Interop.c): the lanravan messages arrive and
  * leave as serialized bytes, and these helpers read the few fields the stand-ins look at and
- * write the few messages they answer with. Field numbers are the schema's (005_lanravan).
+ * write the few messages they answer with. Field numbers are the schema's (lanravan).
  * Also: the System.Guid layout the managed side passes by value, and its text form.
  */
 #ifndef STUBS_NATIVE_PB_H

@@ -27,7 +27,7 @@ namespace PelteFen
         public bool IsReadOnly { get; set; }
 
         /// <summary>
-        /// The user's display settings from the cache (002 reads the display units); null when
+        /// The user's display settings from the cache (ExportUI reads the display units); null when
         /// none are stored.
         /// </summary>
         public lanravan.UserSettings settings;
