@@ -3345,7 +3345,7 @@ namespace NorbeTec
             this.prepareQuery("SELECT name, protobuf_bytes FROM Project WHERE id = :id AND version = :version",
                 db, out query);
             this.bindGuid(query, 1, id);
-            this.bindGuid(query, 2, (System.Guid)version);
+            this.bindGuid(query, 2, version);
 
             lanravan.Project p = null;
             bool doQuery = true;
@@ -3404,10 +3404,10 @@ namespace NorbeTec
             {
                 // bind the fields
                 this.bindGuid(query, 1, projectId);
-                this.bindGuid(query, 2, (System.Guid)versionId);
+                this.bindGuid(query, 2, versionId);
                 this.bindString(query, 3, project_pb.Name);
                 this.bindProtobuf(query, 4, project_pb);
-                this.bindGuid(query, 5, (System.Guid)user.UserId);
+                this.bindGuid(query, 5, user.UserId);
                 this.bindInt(query, 6, project_pb.SerializedSize);
 
                 this.exec(query);

@@ -156,7 +156,7 @@ namespace ZenleNia
             {
                 failedElements = new Dictionary<Autodesk.Revit.DB.Element, bool>();
                 allItemsWrittenToModelStream = new List<PersistenceManagerItem>();
-                Document doc = kvp.Key as Document;
+                Document doc = kvp.Key;
                 currentExportFile = kvp.Value;
 
                 SceneGraphExportSettings.Types.ExportVisibility exportVis = currentExportFile.ExportSettings.ExportVisibility;
@@ -176,7 +176,7 @@ namespace ZenleNia
                     FilteredElementIterator roomCollectorIt = roomCollector.GetElementIterator();
                     while (roomCollectorIt.MoveNext())
                     {
-                        Autodesk.Revit.DB.Element elem = roomCollectorIt.Current as Autodesk.Revit.DB.Element;
+                        Autodesk.Revit.DB.Element elem = roomCollectorIt.Current;
                         LevelInfo li = RevitElementHelper.GetLevelInfo(elem);
                         if (li == null)
                             continue;
@@ -653,7 +653,7 @@ namespace ZenleNia
                         Dictionary<int,MeshNode> hostMap = CurtainWallHelper.GetHostMap();
                         foreach (KeyValuePair<int, MeshNode> kvPair in hostMap)
                         {
-                            ISceneGraphNode node3 = kvPair.Value as ISceneGraphNode;
+                            ISceneGraphNode node3 = kvPair.Value;
                             if (scene1NodeOrigIds.Contains(node3.Guid))
                             {
                                 if (!tryLoadAndCompareNode2(node3, sceneId, compareVersion, toAddAsNewDueToDuplicate))
@@ -829,7 +829,7 @@ namespace ZenleNia
                     addedLevelGroupToModel = false;
                 }
 
-                ISceneGraphNode node = kvPair.Value as ISceneGraphNode;
+                ISceneGraphNode node = kvPair.Value;
                 if (!diffListManager.Add(DiffHelper.AddNode(levelId, node, true)))
                     return false;
                 addAddObjectPropertyDiffsFromNode(node);

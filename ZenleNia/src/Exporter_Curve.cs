@@ -135,7 +135,7 @@ namespace ZenleNia
                         polylineNode.FromProtoBuf(secondNode, true);
                         if(distributionPath!=null)
                         {
-                            double portion = (double)j / (double)(areaCount-1);
+                            double portion = (double)j / (areaCount-1);
                             polylineNode.Move(distributionPath * portion);
                         }
                     }
