@@ -12,7 +12,7 @@ namespace NorbeTec
 		private static readonly ILog logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
 
-		private const string ScaffoldCppDll = "Backplane_Interop.dll";
+		private const string BackplaneDll = "Backplane_Interop.dll";
 
 		#region Member Variables
 		private IntPtr cmPtr;
@@ -21,33 +21,33 @@ namespace NorbeTec
 
 
 		#region OS Dependent calls into the C++ on the other side of the Backplane_Interop.dll
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		private static extern IntPtr createCommandManager(IntPtr pmPtr, Guid userId, Guid firmId);
 
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		private static extern void deleteCommandManager(IntPtr cmPtr);
 
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.I1)]
 		private static extern bool buildStagingSGLinkSet(IntPtr cmPtr, 
 			byte[] projectBytes, int projectSize, out int linksetSize);
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		private static extern void getStagingSGLinkSet(IntPtr cmPtr, byte[] linksetBytes);
 
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.I1)]
 		private static extern bool buildSGLinkSetDiffList(IntPtr cmPtr, 
 			byte[] linksetBeforeBytes, int linksetBeforeSize, 
 			byte[] linksetAfterBytes, int linksetAfterSize,
 			out int projectDiffListSize);
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		private static extern void getLastBuiltSGLinkSetDiffList(byte[] projectDiffListBytes);
 
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.I1)]
 		private static extern bool ApplyPersistedRecordTableProjectDiffs(IntPtr cmPtr, byte[] projectBytes, int projectBytes_size, Guid lastBakedRevision, Guid firmId, [MarshalAs(UnmanagedType.LPStr)] StringBuilder errorMsg, int errorMsgCapacity);
 
-		[DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
 		[return: MarshalAs(UnmanagedType.I1)]
 		private static extern bool ApplyPendingRecordTableProjectDiffs(IntPtr cmPtr, byte[] projectDiffListBytes, int projectDiffListBytes_size, bool undo, Guid firmId,
             [MarshalAs(UnmanagedType.LPStr)] StringBuilder errorMsg, int errorMsgCapacity);

@@ -17,7 +17,7 @@ namespace NorbeTec
 {
     public class PersistenceManager_Interop_HQ : IDisposable, IPersistenceManager_Interop_HQ, IQueryResolver
     {
-        private const string ScaffoldCppDll = "Backplane_Interop.dll";
+        private const string BackplaneDll = "Backplane_Interop.dll";
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private IntPtr _pmPtr = IntPtr.Zero;
 
@@ -32,286 +32,286 @@ namespace NorbeTec
         private string _cacheDirectory = null;
 
         #region P/Invoke
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "SetLibraryPath")]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "SetLibraryPath")]
         public static extern void SetLibraryPath([MarshalAs(UnmanagedType.LPWStr)]string path);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private static extern IntPtr createBasicPersistenceManager_SQLite([MarshalAs(UnmanagedType.LPWStr)]string cacheDirectory);
         
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private static extern IntPtr createPersistenceManager_SQLite([MarshalAs(UnmanagedType.LPWStr)]string cacheDirectory, Guid userId, Guid firmId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private static extern IntPtr createPersistenceManager_SQLiteWithJobProgressReporter([MarshalAs(UnmanagedType.LPWStr)]string cacheDirectory, Guid userId, Guid firmId, JobProgressReporterCallback callback);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern void deletePersistenceManager(IntPtr persistenceManager);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern void startTransaction(IntPtr persistenceManager);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern void commitTransaction(IntPtr persistenceManager);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern void rollbackTransaction(IntPtr persistenceManager);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeProjectDiffList(IntPtr persistenceManager, byte[] projectDiffListBytes, int projectDiffListBytesSize, Guid projectId, Guid id, Guid version, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         public static extern void setRecordTableVersioningPolicy(IntPtr pmPtr, bool isVersioned);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr query(IntPtr persistenceManager, byte[] recordTableQueryBytes, int recordTableQueryBytesSize, out int recordTableQueryResultSize, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool queryRecordTable(IntPtr persistenceManager, byte[] recordQueryRequestBytes, int recordQueryRequestBytesSize, out int recordQueryResponseSize, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getRecordTable(IntPtr pmPtr, Guid projectId, Guid projectVersion, Guid firmId, Guid rmdId, out int rmdBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getRecordQueryResponse(Guid requestId, byte[] recordQueryResponseBytes);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         public static extern void deleteRecordQueryResponse(Guid requestId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getStreamHead(IntPtr persistenceManager, Guid firmId, Guid projectId, ref Guid projectVersion);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeProject(IntPtr persistenceManager, byte[] projectBytes, int projectBytesSize, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool setStreamHead(IntPtr persistenceManager, byte[] projectBytes, int projectBytesSize, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool NumPendingProjectDiffsForProject(IntPtr persistenceManager, Guid projectId, out int outCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddPendingProjectDiffToProject(IntPtr persistenceManager, Guid projectId, byte[] projectDiffBytes, int projectDiffBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool DeletePendingProjectDiffsForProject(IntPtr persistenceManager, Guid projectId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadPendingProjectDiffForProject(IntPtr persistenceManager, out int pendingDiffResponseSize, Guid projectId, Guid requestId, int seqNum, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool StoreRecord(IntPtr persistenceManager, Guid projectId, byte[] recordBytes, int recordBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool DeleteStoredRecords(IntPtr persistenceManager, Guid projectId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr RetrieveStoredRecords(IntPtr persistenceManager, Guid projectId, out int recordCount, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadLimitedPendingProjectDiffsForProject(IntPtr persistenceManager, out int pendingDiffsResponseSize, Guid projectId, Guid requestId, int seqStart, int maxSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadAllPendingProjectDiffs(IntPtr persistenceManager, out int pendingDiffsResponseSize, Guid projectId, Guid requestId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getLoadAllPendingProjectDiffsResponse(Guid requestId, byte[] pendingProjectDiffsResponseBytes);
         
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         public static extern void deletePendingDiffsResponse(Guid requestId);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getLoadPendingProjectDiffResponse(Guid requestId, byte[] pendingProjectDiffResponseBytes);
         
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         public static extern void deletePendingDiffResponse(Guid requestId);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool NumPendingPMItemPayloadsForProject(IntPtr persistenceManager, Guid projectId, out int outCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddPendingPMItemPayloadToProject(IntPtr persistenceManager, Guid projectId, byte[] payloadBytes, int payloadBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool DeletePendingPMItemPayloadsForProject(IntPtr persistenceManager, Guid projectId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool DeletePendingPMItemPayloadForProject(IntPtr persistenceManager, Guid projectId, int sequenceNum, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadPendingPMItemPayloadForProject(IntPtr persistenceManager, out int pendingPayloadsResponseSize, Guid projectId, Guid requestId, int seqNum, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadPendingPMItemPayloadsForProject(IntPtr persistenceManager, out int pendingPayloadsResponseSize, Guid projectId, Guid requestId, int pageStart, int pageSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadLimitedPendingPMItemPayloadsForProject(IntPtr persistenceManager, out int pendingPayloadsResponseSize, Guid projectId, Guid requestId, int seqStart, int maxSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadAllPendingPMItemPayloads(IntPtr persistenceManager, out int pendingPayloadsResponseSize, Guid projectId, Guid requestId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getLoadAllPendingPMItemPayloadsResponse(Guid requestId, byte[] pendingPMItemPayloadsResponseBytes);
         
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         public static extern void deletePendingPMItemPayloadsResponse(Guid requestId);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getLoadPendingPMItemPayloadResponse(Guid requestId, byte[] pendingPMItemPayloadResponseBytes);
         
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         public static extern void deletePendingPMItemPayloadResponse(Guid requestId);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadOfflineUserCredentialsResponse(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, out int userCredentialsResponseSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadOfflineProjectInfoResponse(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string key, out int projectInfoCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool LoadOfflineUserResponse(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, out int userResponseSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool GetOfflineUserCredentialsResponse([MarshalAs(UnmanagedType.LPWStr)]string userName, byte[] offlineUserCredentialsResponse);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool GetOfflineProjectInfoResponse([MarshalAs(UnmanagedType.LPWStr)]string key, byte[] offlineProjectInfoResponse, int index);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool GetOfflineProjectInfoResponseSizes([MarshalAs(UnmanagedType.LPWStr)]string key, int[] projectInfoSizes);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool GetOfflineUserResponse([MarshalAs(UnmanagedType.LPWStr)]string userName, byte[] offlineUserResponse);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddOfflineUserCredentials(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, byte[] userCredentialsBytes, int userCredentialsBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddOfflineUser(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, byte[] userBytes, int userBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddOfflineProjectInfo(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string key, byte[] projectInfoBytes, int projectInfoBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool AddOfflineTeam(IntPtr persistenceManager, Guid groupId, [MarshalAs(UnmanagedType.LPWStr)]string userName, Guid userId, byte[] userBytes, int userBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool ValidateOfflineUserData(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool ValidateOfflineUserCredentialData(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string userName, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool ValidateOfflineProjectInfoData(IntPtr persistenceManager, [MarshalAs(UnmanagedType.LPWStr)]string key, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadUniqueFieldValuesWhereColumn(IntPtr persistenceManager, Guid projectId, Guid projectVersion, Guid firmId, Guid tableId, out int uniqueFieldValueResponseSize, byte[] fieldMetaDataBytes, int fieldMetaDataBytesSize, byte[] whereFieldMetaDataBytes, int whereFieldMetaDataBytesSize, [MarshalAs(UnmanagedType.LPStr)]string whereValue, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadUniqueFieldValues(IntPtr persistenceManager, Guid projectId, Guid projectVersion, Guid firmId, Guid tableId, out int uniqueFieldValueResponseSize, byte[] fieldMetaDataBytes, int fieldMetaDataBytesSize, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I4)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I4)]
         private static extern int GetRecordCountAll(IntPtr persistenceManager, Guid projectId, Guid tableId, Guid projectVersion, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport(ScaffoldCppDll, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.I4)]
+        [DllImport(BackplaneDll, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)] [return: MarshalAs(UnmanagedType.I4)]
         private static extern int GetRecordCountFiltered(IntPtr persistenceManager, Guid projectId, Guid tableId, Guid projectVersion, Guid firmId, [MarshalAs(UnmanagedType.LPWStr)]string filter, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getAccessGroupIdList_Sync(IntPtr persistenceManager, Guid id, Guid version, Guid firmId, out int numberIfOds, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getAccessGroupIdList_Read(IntPtr persistenceManager, Guid id, Guid version, Guid firmId, out int numberIfOds, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getAccessGroupIdList_Write(IntPtr persistenceManager, Guid id, Guid version, Guid firmId, out int numberIfOds, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasAccess_Sync(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version, Guid projectId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasException_Sync(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasAccess_Read(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version, Guid projectId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasException_Read(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasAccess_Write(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version, Guid projectId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool HasException_Write(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid id, Guid version);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getAccessScopeCommandListResponse(Guid requestId, byte[] accessScopeCommandBytes, int index);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getAccessScopeCommandListResponseSizes(Guid requestId, int[] accessScopeCommandSizes);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern void deleteAccessScopeCommandListResponse(Guid requestId);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getUnexecutedAccessScopeCommandList(IntPtr persistenceManager, byte[] ascListBytes, int[] ascListSizes, int ascCount, Guid unexecutedAscListRequestId, out int unexecutedAscListCount, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeAccessScopeCommand(IntPtr persistenceManager, byte[] ascBytes, int ascBytesLength, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeAccessScopeCommands(IntPtr persistenceManager, byte[] ascListBytes, int[] ascListSizes, int ascCount, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool executeAccessScopeCommands(IntPtr persistenceManager, byte[] ascListBytes, int[] ascListSizes, int ascCount, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getAccessScopeCommandList(IntPtr persistenceManager, Guid dbId, int dbType, byte[] userBytes, int userBytesLength, Guid ascListRequestId, out int ascListCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool getPendingAccessScopeCommandList(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, Guid ascListRequestId, out int ascListCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool resetAccess(IntPtr persistenceManager, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern Guid getLastReceivedASCId(IntPtr persistenceManager, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool isAccessScopeCommandExecuted(IntPtr persistenceManager, byte[] ascBytes, int ascBytesLength, byte[] userBytes, int userBytesLength);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadAccessScopeCommand(IntPtr persistenceManager, Guid id, Guid dbId, int dbType, Guid firmId, out int ascBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
         /** AccessGroup **/
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getAccessGroupList(IntPtr persistenceManager, byte[] userBytes, int userBytesLength, int accessGroupType, out int alrBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
         /** PMItemInfo Operations **/
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getFileInfoListForProject(IntPtr persistenceManager, Guid projectId, out int pmItemCount, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeFileInfo(IntPtr persistenceManager, Guid id, Guid version, Guid projectId, byte[] fileInfoBytes, int fileInfoBytesLength, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadFileInfo(IntPtr persistenceManager, Guid id, Guid version, Guid projectId, out int fileInfoBytesLength, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr getDocumentLinkList(IntPtr persistenceManager, Guid projectId, out int pmItemCount, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeDocumentLink(IntPtr persistenceManager, Guid id, Guid projectId, byte[] documentLinkBytes, int documentLinkBytesLength, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadDocumentLink(IntPtr persistenceManager, Guid id, Guid projectId, out int documentLinkBytesLength, byte[] userBytes, int userBytesLength, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
         /** Snapshot Operations **/
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool storeSnapshot(IntPtr persistenceManager, byte[] data, int[] sizes, int count, [MarshalAs(UnmanagedType.LPWStr)]string appName, Guid projectId, Guid projectVersion, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr loadSnapshot(IntPtr persistenceManager, out int count, out Guid projectVersion, [MarshalAs(UnmanagedType.LPWStr)]string appName, Guid projectId, Guid firmId, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
 
-        [DllImport((ScaffoldCppDll), CallingConvention = CallingConvention.Cdecl)]
+        [DllImport((BackplaneDll), CallingConvention = CallingConvention.Cdecl)]
         private static extern bool replaceRecordTableRecords(IntPtr persistenceManager, Guid projectId, Guid projectVersion, Guid firmId, byte[] rmdBytes, int rmdLength, byte[] recordData, int[] recordSizes, int recordCount, [MarshalAs(UnmanagedType.LPStr)]StringBuilder errorMsg, int errorMsgCapacity);
         #endregion
 
