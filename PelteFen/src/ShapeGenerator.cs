@@ -32,7 +32,7 @@ namespace PelteFen
                 var topFaceVerts = new List<int>();
                 for (int i = 0; i < numDivisions; ++i)
                 {
-                    double ang = (double)(i * 2.0 * Math.PI) / (double)numDivisions;
+                    double ang = (double)(i * 2.0 * Math.PI) / numDivisions;
                     double x = radius * Math.Cos(ang);
                     double y = radius * Math.Sin(ang);
 

@@ -74,7 +74,7 @@ namespace PelteFen
             }
 
             // Add a foundation slab
-            MeshNode slab = ShapeGenerator.CreateCube("Slab-" + levelNum, (double)1, (double)8, (double)8);
+            MeshNode slab = ShapeGenerator.CreateCube("Slab-" + levelNum, 1, 8, 8);
             __processNodeGuid(squishGuids, slab, levelNode.Name);
             slab.PhysicalType = SceneGraphNode.Types.PhysicalType.Floor;
             rootNode.AddTagToNode(tagLevel, slab.Guid);

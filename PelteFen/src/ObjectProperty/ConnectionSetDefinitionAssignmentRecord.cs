@@ -309,7 +309,7 @@ namespace PelteFen.ObjectProperty
 
 		public override string DebugString()
 		{
-			return string.Concat("RMD: Connection Set Definition Assignment Record\n", "\tInstanceId = ", (object)InstanceId, "\n", "\tName = ", (object)Name, "\n", "\tProjectRoleId = ", (object)ProjectRoleId, "\n", "\tConnectionSetDefinitionId = ", (object)ConnectionSetDefinitionId, "\n", "\tModifiedBy = ", (object)ModifiedBy, "\n", "\tModifiedDate = ", (object)ModifiedDate, "\n", "\n");
+			return string.Concat("RMD: Connection Set Definition Assignment Record\n", "\tInstanceId = ", InstanceId, "\n", "\tName = ", Name, "\n", "\tProjectRoleId = ", ProjectRoleId, "\n", "\tConnectionSetDefinitionId = ", ConnectionSetDefinitionId, "\n", "\tModifiedBy = ", ModifiedBy, "\n", "\tModifiedDate = ", ModifiedDate, "\n", "\n");
 		}
 	}
 }

@@ -303,7 +303,7 @@ namespace PelteFen.ObjectProperty
 
 		public override string DebugString()
 		{
-			return string.Concat("RMD: Connection Set Definition Record\n", "\tInstanceId = ", (object)InstanceId, "\n", "\tName = ", (object)Name, "\n", "\tTopLevelConnectableEntity = ", (object)TopLevelConnectableEntity, "\n", "\tBaseLevelConnectableEntity = ", (object)BaseLevelConnectableEntity, "\n", "\tModifiedBy = ", (object)ModifiedBy, "\n", "\tModifiedDate = ", (object)ModifiedDate, "\n", "\n");
+			return string.Concat("RMD: Connection Set Definition Record\n", "\tInstanceId = ", InstanceId, "\n", "\tName = ", Name, "\n", "\tTopLevelConnectableEntity = ", TopLevelConnectableEntity, "\n", "\tBaseLevelConnectableEntity = ", BaseLevelConnectableEntity, "\n", "\tModifiedBy = ", ModifiedBy, "\n", "\tModifiedDate = ", ModifiedDate, "\n", "\n");
 		}
 	}
 }

@@ -105,7 +105,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_SIGNEE_USER_NAME );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{
@@ -120,7 +120,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_SIGNEE_TEAM_NAME );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{
@@ -135,7 +135,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_DESCRIPTION );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{
@@ -165,7 +165,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_PHASE_NAME );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{
@@ -180,7 +180,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_DISCIPLINE );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{
@@ -195,7 +195,7 @@ namespace PelteFen
 				get
 				{
 					Field.Builder f = GetField( FMD_STATUS );
-					return f.HasValueString ? f.ValueString : (String) null;
+					return f.HasValueString ? f.ValueString : null;
 				}
 				set
 				{

@@ -52,7 +52,7 @@ public CxItemPhaseTemplateRecord(RecordMetadata rmd) : base(rmd)
   {
     DependentTemplateRecord.initializeRecordMetadata(rmdBuilder);
     int n = rmdBuilder.FieldMetadataList.Count;
-    FMD_ORDINAL  = setupField(typeof(CxItemPhaseTemplateRecord).Name, n++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT, (int?)(null));
+    FMD_ORDINAL  = setupField(typeof(CxItemPhaseTemplateRecord).Name, n++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT, null);
     rmdBuilder.AddFieldMetadata(FMD_ORDINAL);
   }
   protected static new void initializeDefaultRuid(RecordUIDescriptor.Builder ruidBuilder)

@@ -13,7 +13,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_TEMPLATE_NAME);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {
@@ -184,7 +184,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_DESCRIPTION);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {
@@ -203,7 +203,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_CX_ITEM_ID);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {
@@ -222,7 +222,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_CX_ITEM_TYPE);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {
@@ -241,7 +241,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_DISCIPLINE);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {
@@ -260,7 +260,7 @@ namespace PelteFen.ObjectProperty
       get 
       {
         lanravan.Field.Builder field = GetField(FMD_STATUS);
-        return field.HasValueString ? (System.String)field.ValueString : null;
+        return field.HasValueString ? field.ValueString : null;
       }
       set 
       {

@@ -51,7 +51,7 @@ namespace PelteFen.ObjectProperty
             get    
             {
                 Field.Builder field = GetField(FMD_ACTION_TYPE);
-                return field.HasValueString ? field.ValueString : (string)null;
+                return field.HasValueString ? field.ValueString : null;
             }
             set 
             {

@@ -23,7 +23,7 @@ namespace PelteFen.ObjectProperty
             get    
             {
                 Field.Builder field = GetField(FMD_CBS);
-                return field.HasValueString ? field.ValueString : (string)null;
+                return field.HasValueString ? field.ValueString : null;
             }
             set 
             {
@@ -53,7 +53,7 @@ namespace PelteFen.ObjectProperty
             get    
             {
                 Field.Builder field = GetField(FMD_UNIT);
-                return field.HasValueString ? field.ValueString : (string)null;
+                return field.HasValueString ? field.ValueString : null;
             }
             set 
             {
@@ -68,7 +68,7 @@ namespace PelteFen.ObjectProperty
             get    
             {
                 Field.Builder field = GetField(FMD_DESCRIPTION);
-                return field.HasValueString ? field.ValueString : (string)null;
+                return field.HasValueString ? field.ValueString : null;
             }
             set 
             {
@@ -83,7 +83,7 @@ namespace PelteFen.ObjectProperty
             get    
             {
                 Field.Builder field = GetField(FMD_ASSEMBLY);
-                return field.HasValueString ? field.ValueString : (string)null;
+                return field.HasValueString ? field.ValueString : null;
             }
             set 
             {

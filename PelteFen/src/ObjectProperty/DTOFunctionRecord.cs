@@ -106,7 +106,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_FUNCTION_NAME);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -126,7 +126,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_COLUMN_A);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -146,7 +146,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_COLUMN_MODE_A);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -166,7 +166,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_COLUMN_B);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -186,7 +186,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_COLUMN_MODE_B);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -206,7 +206,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_INDEX_OF_TEXT);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -226,7 +226,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_VALUE_TYPE);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -326,7 +326,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_MATH_OP);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -346,7 +346,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_CODE);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -366,7 +366,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_UNITS);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -386,7 +386,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_DESCRIPTION);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -406,7 +406,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_AUX_1);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -426,7 +426,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_AUX_2);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -446,7 +446,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_AUX_3);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -466,7 +466,7 @@ namespace PelteFen.ObjectProperty
 			{
 				Field.Builder wrapped = GetField(FMD_AUX_4);
 				return (wrapped.HasValueString ?
-					(string)wrapped.ValueString : null);
+                    wrapped.ValueString : null);
 			}
 			set
 			{
@@ -497,47 +497,47 @@ namespace PelteFen.ObjectProperty
 		{
 			EntityRecord.initializeRecordMetadata(rmdBuilder);
 			int fieldNumber = rmdBuilder.FieldMetadataList.Count;
-			FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, (int?)null);
+			FMD_PARENT_INSTANCE_ID = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PARENT_INSTANCE_ID", "Parent Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 			rmdBuilder.AddFieldMetadata(FMD_PARENT_INSTANCE_ID);
-			FMD_SEQUENCE_NUM = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_SEQUENCE_NUM", "Sequence Num", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
+			FMD_SEQUENCE_NUM = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_SEQUENCE_NUM", "Sequence Num", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata(FMD_SEQUENCE_NUM);
-			FMD_FUNCTION_NAME = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_FUNCTION_NAME", "Action Type", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_FUNCTION_NAME = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_FUNCTION_NAME", "Action Type", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_FUNCTION_NAME);
-			FMD_COLUMN_A = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_A", "Column A", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_COLUMN_A = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_A", "Column A", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_COLUMN_A);
-			FMD_COLUMN_MODE_A = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_MODE_A", "Column Mode A", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_COLUMN_MODE_A = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_MODE_A", "Column Mode A", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_COLUMN_MODE_A);
-			FMD_COLUMN_B = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_B", "Column B", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_COLUMN_B = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_B", "Column B", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_COLUMN_B);
-			FMD_COLUMN_MODE_B = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_MODE_B", "Column Mode B", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_COLUMN_MODE_B = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_COLUMN_MODE_B", "Column Mode B", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_COLUMN_MODE_B);
-			FMD_INDEX_OF_TEXT = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_INDEX_OF_TEXT", "IndexOf Text", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_INDEX_OF_TEXT = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_INDEX_OF_TEXT", "IndexOf Text", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_INDEX_OF_TEXT);
-			FMD_VALUE_TYPE = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_VALUE_TYPE", "Value Type", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_VALUE_TYPE = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_VALUE_TYPE", "Value Type", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_VALUE_TYPE);
-			FMD_START_OFFSET = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_START_OFFSET", "Start Offset", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
+			FMD_START_OFFSET = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_START_OFFSET", "Start Offset", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata(FMD_START_OFFSET);
-			FMD_LENGTH = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_LENGTH", "Length", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
+			FMD_LENGTH = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_LENGTH", "Length", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata(FMD_LENGTH);
-			FMD_PADDING = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PADDING", "Padding", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
+			FMD_PADDING = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_PADDING", "Padding", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata(FMD_PADDING);
-			FMD_POSITION = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_POSITION", "Position", FieldMetadata.Types.FieldValueStorageType.INT, (int?)null);
+			FMD_POSITION = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_POSITION", "Position", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata(FMD_POSITION);
-			FMD_MATH_OP = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_MATH_OP", "Math Op", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_MATH_OP = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_MATH_OP", "Math Op", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_MATH_OP);
-			FMD_CODE = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_CODE", "Code", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_CODE = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_CODE", "Code", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_CODE);
-			FMD_UNITS = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_UNITS", "Units", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_UNITS = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_UNITS", "Units", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_UNITS);
-			FMD_DESCRIPTION = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_DESCRIPTION = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_DESCRIPTION", "Description", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_DESCRIPTION);
-			FMD_AUX_1 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_1", "Aux 1", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_AUX_1 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_1", "Aux 1", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_AUX_1);
-			FMD_AUX_2 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_2", "Aux 2", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_AUX_2 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_2", "Aux 2", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_AUX_2);
-			FMD_AUX_3 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_3", "Aux 3", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_AUX_3 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_3", "Aux 3", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_AUX_3);
-			FMD_AUX_4 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_4", "Aux 4", FieldMetadata.Types.FieldValueStorageType.STRING, (int?)null);
+			FMD_AUX_4 = Record.setupField(typeof(DTOFunctionRecord).Name, fieldNumber++, "FMD_AUX_4", "Aux 4", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata(FMD_AUX_4);
 		}
 

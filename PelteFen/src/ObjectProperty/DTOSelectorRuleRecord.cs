@@ -74,7 +74,7 @@ namespace PelteFen.ObjectProperty
                 Field.Builder fb = new Field.Builder();
                 if (value != null)
                 {
-                    fb.SetValueString((string)value);
+                    fb.SetValueString(value);
                 }
                 SetField(DTOSelectorRuleRecord.FMD_RULE_TYPE, fb);
             }
@@ -93,7 +93,7 @@ namespace PelteFen.ObjectProperty
                 Field.Builder fb = new Field.Builder();
                 if (value != null)
                 {
-                    fb.SetValueString((string)value);
+                    fb.SetValueString(value);
                 }
                 SetField(DTOSelectorRuleRecord.FMD_COLUMN_NAME, fb);
             }
@@ -112,7 +112,7 @@ namespace PelteFen.ObjectProperty
                 Field.Builder fb = new Field.Builder();
                 if (value != null)
                 {
-                    fb.SetValueString((string)value);
+                    fb.SetValueString(value);
                 }
                 SetField(DTOSelectorRuleRecord.FMD_OPERATOR_NAME, fb);
             }
@@ -131,7 +131,7 @@ namespace PelteFen.ObjectProperty
                 Field.Builder fb = new Field.Builder();
                 if (value != null)
                 {
-                    fb.SetValueString((string)value);
+                    fb.SetValueString(value);
                 }
                 SetField(DTOSelectorRuleRecord.FMD_COLUMN_VALUE, fb);
             }
@@ -150,7 +150,7 @@ namespace PelteFen.ObjectProperty
                 Field.Builder fb = new Field.Builder();
                 if (value != null)
                 {
-                    fb.SetValueString((string)value);
+                    fb.SetValueString(value);
                 }
                 SetField(DTOSelectorRuleRecord.FMD_AND_OR_MODE, fb);
             }
@@ -313,13 +313,13 @@ namespace PelteFen.ObjectProperty
 
             RecordUIDescriptor.Builder ruidBuilder = RecordUIDescriptor.CreateBuilder();
             initializeDefaultRuid(ruidBuilder);
-            rmdBuilder.DefaultRuid = ((RecordUIDescriptor.Builder)ruidBuilder).Build();
+            rmdBuilder.DefaultRuid = ruidBuilder.Build();
 
             RecordTableInfo.Builder rtiBuilder = RecordTableInfo.CreateBuilder();
             initializeRecordTableInfo(rtiBuilder);
             rmdBuilder.SetRecordTableInfo(rtiBuilder);
 
-            RecordMetadata = (RecordMetadata)((RecordMetadata.Builder)rmdBuilder).Build();
+            RecordMetadata = rmdBuilder.Build();
 
             RecordFactory.RegisterStaticWithName(PelteFen.ObjectProperty.DTOSelectorRuleRecord.RecordMetadataId,
                              PelteFen.ObjectProperty.DTOSelectorRuleRecord.RecordMetadata,

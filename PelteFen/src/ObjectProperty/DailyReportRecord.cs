@@ -240,7 +240,7 @@ namespace PelteFen.ObjectProperty
     {
       get {
         Field.Builder fb = GetField(FMD_INACTIVE);
-        return fb.HasValueInt ? (int?)(fb.ValueInt) : (int?)null;
+        return fb.HasValueInt ? fb.ValueInt : (int?)null;
       }
       set {
         Field.Builder fb = new Field.Builder();

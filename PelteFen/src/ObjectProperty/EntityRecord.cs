@@ -244,7 +244,7 @@ namespace PelteFen.ObjectProperty
 
             RecordUIDescriptor.Builder ruidBuilder = RecordUIDescriptor.CreateBuilder();
             initializeDefaultRuid(ruidBuilder);
-            rmdBuilder.DefaultRuid = ((RecordUIDescriptor.Builder)ruidBuilder).Build();
+            rmdBuilder.DefaultRuid = ruidBuilder.Build();
 
             RecordTableInfo.Builder rtiBuilder = RecordTableInfo.CreateBuilder();
             initializeRecordTableInfo(rtiBuilder);

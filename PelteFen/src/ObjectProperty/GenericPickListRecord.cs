@@ -53,7 +53,7 @@ namespace PelteFen.ObjectProperty {
 		public string Category {
 			get {
 				Field.Builder f = GetField( FMD_CATEGORY );
-				return f.HasValueString ? f.ValueString : (string) null;
+				return f.HasValueString ? f.ValueString : null;
 			}
 			set { 
 				Field.Builder f = new Field.Builder();
@@ -66,7 +66,7 @@ namespace PelteFen.ObjectProperty {
 		public string ListName {
 			get {
 				Field.Builder f = GetField( FMD_LIST_NAME );
-				return f.HasValueString ? f.ValueString : (string) null;
+				return f.HasValueString ? f.ValueString : null;
 			}
 			set { 
 				Field.Builder f = new Field.Builder();
@@ -79,7 +79,7 @@ namespace PelteFen.ObjectProperty {
 		public string ItemName {
 			get {
 				Field.Builder f = GetField( FMD_ITEM_NAME );
-				return f.HasValueString ? f.ValueString : (string) null;
+				return f.HasValueString ? f.ValueString : null;
 			}
 			set { 
 				Field.Builder f = new Field.Builder();
@@ -109,15 +109,15 @@ namespace PelteFen.ObjectProperty {
 		protected static void initializeRecordMetadata( RecordMetadata.Builder rmdBuilder ) {
 			int fmdIndex = rmdBuilder.FieldMetadataList.Count;
 
-			FMD_INSTANCE_ID = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, (System.Nullable<int>) null );
+			FMD_INSTANCE_ID = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_INSTANCE_ID", "Instance Id", FieldMetadata.Types.FieldValueStorageType.GUID, null);
 			rmdBuilder.AddFieldMetadata( FMD_INSTANCE_ID );
-			FMD_CATEGORY = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING, (System.Nullable<int>) null );
+			FMD_CATEGORY = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_CATEGORY", "Category", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata( FMD_CATEGORY );
-			FMD_LIST_NAME = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_LIST_NAME", "List Name", FieldMetadata.Types.FieldValueStorageType.STRING, (System.Nullable<int>) null );
+			FMD_LIST_NAME = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_LIST_NAME", "List Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata( FMD_LIST_NAME );
-			FMD_ITEM_NAME = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_ITEM_NAME", "Item Name", FieldMetadata.Types.FieldValueStorageType.STRING, (System.Nullable<int>) null );
+			FMD_ITEM_NAME = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_ITEM_NAME", "Item Name", FieldMetadata.Types.FieldValueStorageType.STRING, null);
 			rmdBuilder.AddFieldMetadata( FMD_ITEM_NAME );
-			FMD_ORDINAL = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT, (System.Nullable<int>) null );
+			FMD_ORDINAL = setupField( typeof( GenericPickListRecord ).Name, fmdIndex++, "FMD_ORDINAL", "Ordinal", FieldMetadata.Types.FieldValueStorageType.INT, null);
 			rmdBuilder.AddFieldMetadata( FMD_ORDINAL );
 
 			rmdBuilder.SetFieldIndexInstanceId( FMD_INSTANCE_ID.Index );

@@ -216,7 +216,7 @@ namespace PelteFen.ObjectProperty
         // called by Record when getting a copy
         internal override Record NewInstance(RecordMetadata rmd)
         {
-            return (Record) new IntelUPNRecord(rmd);
+            return new IntelUPNRecord(rmd);
         }
 
         //==============================================================

@@ -125,7 +125,7 @@ namespace PelteFen.ObjectProperty
         // called by Record when getting a copy
         internal override Record NewInstance(RecordMetadata rmd)
         {
-            return (Record) new IssueDescriptionTemplateRecord(rmd);
+            return new IssueDescriptionTemplateRecord(rmd);
         }
 
         //==============================================================

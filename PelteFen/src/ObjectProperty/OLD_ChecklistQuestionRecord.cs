@@ -48,7 +48,7 @@ namespace PelteFen.ObjectProperty {
 
 		public String QuestionText {
 			get { Field.Builder val = GetField(FMD_QUESTION_TEXT);
-				String theValue = val.HasValueString ? val.ValueString : (String) null;
+				String theValue = val.HasValueString ? val.ValueString : null;
 				return theValue; }
 			set { Field.Builder val = new Field.Builder();
 				if (value != null) val.SetValueString(value); 
@@ -56,7 +56,7 @@ namespace PelteFen.ObjectProperty {
 
 		public String QuestionType {
 			get { Field.Builder val = GetField(FMD_QUESTION_TYPE);
-				String theValue = val.HasValueString ? val.ValueString : (String) null;
+				String theValue = val.HasValueString ? val.ValueString : null;
 				return theValue; }
 			set { Field.Builder val = new Field.Builder();
 				if (value != null) val.SetValueString(value); 
@@ -64,7 +64,7 @@ namespace PelteFen.ObjectProperty {
 
 		public String InputRange {
 			get { Field.Builder val = GetField(FMD_INPUT_RANGE);
-				String theValue = val.HasValueString ? val.ValueString : (String) null;
+				String theValue = val.HasValueString ? val.ValueString : null;
 				return theValue; }
 			set { Field.Builder val = new Field.Builder();
 				if (value != null) val.SetValueString(value); 
@@ -72,7 +72,7 @@ namespace PelteFen.ObjectProperty {
 
 		public String ResolutionCriteria {
 			get { Field.Builder val = GetField(FMD_RESOLUTION_CRITERIA);
-				String theValue = val.HasValueString ? val.ValueString : (String) null;
+				String theValue = val.HasValueString ? val.ValueString : null;
 				return theValue; }
 			set { Field.Builder val = new Field.Builder();
 				if (value != null) val.SetValueString(value); 

@@ -17,8 +17,8 @@ namespace PelteFen.ObjectProperty {
     public static lanravan.FieldMetadata FMD_SIGNEE_USER_NAME;
     public System.Guid? TemplateId {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_TEMPLATE_ID);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_TEMPLATE_ID);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -28,8 +28,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.Guid? ResponseId {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_RESPONSE_ID);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_RESPONSE_ID);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -39,8 +39,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.Guid? ChecklistId {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_CHECKLIST_ID);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_CHECKLIST_ID);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -50,8 +50,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.Guid? QuestionId {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_QUESTION_ID);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_QUESTION_ID);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -61,7 +61,7 @@ namespace PelteFen.ObjectProperty {
     }
     public string StringAnswer {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_STRING_ANSWER);
+        lanravan.Field.Builder bldr = GetField(FMD_STRING_ANSWER);
         return bldr.HasValueString ? bldr.ValueString  :  null;
       }
       set {
@@ -72,8 +72,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.Guid? GuidAnswer {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_GUID_ANSWER);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_GUID_ANSWER);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -83,8 +83,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.DateTime? DateTimeAnswewr {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_DATETIME_ANSWER);
-        return bldr.HasValueTimestamp ? (System.DateTime?) ((System.DateTime?) lanravan.DateTime.Convert(bldr.ValueTimestamp))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_DATETIME_ANSWER);
+        return bldr.HasValueTimestamp ? (System.DateTime?)lanravan.DateTime.Convert(bldr.ValueTimestamp) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -94,8 +94,8 @@ namespace PelteFen.ObjectProperty {
     }
     public float? FloatAnswer {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_FLOAT_ANSWER);
-        return bldr.HasValueFloat ? (float?) ((float?) bldr.ValueFloat)  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_FLOAT_ANSWER);
+        return bldr.HasValueFloat ? (float?)bldr.ValueFloat :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -105,8 +105,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.DateTime? Timestamp {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_TIMESTAMP);
-        return bldr.HasValueTimestamp ? (System.DateTime?) ((System.DateTime?) lanravan.DateTime.Convert(bldr.ValueTimestamp))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_TIMESTAMP);
+        return bldr.HasValueTimestamp ? (System.DateTime?)lanravan.DateTime.Convert(bldr.ValueTimestamp) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -116,8 +116,8 @@ namespace PelteFen.ObjectProperty {
     }
     public System.Guid? User {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_USER);
-        return bldr.HasValueGuid ? (System.Guid?) ((System.Guid?) lanravan.Guid.Convert(bldr.ValueGuid))  :  null;
+        lanravan.Field.Builder bldr = GetField(FMD_USER);
+        return bldr.HasValueGuid ? (System.Guid?)lanravan.Guid.Convert(bldr.ValueGuid) :  null;
       }
       set {
         lanravan.Field.Builder bldr = new lanravan.Field.Builder();
@@ -127,7 +127,7 @@ namespace PelteFen.ObjectProperty {
     }
     public string SigneeTeamName {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_SIGNEE_TEAM_NAME);
+        lanravan.Field.Builder bldr = GetField(FMD_SIGNEE_TEAM_NAME);
         return bldr.HasValueString ? bldr.ValueString  :  null;
       }
       set {
@@ -138,7 +138,7 @@ namespace PelteFen.ObjectProperty {
     }
     public string SigneeUserName {
       get {
-        lanravan.Field.Builder bldr = (lanravan.Field.Builder) GetField(FMD_SIGNEE_USER_NAME);
+        lanravan.Field.Builder bldr = GetField(FMD_SIGNEE_USER_NAME);
         return bldr.HasValueString ? bldr.ValueString  :  null;
       }
       set {

@@ -68,7 +68,7 @@ namespace PelteFen.ObjectProperty {
     public static global::lanravan.FieldMetadata FMD_TEMPLATE_NAME;
     public string TemplateName {
       get { lanravan.Field.Builder fld = GetField (FMD_TEMPLATE_NAME);
-        return fld.HasValueString ? fld.ValueString : null as string; }
+        return fld.HasValueString ? fld.ValueString : null; }
       set { lanravan.Field.Builder fld = new lanravan.Field.Builder();
         if (value != null) fld.SetValueString (value);
         SetField (FMD_TEMPLATE_NAME, fld);
@@ -78,7 +78,7 @@ namespace PelteFen.ObjectProperty {
     public static global::lanravan.FieldMetadata FMD_CATEGORY;
     public string Category {
       get { lanravan.Field.Builder fld = GetField (FMD_CATEGORY);
-        return fld.HasValueString ? fld.ValueString : null as string; }
+        return fld.HasValueString ? fld.ValueString : null; }
       set { lanravan.Field.Builder fld = new lanravan.Field.Builder();
         if (value != null) fld.SetValueString (value);
         SetField (FMD_CATEGORY, fld);

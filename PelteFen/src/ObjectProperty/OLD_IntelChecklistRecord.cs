@@ -68,19 +68,19 @@ namespace PelteFen.ObjectProperty{
                         SetField(FMD_CHECKLIST_ID, f); } }
         public string Description {
                 get { Field.Builder f = GetField(FMD_DESCRIPTION);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_DESCRIPTION, f); } }
         public string Priority {
                 get { Field.Builder f = GetField(FMD_PRIORITY);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_PRIORITY, f); } }
         public string Status {
                 get { Field.Builder f = GetField(FMD_STATUS);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_STATUS, f); } }
@@ -110,7 +110,7 @@ namespace PelteFen.ObjectProperty{
                         SetField(FMD_WRITE_ACCESS_GROUP, f); } }
         public string SPIID {
                 get { Field.Builder f = GetField(FMD_SPIID);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_SPIID, f); } }
@@ -128,97 +128,97 @@ namespace PelteFen.ObjectProperty{
                         SetField(FMD_SPATIAL_NODE_LOCATION, f); } }
         public string Category {
                 get { Field.Builder f = GetField(FMD_CATEGORY);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CATEGORY, f); } }
         public string Workspace {
                 get { Field.Builder f = GetField(FMD_WORKSPACE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_WORKSPACE, f); } }
         public string MajorDiscipline {
                 get { Field.Builder f = GetField(FMD_MAJOR_DISCIPLINE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_MAJOR_DISCIPLINE, f); } }
         public string CoreUPN {
                 get { Field.Builder f = GetField(FMD_CORE_UPN);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CORE_UPN, f); } }
         public string Discipline {
                 get { Field.Builder f = GetField(FMD_DISCIPLINE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_DISCIPLINE, f); } }
         public string SubUPN {
                 get { Field.Builder f = GetField(FMD_SUB_UPN);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_SUB_UPN, f); } }
         public string CxItemNumber {
                 get { Field.Builder f = GetField(FMD_CX_ITEM_NUMBER);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CX_ITEM_NUMBER, f); } }
         public string CxItemDescription {
                 get { Field.Builder f = GetField(FMD_CX_ITEM_DESCRIPTION);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CX_ITEM_DESCRIPTION, f); } }
         public string Campus {
                 get { Field.Builder f = GetField(FMD_CAMPUS);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CAMPUS, f); } }
         public string Building {
                 get { Field.Builder f = GetField(FMD_BUILDING);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_BUILDING, f); } }
         public string Level {
                 get { Field.Builder f = GetField(FMD_LEVEL);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_LEVEL, f); } }
         public string Room {
                 get { Field.Builder f = GetField(FMD_ROOM);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_ROOM, f); } }
         public string Milestone {
                 get { Field.Builder f = GetField(FMD_MILESTONE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_MILESTONE, f); } }
         public string Package {
                 get { Field.Builder f = GetField(FMD_PACKAGE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_PACKAGE, f); } }
         public string WBS {
                 get { Field.Builder f = GetField(FMD_WBS);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_WBS, f); } }
         public string CxPhase {
                 get { Field.Builder f = GetField(FMD_CX_PHASE);
-                        return f.HasValueString ? f.ValueString : (string)null; }
+                        return f.HasValueString ? f.ValueString : null; }
                 set { Field.Builder f=new Field.Builder();
                         if (value!=null) { f.SetValueString(value); }
                         SetField(FMD_CX_PHASE, f); } }

@@ -61,14 +61,14 @@ namespace PelteFen.ObjectProperty
         // Role name
         public String RoleName
         {
-            get { Field.Builder f = GetField(FMD_ROLE_NAME); return (f.HasValueString ? f.ValueString : (String)null); }
+            get { Field.Builder f = GetField(FMD_ROLE_NAME); return (f.HasValueString ? f.ValueString : null); }
             set { Field.Builder f = new Field.Builder(); if (value != null) f.SetValueString(value); SetField(FMD_ROLE_NAME, f); }
         }
         public static FieldMetadata FMD_ROLE_TYPE;
         // Role type
         public String RoleType
         {
-            get { Field.Builder f = GetField(FMD_ROLE_TYPE); return (f.HasValueString ? f.ValueString : (String)null); }
+            get { Field.Builder f = GetField(FMD_ROLE_TYPE); return (f.HasValueString ? f.ValueString : null); }
             set { Field.Builder f = new Field.Builder(); if (value != null) f.SetValueString(value); SetField(FMD_ROLE_TYPE, f); }
         }
         public static FieldMetadata FMD_MODIFIED_BY;

@@ -97,7 +97,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_SETTING_CATEGORY, fb);
             }
         }
@@ -112,7 +112,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_SETTING_NAME, fb);
             }
         }
@@ -127,7 +127,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_SETTING_VALUE, fb);
             }
         }

@@ -49,7 +49,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_HOST, fb);
             }
         }
@@ -64,7 +64,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_USER_NAME, fb);
             }
         }
@@ -79,7 +79,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_PORTFOLIO, fb);
             }
         }
@@ -94,7 +94,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueString((System.String)value);
+                    fb.SetValueString(value);
                 this.SetField(FMD_PROJECT, fb);
             }
         }
@@ -109,7 +109,7 @@ namespace PelteFen.ObjectProperty
             {
                 var fb = new lanravan.Field.Builder();
                 if (value != null)
-                    fb.SetValueBytes(Google.ProtocolBuffers.ByteString.CopyFrom((System.Byte[])value));
+                    fb.SetValueBytes(Google.ProtocolBuffers.ByteString.CopyFrom(value));
                 this.SetField(FMD_PASSWORD, fb);
             }
         }

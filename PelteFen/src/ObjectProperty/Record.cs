@@ -113,7 +113,7 @@ namespace PelteFen.ObjectProperty
             if (fieldList.Count <= fmd.Index) // The given fmd is from a different RecordMetadata than this record's RMD
                 return null;
 
-            return fieldList[(int)fmd.Index];
+            return fieldList[fmd.Index];
         }
 
         /// <summary>
@@ -884,7 +884,7 @@ namespace PelteFen.ObjectProperty
         /// <returns><c>true</c> if the two supplied field metadata are the same; otherwise, <c>false</c>.</returns>
         public static bool FieldMetadatasEqual(FieldMetadata fmdA, FieldMetadata fmdB)
         {
-            if ((int)fmdA.Index != (int)fmdB.Index)
+            if (fmdA.Index != fmdB.Index)
                 return false;
             if (false == fmdA.FieldName.Equals(fmdB.FieldName))
                 return false;

@@ -120,7 +120,7 @@ namespace PelteFen.ObjectProperty
 		public void SetRevitParameterValue_Long(long value, String displayUnits)
 		{
 			Field.Builder fb = Field.CreateBuilder();
-			fb.ValueLong = (long)value;
+			fb.ValueLong = value;
 			processPossibleFieldLevelOverrides(fb, FMD_PROPERTY_VALUE, FieldMetadata.Types.FieldValueStorageType.LONG, displayUnits);
 
 			SetField(FMD_PROPERTY_VALUE, fb);

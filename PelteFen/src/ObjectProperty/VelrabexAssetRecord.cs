@@ -100,7 +100,7 @@ namespace PelteFen.ObjectProperty
     public string UniqueId
     {
 
-      get { return GetField(FMD_UNIQUE_ID).HasValueString ? (string)GetField(FMD_UNIQUE_ID).ValueString : null; }
+      get { return GetField(FMD_UNIQUE_ID).HasValueString ? GetField(FMD_UNIQUE_ID).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_UNIQUE_ID, builder); }
     }
 
@@ -108,7 +108,7 @@ namespace PelteFen.ObjectProperty
     public string Building
     {
 
-      get { return GetField(FMD_BUILDING).HasValueString ? (string)GetField(FMD_BUILDING).ValueString : null; }
+      get { return GetField(FMD_BUILDING).HasValueString ? GetField(FMD_BUILDING).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_BUILDING, builder); }
     }
 
@@ -116,7 +116,7 @@ namespace PelteFen.ObjectProperty
     public string Level
     {
 
-      get { return GetField(FMD_LEVEL).HasValueString ? (string)GetField(FMD_LEVEL).ValueString : null; }
+      get { return GetField(FMD_LEVEL).HasValueString ? GetField(FMD_LEVEL).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_LEVEL, builder); }
     }
 
@@ -124,7 +124,7 @@ namespace PelteFen.ObjectProperty
     public string Room
     {
 
-      get { return GetField(FMD_ROOM).HasValueString ? (string)GetField(FMD_ROOM).ValueString : null; }
+      get { return GetField(FMD_ROOM).HasValueString ? GetField(FMD_ROOM).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_ROOM, builder); }
     }
 
@@ -132,7 +132,7 @@ namespace PelteFen.ObjectProperty
     public string System
     {
 
-      get { return GetField(FMD_SYSTEM).HasValueString ? (string)GetField(FMD_SYSTEM).ValueString : null; }
+      get { return GetField(FMD_SYSTEM).HasValueString ? GetField(FMD_SYSTEM).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_SYSTEM, builder); }
     }
 
@@ -140,7 +140,7 @@ namespace PelteFen.ObjectProperty
     public string Component
     {
 
-      get { return GetField(FMD_COMPONENT).HasValueString ? (string)GetField(FMD_COMPONENT).ValueString : null; }
+      get { return GetField(FMD_COMPONENT).HasValueString ? GetField(FMD_COMPONENT).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_COMPONENT, builder); }
     }
 
@@ -148,7 +148,7 @@ namespace PelteFen.ObjectProperty
     public string Manufacturer
     {
 
-      get { return GetField(FMD_MANUFACTURER).HasValueString ? (string)GetField(FMD_MANUFACTURER).ValueString : null; }
+      get { return GetField(FMD_MANUFACTURER).HasValueString ? GetField(FMD_MANUFACTURER).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_MANUFACTURER, builder); }
     }
 
@@ -156,7 +156,7 @@ namespace PelteFen.ObjectProperty
     public string Model
     {
 
-      get { return GetField(FMD_MODEL).HasValueString ? (string)GetField(FMD_MODEL).ValueString : null; }
+      get { return GetField(FMD_MODEL).HasValueString ? GetField(FMD_MODEL).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_MODEL, builder); }
     }
 
@@ -164,7 +164,7 @@ namespace PelteFen.ObjectProperty
     public string SerialNumber
     {
 
-      get { return GetField(FMD_SERIAL_NUMBER).HasValueString ? (string)GetField(FMD_SERIAL_NUMBER).ValueString : null; }
+      get { return GetField(FMD_SERIAL_NUMBER).HasValueString ? GetField(FMD_SERIAL_NUMBER).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_SERIAL_NUMBER, builder); }
     }
 
@@ -172,7 +172,7 @@ namespace PelteFen.ObjectProperty
     public string Notes
     {
 
-      get { return GetField(FMD_NOTES).HasValueString ? (string)GetField(FMD_NOTES).ValueString : null; }
+      get { return GetField(FMD_NOTES).HasValueString ? GetField(FMD_NOTES).ValueString : null; }
       set { Field.Builder builder = new Field.Builder(); if (value != null) { builder.SetValueString(value); } SetField(FMD_NOTES, builder); }
     }
 

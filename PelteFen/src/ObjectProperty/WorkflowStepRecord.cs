@@ -29,7 +29,7 @@ public  string  Category
             Field.Builder field = GetField(FMD_CATEGORY);
             string val = (field.HasValueString)
                        ? field.ValueString
-                       : (string) null;
+                       : null;
                 return val;
             }
     set {
@@ -47,7 +47,7 @@ public  string  Context
             Field.Builder field = GetField(FMD_CONTEXT);
             string val = (field.HasValueString)
                        ? field.ValueString
-                       : (string) null;
+                       : null;
                 return val;
             }
     set {
@@ -65,7 +65,7 @@ public  Guid?  CurrentStateId
             Field.Builder field = GetField(FMD_CURRENT_STATE_ID);
             Guid? val = (field.HasValueGuid)
                        ? new Guid?(lanravan.Guid.Convert(field.ValueGuid))
-                       : (Guid?) null;
+                       : null;
                 return val;
             }
     set {
@@ -83,7 +83,7 @@ public  Guid?  ProjectRoleId
             Field.Builder field = GetField(FMD_PROJECT_ROLE_ID);
             Guid? val = (field.HasValueGuid)
                        ? new Guid?(lanravan.Guid.Convert(field.ValueGuid))
-                       : (Guid?) null;
+                       : null;
                 return val;
             }
     set {
@@ -101,7 +101,7 @@ public  Guid?  FutureStateId
             Field.Builder field = GetField(FMD_FUTURE_STATE_ID);
             Guid? val = (field.HasValueGuid)
                        ? new Guid?(lanravan.Guid.Convert(field.ValueGuid))
-                       : (Guid?) null;
+                       : null;
                 return val;
             }
     set {
@@ -119,7 +119,7 @@ public  int?  Ordinal
             Field.Builder field = GetField(FMD_ORDINAL);
             int? val = (field.HasValueInt)
                        ? new int?(field.ValueInt)
-                       : (int?) null;
+                       : null;
                 return val;
             }
     set {
@@ -137,7 +137,7 @@ public  string  Description
             Field.Builder field = GetField(FMD_DESCRIPTION);
             string val = (field.HasValueString)
                        ? field.ValueString
-                       : (string) null;
+                       : null;
                 return val;
             }
     set {
@@ -155,7 +155,7 @@ public  Guid?  InstanceId
             Field.Builder field = GetField(FMD_INSTANCE_ID);
             Guid? val = (field.HasValueGuid)
                        ? new Guid?(lanravan.Guid.Convert(field.ValueGuid))
-                       : (Guid?) null;
+                       : null;
                 return val;
             }
     set {
@@ -173,7 +173,7 @@ public  Guid?  ModifiedBy
             Field.Builder field = GetField(FMD_MODIFIED_BY);
             Guid? val = (field.HasValueGuid)
                        ? new Guid?(lanravan.Guid.Convert(field.ValueGuid))
-                       : (Guid?) null;
+                       : null;
                 return val;
             }
     set {
@@ -191,7 +191,7 @@ public  System.DateTime?  ModifiedDate
             Field.Builder field = GetField(FMD_MODIFIED_DATE);
             DateTime? val = (field.HasValueTimestamp)
                        ? new DateTime?(lanravan.DateTime.Convert(field.ValueTimestamp))
-                       : (DateTime?) null;
+                       : null;
                 return val;
             }
     set {

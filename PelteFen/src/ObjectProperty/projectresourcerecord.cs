@@ -53,10 +53,10 @@ namespace PelteFen.ObjectProperty
 	{
 		get {
 			Field.Builder fb= GetField(FMD_RESOURCE_TYPE);
-			return fb.HasValueString ? (string)fb.ValueString : null; }
+			return fb.HasValueString ? fb.ValueString : null; }
 		set{
 			Field.Builder v= new Field.Builder();
-		  	if (value != null) v.SetValueString((string)value);
+		  	if (value != null) v.SetValueString(value);
 		  	SetField(FMD_RESOURCE_TYPE, v); }
 	} // end property
 
@@ -65,10 +65,10 @@ namespace PelteFen.ObjectProperty
 	{
 		get {
 			Field.Builder fb= GetField(FMD_RESOURCE_NAME);
-			return fb.HasValueString ? (string)fb.ValueString : null; }
+			return fb.HasValueString ? fb.ValueString : null; }
 		set{
 			Field.Builder v= new Field.Builder();
-		  	if (value != null) v.SetValueString((string)value);
+		  	if (value != null) v.SetValueString(value);
 		  	SetField(FMD_RESOURCE_NAME, v); }
 	} // end property
 

@@ -81,10 +81,10 @@ namespace PelteFen.ObjectProperty
 	{
 		get {
 			Field.Builder fb= GetField(FMD_ASSIGNMENT_TYPE);
-			return fb.HasValueString ? (string)fb.ValueString : null; }
+			return fb.HasValueString ? fb.ValueString : null; }
 		set{
 			Field.Builder v= new Field.Builder();
-		  	if (value != null) v.SetValueString((string)value);
+		  	if (value != null) v.SetValueString(value);
 		  	SetField(FMD_ASSIGNMENT_TYPE, v); }
 	} // end property
 
