@@ -49,8 +49,8 @@ namespace ZenleNia
             nodesAdded = 0;
             nodesUpdated = 0;
             nodesRemoved = 0;
-            string pmRootIdAndverStr = pmRootId.ToString() + pmRootVersion.ToString();
-            if (!sceneGraphStreamInfoMap.ContainsKey(pmRootIdAndverStr))
+            string streamInfoKey = pmRootId.ToString() + pmRootVersion.ToString();
+            if (!sceneGraphStreamInfoMap.ContainsKey(streamInfoKey))
             {
                 SceneGraphStreamInfo sgsi = new SceneGraphStreamInfo(pmRootId, pmRootVersion, previousVersion, pmRootName);
                 sgsi.isAlreadyStored = alreadyStored;
@@ -67,16 +67,16 @@ namespace ZenleNia
                     sgsi.linkedFromId = parent_pmRootId;
                     sgsi.linkedFromVersion = parent_pmRootVersion;
                 }
-                sceneGraphStreamInfoMap[pmRootIdAndverStr] = sgsi;
+                sceneGraphStreamInfoMap[streamInfoKey] = sgsi;
             }
         }
 
         SceneGraphStreamInfo getCurrentSceneGraphStreamInfo()
         {
-            string pmRootIdAndverStr = currentSceneId.ToString() + currentResultingVersion.ToString();
-            if (!sceneGraphStreamInfoMap.ContainsKey(pmRootIdAndverStr))
+            string streamInfoKey = currentSceneId.ToString() + currentResultingVersion.ToString();
+            if (!sceneGraphStreamInfoMap.ContainsKey(streamInfoKey))
                 throw (new Exception("SceneGraphStreamInfo not found in map"));
-            return sceneGraphStreamInfoMap[pmRootIdAndverStr];
+            return sceneGraphStreamInfoMap[streamInfoKey];
         }
 
         // Sends off the diff lists and sets count to zero

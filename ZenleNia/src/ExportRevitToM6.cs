@@ -1174,7 +1174,7 @@ namespace ZenleNia
                 pmroot.Transform = curTransform;
 
             // Apply conversion settings after loading the prior configuration
-            Matrix Tmodel = Matrix.Identity;
+            Matrix modelTransform = Matrix.Identity;
             if (exportSettings.HasModelScale)
                 sceneUnitConversionScalar *= exportSettings.ModelScale;
             if (exportSettings.HasModelRotation)
@@ -1183,15 +1183,15 @@ namespace ZenleNia
                 PelteFen.Matrix Ry2 = Matrix.CreateRotationY(exportSettings.ModelRotation.Y * (Math.PI / 180.0));
                 PelteFen.Matrix Rz2 = Matrix.CreateRotationZ(exportSettings.ModelRotation.Z * (Math.PI / 180.0));
 
-                Tmodel = Rz2 * (Ry2 * Rx2);
+                modelTransform = Rz2 * (Ry2 * Rx2);
             }
             if (exportSettings.HasModelOffset)
             {
                 PelteFen.Vector3 offset = PelteFen.Vector3.FromProtoBuf(exportSettings.ModelOffset);
                 PelteFen.Matrix translate = Matrix.CreateTranslation(offset);
-                Tmodel = translate * Tmodel;
+                modelTransform = translate * modelTransform;
             }
-            pmroot.Transform = Tmodel * pmroot.Transform;
+            pmroot.Transform = modelTransform * pmroot.Transform;
 
             pmroot.CreatedByAppName = uiApplication.Application.VersionName;
             pmroot.CreatedByAppVersion = uiApplication.Application.VersionNumber;

@@ -21,12 +21,12 @@ namespace PelteFen.ObjectProperty
 
         private static Dictionary<string, string> defaultFieldDisplayNameMap = new Dictionary<string, string>();
 
-        #region recordPostProcessessors
+        #region recordPostProcessors
 
         /// <summary>
         /// Known record post-processors
         /// </summary>
-        protected static Dictionary<Guid, Action<Record>> recordPostProcessessors = new Dictionary<Guid, Action<Record>>();
+        protected static Dictionary<Guid, Action<Record>> recordPostProcessors = new Dictionary<Guid, Action<Record>>();
 
         #endregion
 
@@ -1343,7 +1343,7 @@ namespace PelteFen.ObjectProperty
         /// <param name="action">Action to be performed for the records with the given guid after it is created.</param>
         public static void RegisterRecordPostProcessor(Guid guid, Action<Record> action)
         {
-            recordPostProcessessors[guid] = action;
+            recordPostProcessors[guid] = action;
         }
 
         /// <summary>
