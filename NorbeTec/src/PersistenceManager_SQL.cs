@@ -78,9 +78,9 @@ namespace NorbeTec
         /// </summary>
         public PersistenceManager_SQL(string cacheDirectory) : this(cacheDirectory, new User())
         {
-            // Clears the helper that the chained constructor has just created, so this instance
-            // reports failure from LoadSceneGraphNode and LoadSceneGraphTags, and Dispose has no
-            // helper to release.
+            // Releases and clears the helper that the chained constructor has just created, so
+            // this instance reports failure from LoadSceneGraphNode and LoadSceneGraphTags, and
+            // Dispose has no helper to release.
             this.pmInterop.Dispose();
             this.pmInterop = null;
         }
