@@ -65,7 +65,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -140,7 +139,6 @@ namespace PelteFen
                     }
                     else
                     {
-                        if (we.Response != null) we.Response.Close();
                         return ExternalRequestHelperResult.Error_Exception(we);
                     }
                 }
@@ -208,10 +206,7 @@ namespace PelteFen
                         keepAliveException = we;
                     }
                     else
-                    {
-                        if (we.Response != null) we.Response.Close();
                         return ExternalRequestHelperResult.Error_Exception(we);
-                    }
                 }
                 catch (Exception ex)
                 {
@@ -274,7 +269,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -336,7 +330,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -397,7 +390,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -467,7 +459,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -526,7 +517,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -562,7 +552,6 @@ namespace PelteFen
             }
             catch (WebException we)
             {
-                if (we.Response != null) we.Response.Close();
                 if (we.Status == WebExceptionStatus.ConnectFailure)
                 {
                     return ExternalRequestHelperResult.Error_NoContact();
@@ -629,7 +618,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -683,7 +671,6 @@ namespace PelteFen
                 {
                     return ExternalRequestHelperResult.Error_Timeout();
                 }
-                if (we.Response != null) we.Response.Close();
                 return ExternalRequestHelperResult.Error_Exception(we);
             }
             catch (Exception ex)
@@ -773,6 +760,9 @@ namespace PelteFen
         }
         public static ExternalRequestHelperResult Error_Exception(Exception ex)
         {
+            // an HTTP error status comes with a response that holds the connection until closed
+            WebException we = ex as WebException;
+            if (we != null && we.Response != null) we.Response.Close();
             return new ExternalRequestHelperResult(false, String.Empty, ex.Message);
         }
     }

@@ -259,13 +259,7 @@ namespace ExportUI.Interop
                 dsInfoMap[file] = this.PMIToPSGL(MultipleWindow.Item);
 
                 // Note matched pairs have to be removed because this is a many:many match
-                int itemIndex = modelItemsNotMatchedViaFingerprint.IndexOf(MultipleWindow.Item);
-                if (itemIndex >= 0)
-                {
-                    modelItemsNotMatchedViaFingerprint.RemoveAt(itemIndex);
-                    modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(itemIndex);
-                    modelItemSourceFingerprintsNotMatched.RemoveAt(itemIndex);
-                }
+                removeNotMatched(MultipleWindow.Item, modelItemsNotMatchedViaFingerprint, modelItemSourceFileNamesNotMatchedViaFingerprint, modelItemSourceFingerprintsNotMatched);
             }
             return dialogResult;
         }
@@ -292,13 +286,7 @@ namespace ExportUI.Interop
                 dsInfoMap[file] = this.PMIToPSGL(MultipleWindow.Item);
 
                 // Note matched pairs have to be removed because this is a many:many match
-                int itemIndex = modelItemsNotMatchedViaFingerprint.IndexOf(MultipleWindow.Item);
-                if (itemIndex >= 0)
-                {
-                    modelItemsNotMatchedViaFingerprint.RemoveAt(itemIndex);
-                    modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(itemIndex);
-                    modelItemSourceFingerprintsNotMatched.RemoveAt(itemIndex);
-                }
+                removeNotMatched(MultipleWindow.Item, modelItemsNotMatchedViaFingerprint, modelItemSourceFileNamesNotMatchedViaFingerprint, modelItemSourceFingerprintsNotMatched);
             }
             return dialogResult;
         }
@@ -321,14 +309,20 @@ namespace ExportUI.Interop
             dsInfoMap.Add(file, this.PMIToPSGL(potentialItem));
 
             // Note matched pairs have to be removed because this is a many:many match
-            int potentialIndex = modelItemsNotMatchedViaFingerprint.IndexOf(potentialItem);
-            if (potentialIndex >= 0)
-            {
-                modelItemsNotMatchedViaFingerprint.RemoveAt(potentialIndex);
-                modelItemSourceFileNamesNotMatchedViaFingerprint.RemoveAt(potentialIndex);
-                modelItemSourceFingerprintsNotMatched.RemoveAt(potentialIndex);
-            }
+            removeNotMatched(potentialItem, modelItemsNotMatchedViaFingerprint, modelItemSourceFileNamesNotMatchedViaFingerprint, modelItemSourceFingerprintsNotMatched);
             return false;
+        }
+
+        // The three lists run in parallel, so a matched item leaves all three at its own position.
+        private static void removeNotMatched(PersistenceManagerItem item, List<PersistenceManagerItem> items, List<string> sourceFileNames, List<Guid> sourceFingerprints)
+        {
+            int index = items.IndexOf(item);
+            if (index >= 0)
+            {
+                items.RemoveAt(index);
+                sourceFileNames.RemoveAt(index);
+                sourceFingerprints.RemoveAt(index);
+            }
         }
 
         private bool? showMatchingMSWindow(ExportFile file)
