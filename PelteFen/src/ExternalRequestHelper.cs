@@ -35,7 +35,7 @@ namespace PelteFen
             }
             sb.AppendLine();
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -92,7 +92,7 @@ namespace PelteFen
             sb.Append("tagValue=");
             sb.AppendLine(tag.TagValue);
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -160,7 +160,7 @@ namespace PelteFen
             sb.Append("tagValue=");
             sb.AppendLine(tag.TagValue);
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -239,7 +239,7 @@ namespace PelteFen
                 sb.AppendLine(tag.TagValue);
             }
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -300,7 +300,7 @@ namespace PelteFen
                 sb.AppendLine(tag.TagValue);
             }
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -360,7 +360,7 @@ namespace PelteFen
                 }
             }
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -425,7 +425,7 @@ namespace PelteFen
                 sb.AppendLine(tag.TagValue);
             }
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -473,7 +473,7 @@ namespace PelteFen
             var sb = new StringBuilder();
             sb.AppendLine("GET SELECTED VEO_ID");
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -530,7 +530,7 @@ namespace PelteFen
             var sb = new StringBuilder();
             sb.AppendLine("GET SELECTED TAGS");
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -587,7 +587,7 @@ namespace PelteFen
                 sb.AppendLine(str);
             }
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 
@@ -641,7 +641,7 @@ namespace PelteFen
             }
             sb.AppendLine();
 
-            var encoding = new ASCIIEncoding();
+            var encoding = new UTF8Encoding();
             var dataStr = sb.ToString();
             var data = encoding.GetBytes(dataStr);
 

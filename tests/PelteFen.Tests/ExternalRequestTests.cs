@@ -41,6 +41,10 @@ namespace PelteFen.Tests
                 Assert.StartsWith("SELECT VEO_ID", request.Value);
                 Assert.Contains("ProjectId={" + project + "}", request.Value);
                 Assert.Contains("ids=a,b,", request.Value);
+
+                // a tag value with an accented letter reaches the viewer as it was typed
+                ExternalRequestHelper.RequestSelectTag(new TagNameValuePair("Room", "Café"), "127.0.0.1:" + port, session.ToString(), false, project, Guid.Empty);
+                Assert.Contains("tagValue=Café", viewer.ExternalRequests[1].Value);
             }
             finally
             {
