@@ -1544,6 +1544,12 @@ namespace NorbeTec
             int ascBytesLength = 0;
             var errorMsg = new StringBuilder(255);
             var ascPointer = loadAccessScopeCommand(_pmPtr, ascId, dbId, (int)dbType, User.FirmId, out ascBytesLength, errorMsg, errorMsg.Capacity);
+            if (ascPointer == IntPtr.Zero || ascBytesLength == 0)
+            {
+                logger.Error(errorMsg);
+                asc = null;
+                return false;
+            }
             asc = parseProto<lanravan.AccessScopeCommand>(ascPointer, ascBytesLength);
             return true;
         }
@@ -1560,6 +1566,7 @@ namespace NorbeTec
                 if (!getAccessScopeCommandListResponse(ascListRequestId, accessScopeCommandBytes, i))
                 {
                     logger.ErrorFormat("Unable to get {0} byte accessScopeCommand", accessScopeCommandSize);
+                    deleteAccessScopeCommandListResponse(ascListRequestId);
                     return false;
                 }
 
@@ -1573,15 +1580,18 @@ namespace NorbeTec
                     else
                     {
                         logger.ErrorFormat("Uninitialized {0} byte accessScopeCommand", accessScopeCommandSize);
+                        deleteAccessScopeCommandListResponse(ascListRequestId);
                         return false;
                     }
                 }
                 else
                 {
                     logger.ErrorFormat("Unable to parse {0} byte accessScopeCommand", accessScopeCommandSize);
+                    deleteAccessScopeCommandListResponse(ascListRequestId);
                     return false;
                 }
             }
+            deleteAccessScopeCommandListResponse(ascListRequestId);
             return true;
         }
 

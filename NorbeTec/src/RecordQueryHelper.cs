@@ -34,7 +34,7 @@ namespace NorbeTec
         {
             if (String.IsNullOrEmpty(matchStr))
             {
-                return CreateNullNotMatchParticle(fmd);
+                return CreateNullMatchParticle(fmd);
             }
 
             lanravan.QueryParticle.Builder newQueryParticle = lanravan.QueryParticle.CreateBuilder();
@@ -63,7 +63,7 @@ namespace NorbeTec
         {
             if (String.IsNullOrEmpty(matchStr))
             {
-                return CreateNullMatchParticle(fmd);
+                return CreateNullNotMatchParticle(fmd);
             }
 
             lanravan.QueryParticle.Builder newQueryParticle = lanravan.QueryParticle.CreateBuilder();

@@ -1772,6 +1772,11 @@ EXPORT bool1 getAccessScopeCommandListResponseSizes(guid_t requestId, int *sizes
 EXPORT bool1 getAccessScopeCommandListResponse(guid_t requestId, uint8_t *bytes, int index)
 { bool1 ok; LOCK(); ok = response_copy('A', &requestId, NULL, index, bytes); UNLOCK(); return ok; }
 
+EXPORT void deleteAccessScopeCommandListResponse(guid_t requestId)
+{
+    LOCK(); response_delete('A', &requestId, NULL); UNLOCK();
+}
+
 EXPORT bool1 resetAccess(void *p, guid_t firmId, char *errorMsg, int cap)
 {
     PM *pm = (PM *)p;

@@ -67,18 +67,24 @@ namespace NorbeTec.Tests
         public void RecordTableRecordsAreStoredAndFound()
         {
             Guid version = Guid.NewGuid();
-            IssueRecord slab = issue("Cracked slab"), rail = issue("Loose rail");
+            IssueRecord slab = issue("Cracked slab"), rail = issue("Loose rail"), blank = issue(null);
             using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
             {
                 Assert.True(pm.ReplaceRecordTableRecords(projectId, version, IssueRecord.RecordMetadata,
-                    new List<lanravan.Record> { toProtobuf(slab), toProtobuf(rail) }));
+                    new List<lanravan.Record> { toProtobuf(slab), toProtobuf(rail), toProtobuf(blank) }));
 
                 Assert.Equal("Issues", pm.GetRecordTable(projectId, version, user.FirmId, IssueRecord.RecordMetadataId).RecordTypeName);
 
                 var all = new RecordTableQuery { ProjectId = projectId }.From("i", IssueRecord.RecordMetadataId);
                 RecordTableQueryResult result = pm.Query(all);
                 Assert.Equal(IssueRecord.RecordMetadataId, lanravan.Guid.Convert(result.Rmd.Id));
-                Assert.Equal(new[] { "Cracked slab", "Loose rail" }, result.Rows.Select(summary));
+                Assert.Equal(new[] { "Cracked slab", "Loose rail", null }, result.Rows.Select(summary));
+
+                // an empty string to match finds the record without a summary, and one not to match the others
+                Assert.Equal(new string[] { null }, pm.QueryRecordTable(projectId, RecordQueryHelper.CreateStringMatchQuery("",
+                    IssueRecord.FMD_SUMMARY, IssueRecord.RecordMetadataId).Build()).QueryResponse.RecordList.Select(summary));
+                Assert.Equal(new[] { "Cracked slab", "Loose rail" }, pm.QueryRecordTable(projectId, RecordQueryHelper.CreateRecordQuery(
+                    RecordQueryHelper.CreateStringNotMatchParticle("", IssueRecord.FMD_SUMMARY), IssueRecord.RecordMetadataId).Build()).QueryResponse.RecordList.Select(summary));
 
                 // one record by its instance id, and none for an id the table does not hold
                 Assert.Equal("Loose rail", summary(pm.GetRecordProtobuf(projectId, rail.InstanceId.Value, IssueRecord.FMD_INSTANCE_ID,
@@ -131,6 +137,27 @@ namespace NorbeTec.Tests
                 // a command manager let go of before its persistence manager is not renewed by it
                 cm.Dispose();
                 pm.User = new User { UserId = user.UserId, FirmId = user.FirmId, UserName = "Ada" };
+            }
+        }
+
+        [Fact]
+        public void AccessScopeCommandsAreListedAndLoaded()
+        {
+            Guid dbId = Guid.NewGuid();
+            List<lanravan.AccessScopeCommand> commands = new[] { Guid.NewGuid(), Guid.NewGuid() }.Select(id => lanravan.AccessScopeCommand.CreateBuilder()
+                .SetAscId(lanravan.Guid.Convert(id)).SetTargetDbId(lanravan.Guid.Convert(dbId)).SetTargetDbType(lanravan.AccessScopeCommand.Types.DB_Type.PROJECT).Build()).ToList();
+            using (var pm = new PersistenceManager_Interop_HQ(cacheFolder, user))
+            {
+                Assert.True(pm.StoreAccessScopeCommands(commands));
+                List<lanravan.AccessScopeCommand> listed;
+                Assert.True(pm.GetAccessScopeCommandList(dbId, lanravan.AccessScopeCommand.Types.DB_Type.PROJECT, user, out listed));
+                Assert.Equal(commands.Select(c => c.AscId), listed.Select(c => c.AscId));
+
+                lanravan.AccessScopeCommand loaded;
+                Assert.True(pm.LoadAccessScopeCommand(lanravan.Guid.Convert(commands[1].AscId), dbId, lanravan.AccessScopeCommand.Types.DB_Type.PROJECT, out loaded));
+                Assert.Equal(commands[1].AscId, loaded.AscId);
+                // one the store does not hold is refused
+                Assert.False(pm.LoadAccessScopeCommand(Guid.NewGuid(), dbId, lanravan.AccessScopeCommand.Types.DB_Type.PROJECT, out loaded));
             }
         }
 
