@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using PelteFen.ObjectProperty;
 using Xunit;
 using Record = PelteFen.ObjectProperty.Record;
@@ -104,13 +105,14 @@ namespace PelteFen.Tests
             Assert.Equal(lanravan.ProjectDiff_RecordTable.Types.RecordTableDiffType.RECORD_TABLE_DIFF_TYPE_EDIT, table.DiffType);
             Assert.Equal(IssueRecord.RecordMetadataId, lanravan.Guid.Convert(table.TableId));
             lanravan.ColumnUpdate update = table.GetColumnUpdate(0);
-            Assert.Equal(new[] { IssueRecord.FMD_STATUS.Index, IssueRecord.FMD_RESOLUTION_NOTE.Index },
-                new[] { update.GetUpdate(0).Index, update.GetUpdate(1).Index });
+            Assert.Equal(new[] { IssueRecord.FMD_STATUS.Index, IssueRecord.FMD_LAST_MODIFIED_DATE.Index, IssueRecord.FMD_LAST_MODIFIED_BY.Index,
+                IssueRecord.FMD_RESOLUTION_NOTE.Index }, update.UpdateList.Select(column => column.Index));
             Assert.Equal("Closed", update.GetUpdate(0).Field.ValueString);
             Assert.Equal("Open", update.GetUndo(0).Field.ValueString);
             Assert.Equal(before.InstanceId, lanravan.Guid.Convert(update.GetPrimaryKey(0).Field.ValueGuid));
-            // the edited record now carries who changed it
+            // the edited record now carries who changed it, and so does its update
             Assert.Equal(userId, after.LastModifiedBy);
+            Assert.Equal(userId, lanravan.Guid.Convert(update.GetUpdate(2).Field.ValueGuid));
         }
 
         [Fact]

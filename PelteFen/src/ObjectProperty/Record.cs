@@ -1115,6 +1115,9 @@ namespace PelteFen.ObjectProperty
 
             // Update the created on and created by fields in the to-be-inserted record based on the given userName and userId
             recordAfter.SetCreationInfo(userName, userId, System.DateTime.Now);
+            // the fields it sets go into the column updates with the edited ones
+            fmdVector.Clear();
+            CheckForRecordUpdates(recordBefore, recordAfter, null, fmdVector, true);
                         
             // Set up the project diff to be applied to the design layer after the command callback completes
             var tableDiffBuilder = ProjectDiff_RecordTable.CreateBuilder();
