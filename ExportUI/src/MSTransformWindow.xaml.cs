@@ -1,7 +1,7 @@
 /*
  * Edits the move, rotate and scale applied to the selected model stream on export, plus whether
  * lines are included. The constructor picks the stream from the shared tree view model and loads a
- * baseline, either from this session's edits or from the scene graph export settings. It then
+ * baseline from the scene graph export settings, with this session's edits on top. It then
  * fills the text boxes in display units and degrees. OK parses the boxes back to meters and
  * radians, turns them into a change relative to that baseline, and stores it and the line choice
  * on the stream's view model. Every exit path runs through the Closing handler, which hands
@@ -86,39 +86,43 @@ namespace ExportUI
             if (itemVM != null)
             {
                 sgex = itemVM.GetSGExportSettingsFromSceneGraphRootNode();
-                // A translate already set in this session takes priority over the one saved in the
-                // scene graph settings.
+                logger.Debug("try to load translate info from previous");
+                //pull translate data from scene graph
+                if (sgex != null)
+                {
+                    logger.Debug("getting translate");
+                    t.ScaleD = sgex.ModelScale;
+                    // the settings hold the rotation in degrees
+                    Vector3 rot = Vector3.FromProtoBuf(sgex.ModelRotation);
+                    t.RotateXD = degreesToRadians(rot.X);
+                    t.RotateYD = degreesToRadians(rot.Y);
+                    t.RotateZD = degreesToRadians(rot.Z);
+                    Vector3 offset = Vector3.FromProtoBuf(sgex.ModelOffset);
+                    t.MoveXD = offset.X;
+                    t.MoveYD = offset.Y;
+                    t.MoveZD = offset.Z;
+                    logger.Debug("translate got");
+                    // Only this branch records a baseline; without saved settings
+                    // originalTranslate keeps the value it was created with, and OK subtracts
+                    // whatever is held here.
+                    originalTranslate = t;
+                }   
+                // A translate already set in this session is a change on top of that baseline, so
+                // the boxes show the two together.
                 if (itemVM.IsTranslateSet)
                 {
                     logger.Debug("translate has been changed in this session");
-                    t = itemVM.NewTranslate;
-                }
-                else
-                {
-                    logger.Debug("try to load translate info from previous");
-                    //pull translate data from scene graph
-                    if (sgex != null)
+                    Translate change = itemVM.NewTranslate;
+                    t = new Translate
                     {
-                        logger.Debug("getting translate");
-                        t.ScaleD = sgex.ModelScale;
-                        Vector3 rot = Vector3.FromProtoBuf(sgex.ModelRotation);
-                        t.RotateXD = rot.X;
-                        t.RotateYD = rot.Y;
-                        t.RotateZD = rot.Z;
-                        Vector3 offset = Vector3.FromProtoBuf(sgex.ModelOffset);
-                        t.MoveXD = offset.X;
-                        t.MoveYD = offset.Y;
-                        t.MoveZD = offset.Z;
-                        logger.Debug("translate got");
-                        // Only this branch records a baseline; in the other branches
-                        // originalTranslate keeps the value it was created with, and OK subtracts
-                        // whatever is held here.
-                        originalTranslate = t;
-                    }   
-              }
+                        MoveXD = originalTranslate.MoveXD + change.MoveXD, MoveYD = originalTranslate.MoveYD + change.MoveYD, MoveZD = originalTranslate.MoveZD + change.MoveZD,
+                        RotateXD = originalTranslate.RotateXD + change.RotateXD, RotateYD = originalTranslate.RotateYD + change.RotateYD, RotateZD = originalTranslate.RotateZD + change.RotateZD,
+                        ScaleD = originalTranslate.ScaleD * change.ScaleD
+                    };
+                }
        
-                // Line export follows the same order: the choice made this session, else the
-                // stored setting, else unchecked.
+                // Line export takes the choice made this session, else the stored setting, else
+                // unchecked.
                 if (itemVM.IsAcadLineSet)
                 {
                     checkBoxIncludeLines.IsChecked = itemVM.IsAcadLineChecked;
@@ -306,8 +310,9 @@ namespace ExportUI
             // Scale is a ratio rather than a difference: a baseline of 2 and a typed 4 give 2.
             translate.ScaleD = scale / this.originalTranslate.ScaleD;
 
-            // An unchanged result leaves the stream's translate and revision note untouched.
-            if (!translate.Equals(Translate.Empty))
+            // An unchanged result leaves the stream's translate and revision note untouched, unless
+            // one was set earlier this session and is now taken back.
+            if (!translate.Equals(Translate.Empty) || itemVM.IsTranslateSet)
             {
                 itemVM.NewTranslate = translate;
                 itemVM.IsTranslateSet = true;
@@ -315,11 +320,12 @@ namespace ExportUI
                 itemVM.UpdateRevisionNote(ExportUIUtil.GenerateRevisionNoteTranslate(this));
             }
 
-            // Records the line choice only when it changes something. With no stored settings,
-            // only a checked box is recorded; with stored settings, only a value that differs from
-            // ExportAcadLines. For example, stored true with the box unchecked records false, and
-            // stored true with the box checked records nothing.
-            if ((sgex == null || sgex.ExportAcadLines != checkBoxIncludeLines.IsChecked) && (sgex != null || checkBoxIncludeLines.IsChecked == true))
+            // Records the line choice only when it changes something or one was made earlier this
+            // session. Else, with no stored settings, only a checked box is recorded; with stored
+            // settings, only a value that differs from ExportAcadLines. For example, stored true
+            // with the box unchecked records false, and stored true with the box checked records
+            // nothing.
+            if (itemVM.IsAcadLineSet || ((sgex == null || sgex.ExportAcadLines != checkBoxIncludeLines.IsChecked) && (sgex != null || checkBoxIncludeLines.IsChecked == true)))
             {
                 itemVM.IsAcadLineSet = true;
                 itemVM.IsAcadLineChecked = checkBoxIncludeLines.IsChecked == true;
