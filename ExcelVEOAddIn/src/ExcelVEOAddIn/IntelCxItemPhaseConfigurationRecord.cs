@@ -117,7 +117,7 @@ namespace ExcelVEOAddIn
             rmd.AddFieldMetadata(FMD_IS_PARALLEL);
 
             FMD_ORDINAL = setupField(RecordMetadataId, fieldIndex++, "FMD_ORDINAL", "Ordinal",
-                FieldMetadata.Types.FieldValueStorageType.BOOL);
+                FieldMetadata.Types.FieldValueStorageType.INT);
             rmd.AddFieldMetadata(FMD_ORDINAL);
 
             FMD_RESPONSIBLE_GROUP = setupField(RecordMetadataId, fieldIndex++, "FMD_RESPONSIBLE_GROUP", "Responsible Group",

@@ -114,7 +114,7 @@ namespace ExcelVEOAddIn
             rmd.AddFieldMetadata(FMD_SIGNEE_USER_NAME);
 
             FMD_ORDINAL = setupField(RecordMetadataId, fieldIndex++, "FMD_ORDINAL", "Ordinal",
-                FieldMetadata.Types.FieldValueStorageType.BOOL);
+                FieldMetadata.Types.FieldValueStorageType.INT);
             rmd.AddFieldMetadata(FMD_ORDINAL);
 
             FMD_INSTANCE_ID = setupField(RecordMetadataId, fieldIndex++, "FMD_INSTANCE_ID", "Instance Id",
