@@ -1587,7 +1587,6 @@ namespace NorbeTec
                 else
                 {
                     logger.ErrorFormat("Unable to parse {0} byte accessScopeCommand", accessScopeCommandSize);
-                    deleteAccessScopeCommandListResponse(ascListRequestId);
                     return false;
                 }
             }
